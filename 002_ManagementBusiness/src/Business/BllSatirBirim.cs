@@ -1,0 +1,10 @@
+using ManagementDataAccess.Models;
+using ManagementBusiness.Repository;
+
+namespace ManagementBusiness.Business
+{
+    public class BllSatirBirim : Repository<LgItmunitum>
+    {
+
+    }
+}

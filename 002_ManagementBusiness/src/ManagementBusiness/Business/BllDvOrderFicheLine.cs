@@ -1,0 +1,10 @@
+using ManagementBusiness.Repository;
+using ManagementDataAccess.Models;
+
+namespace ManagementBusiness.Business
+{
+    public class BllDvOrderFicheLine : Repository<DvOrderficheline>
+    {
+       
+    }
+}

@@ -1,0 +1,41 @@
+using ManagementBusiness.Repository;
+using ManagementDataAccess.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace ManagementBusiness.Business
+{
+    public class BllExtra : Repository<DvExtra>
+    {
+        public object EkstraEkle(DvExtra detay)
+        {
+            if (detay.Id > 0)
+            {              
+                Update(detay);
+            }
+            else
+            {
+              
+                Add(detay);
+            }
+            return detay;
+        }
+         public List<DvExtra> Listele(string aranan)
+        {
+            aranan = aranan?.ToLower();
+            var liste = GetAll(a => string.IsNullOrEmpty(aranan) || ((a.Aciklama??"").ToLower().Contains(aranan) || (a.Durum??"").ToLower().Contains(aranan))).ToList();          
+            return liste;
+        }
+        public object Sil(int logicalref)
+        {
+            var x = GetAll().FirstOrDefault(d => d.Id == logicalref);
+            if (x != null)
+            {          
+                Delete(x);
+                return x;
+            }
+            return null;
+        }
+    }
+}

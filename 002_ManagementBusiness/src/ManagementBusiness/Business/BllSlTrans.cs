@@ -1,0 +1,9 @@
+using ManagementBusiness.Repository;
+using ManagementDataAccess.Models;
+
+namespace ManagementBusiness.Business;
+
+/// <inheritdoc />
+public class BllSlTrans : Repository<LgSltrans>
+{
+}

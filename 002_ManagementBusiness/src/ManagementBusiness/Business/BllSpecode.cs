@@ -1,0 +1,8 @@
+using ManagementBusiness.Repository;
+using ManagementDataAccess.Models;
+
+namespace ManagementBusiness.Business;
+
+internal class BllSpecode
+{
+}

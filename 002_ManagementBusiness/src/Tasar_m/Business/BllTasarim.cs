@@ -1,0 +1,6 @@
+namespace ManagementBusiness.Business.Views
+{
+    internal class BllTasarim
+    {
+    }
+}

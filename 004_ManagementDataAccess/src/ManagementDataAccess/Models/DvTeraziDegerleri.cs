@@ -1,0 +1,10 @@
+namespace ManagementDataAccess.Models;
+
+public class DvTeraziDegerleri
+{
+    public int Id { get; set; }
+
+    public int OnEk { get; set; }
+
+    public int Deger { get; set; }
+}

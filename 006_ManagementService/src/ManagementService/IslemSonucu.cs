@@ -1,0 +1,9 @@
+namespace ManagementService.Controllers;
+public class IslemSonucu
+{
+    public string SonucMesaji { get; set; }
+    public int? Sonuc { get; set; } = 1;
+		public object SonucJSON {get; set;}
+		public object SonucEx {get; set;}
+		public object SonucJSON2 {get; set;}
+}
