@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace IxnoRia
+{
+    public partial class App : Application
+    {
+    }
+}
