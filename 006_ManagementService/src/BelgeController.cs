@@ -1,19 +1,8 @@
-using ManagementBusiness.Business.Belge;
-using ManagementBusiness.Business.Belge.Result;
-using ManagementBusiness.Business.Genel.Management;
-using ManagementBusiness.Business.Genel.Parameter;
-using ManagementBusiness.Business.Genel.Result;
-using ManagementBusiness.Business.Masraf;
-using ManagementBusiness.Business.Masraf.Result;
 using ManagementBusiness.Business.Views;
-using ManagementBusiness.Models.Belge.Ext;
 using ManagementCore;
-using ManagementDataAccess.Context;
-using ManagementDataAccess.Model;
 using ManagementService.Controllers.Base;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using static ManagementBusiness.Business.Belge.Parameter.InsertOURBelgeHareketParameter;
 using JsonIgnoreAttribute = Newtonsoft.Json.JsonIgnoreAttribute;
 
 namespace ManagementService.Controllers

@@ -39,7 +39,7 @@ namespace ManagementCore.BasicAuthentication
         /// <returns></returns>
         public async Task<Authentication> Authenticate(string userName, string userPassword, Authenticate authenticate = null, AuthenticateType authenticateType = AuthenticateType.User)
         {
-            string url = "https://auth.example/api/NoAuth/Authenticate";
+            string url = new ManagementDataAccess.Ortak().ayarlar().GetValueOrDefault("authAdresi", "https://auth.example/api/NoAuth/Authenticate");
             var postData = JsonConvert.SerializeObject(new Login { mail = userName, password = userPassword });
 
             using (var httpClient = new HttpClient())
@@ -69,7 +69,7 @@ namespace ManagementCore.BasicAuthentication
                         Id = -1,
                         KullaniciMail = "",
                         KullaniciUnvan = "",
-                        kullanici = deserializedJsonObject?["resultObject"]["kullanici"]
+                        kullanici = deserializedJsonObject?["resultObject"]["kullanici"]?.ToObject<Dictionary<string, dynamic?>>()
                     };
                 }
 

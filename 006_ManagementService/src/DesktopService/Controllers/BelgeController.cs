@@ -2,7 +2,6 @@ using ManagementBusiness.Business;
 using ManagementBusiness.Business.Views;
 using ManagementDataAccess.Models;
 using ManagementService.Controllers.Base;
-using ManagementService.Helpers.Extentions;
 using Microsoft.AspNetCore.Mvc;
 using System;
 

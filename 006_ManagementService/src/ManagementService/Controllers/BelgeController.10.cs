@@ -4,8 +4,6 @@ using ManagementDataAccess.Entities;
 using ManagementDataAccess.Models;
 using ManagementService.Classes;
 using ManagementService.Controllers.Base;
-using ManagementService.Models;
-using ManagementService.Tools;
 using Microsoft.AspNetCore.Mvc;
 using System.Data;
 using System.Transactions;

@@ -1,6 +1,4 @@
-using ManagementBusiness.Business.Entities;
 using ManagementBusiness.Business.Views;
-using ManagementCore.Results;
 using ManagementService.Controllers.Base;
 using Microsoft.AspNetCore.Mvc;
 

@@ -8,9 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 
 namespace ManagementService.Controllers
 {
-    [Route("api/[controller]")]
-    [ApiController]
-    public class BelgeController : TBaseController
+    public partial class BelgeController : TBaseController
     {
 
         [HttpPost("StokFisleri")]

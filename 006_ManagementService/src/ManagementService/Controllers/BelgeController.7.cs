@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 
 namespace ManagementService.Controllers
 {
-    [Route("api/[controller]")]
-    [ApiController]
     public partial class BelgeController : Base.TBaseController
     {
         [HttpPost("AsansorBakimMuhasebeGuncelle")]

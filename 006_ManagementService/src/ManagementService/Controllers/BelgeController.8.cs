@@ -1,7 +1,4 @@
-using ManagementBusiness.Business.Base;
 using ManagementBusiness.Business.Views;
-using ManagementCore.Entity.Base;
-using ManagementCore.Services;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Memory;
 using NReco.PdfGenerator;
@@ -9,12 +6,6 @@ using System.Collections.Concurrent;
 using ManagementService.Controllers.Base;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Configuration;
-using ManagementBusiness.DesignPatterns.Singleton;
-using ManagementCore.Structs;
-using ManagementCore.Entity;
-using ManagementBusiness.Business.Concrete.BLL.View;
-using ManagementBusiness.Business.Concrete.BLL.Base;
-using ManagementCore.Entity.DTO.Base;
 
 namespace ManagementService.Controllers
 {

@@ -3,7 +3,6 @@ using ManagementBusiness.Business;
 using ManagementBusiness.Business.Views;
 using ManagementDataAccess.Entities;
 using ManagementDataAccess.Models;
-using ManagementService.BaseControllers;
 using ManagementService.Classes;
 using ManagementService.Controllers.Base;
 using Microsoft.AspNetCore.Mvc;

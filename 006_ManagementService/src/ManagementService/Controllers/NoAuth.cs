@@ -4,7 +4,6 @@ using ManagementCore.BasicAuthentication;
 using ManagementCore.BasicAuthenticationProvider;
 using ManagementDataAccess.Models;
 using ManagementService.Classes;
-using ManagementService.Entities.Auth;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Caching.Memory;

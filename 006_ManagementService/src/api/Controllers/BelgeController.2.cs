@@ -1,6 +1,5 @@
 using ManagementBusiness.Business;
 using ManagementBusiness.Business.Views;
-using ManagementCore.Extensions;
 using ManagementDataAccess.Models;
 using ManagementService.Controllers.Base;
 using Microsoft.AspNetCore.Authorization;

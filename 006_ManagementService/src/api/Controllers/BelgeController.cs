@@ -1,12 +1,8 @@
 using ManagementBusiness.Business;
 using ManagementBusiness.Business.Views;
-using ManagementCore.Security.Cryptography;
-using ManagementCore.Security.HubSecurity;
 using ManagementDataAccess;
 using ManagementDataAccess.Models;
-using ManagementDataAccess.Models.ViewModels;
 using ManagementService.Controllers.Base;
-using ManagementService.Services;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

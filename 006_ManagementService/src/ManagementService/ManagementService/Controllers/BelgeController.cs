@@ -4,7 +4,6 @@ using Microsoft.Extensions.Caching.Memory;
 using ManagementBusiness.Business.Views;
 using System.Collections.Generic;
 using ManagementDataAccess.Models;
-using ManagementService.Models;
 using ManagementBusiness.Business;
 using ManagementService.Controllers.Base;
 using System.Linq;
@@ -12,7 +11,6 @@ using NReco.PdfGenerator;
 using Microsoft.Extensions.Configuration;
 using System;
 using static System.Net.Mime.MediaTypeNames;
-using ManagementService.PrintService;
 using System.Net.Mail;
 
 namespace ManagementService.Controllers

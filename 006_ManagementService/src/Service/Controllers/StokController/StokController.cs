@@ -1,4 +1,3 @@
-using ManagementBusiness.Abstract;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 

@@ -15,7 +15,7 @@ namespace ManagementService.Controllers
 {
     [Route("api/[controller]")]
     [ApiController]
-    public class BelgeController : TBaseController
+    public partial class BelgeController : TBaseController
     {
         public BelgeController(IHttpContextAccessor httpContextAccessor, IBasicAuthenticationProvider basicAuthenticationProvider) : base(httpContextAccessor, basicAuthenticationProvider)
         {

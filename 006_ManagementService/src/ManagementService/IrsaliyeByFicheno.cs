@@ -1,0 +1,6 @@
+namespace ManagementService.Controllers;
+public class IrsaliyeByFicheno
+{
+    public List<string> fichenos { get; set; }
+    public short? trcode { get; set; }
+}

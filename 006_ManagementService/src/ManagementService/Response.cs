@@ -1,0 +1,10 @@
+namespace ManagementService.Controllers;
+public class Response<T>
+{
+    public string Message { get; set; }
+
+    public Response(string message)
+    {
+        Message = message;
+    }
+}

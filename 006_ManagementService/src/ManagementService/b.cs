@@ -1,0 +1,12 @@
+namespace ManagementService.Controllers;
+public class b<T1, T2>
+{
+    public T1 Item1 { get; set; }
+    public T2 Item2 { get; set; }
+
+    public b(T1 item1, T2 item2)
+    {
+        Item1 = item1;
+        Item2 = item2;
+    }
+}

@@ -1,0 +1,5 @@
+namespace ManagementService.Controllers;
+public class sevkiyatAdresiParametre
+{
+    public int cariId { get; set; }
+}

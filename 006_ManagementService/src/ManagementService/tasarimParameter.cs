@@ -1,0 +1,5 @@
+namespace ManagementService.Controllers;
+public class tasarimParameter
+{
+    public int modulId { get; set; }
+}

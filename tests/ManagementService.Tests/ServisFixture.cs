@@ -1,0 +1,87 @@
+// Ortak test düzeni: servis (WebApplicationFactory<Program>) taze bir stand-in veritabanı (StandInVeritabani) ve
+// stand-in sunucularla (stubs/Servers, ayrı süreç; giriş stubs/kullanicilar.json ile) çalışır; ayarlar.json'daki
+// authAdresi bu sunucuya bakar. Çalışma klasörü süreç genelinde olduğundan servisi çağıran testler [Collection("Servis")] kullanır.
+using System.Diagnostics;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using ManagementDataAccess.Models;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace ManagementService.Tests;
+
+[CollectionDefinition("Servis")]
+public class ServisKoleksiyonu : ICollectionFixture<ServisFixture> { }
+
+public class ServisFixture : IAsyncLifetime
+{
+    public const string YoneticiMail = "yonetici@ornek.test", YoneticiSifre = "Yonetici.123";
+    public const string SahaMail = "saha@ornek.test", SahaSifre = "Saha.123";
+
+    public WebApplicationFactory<Program> Fabrika { get; } = new();
+    /// <summary>Stand-in sunucuların adresi (giriş, Logo REST, Telsam, SMS) ve aldıklarını yazdıkları klasör</summary>
+    public string SunucuAdresi { get; private set; } = "";
+    public string VeriKlasoru { get; private set; } = "";
+    public int SmtpPortu { get; private set; }
+    private Process? sunucular;
+
+    public async Task InitializeAsync()
+    {
+        string klasor = StandInVeritabani.Hazirla();
+        VeriKlasoru = Path.Combine(klasor, "veri");
+        var dinleyici = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        dinleyici.Start();
+        SunucuAdresi = $"http://127.0.0.1:{((System.Net.IPEndPoint)dinleyici.LocalEndpoint).Port}";
+        dinleyici.Stop();
+
+        string dll = typeof(ServisFixture).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "ServersDll").Value!;
+        sunucular = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", SunucuAdresi, "--veri", VeriKlasoru, "--Smtp:Port", "0" } })!;
+        string hazir = Path.Combine(VeriKlasoru, "hazir.json");
+        for (int i = 0; i < 300 && !File.Exists(hazir); i++) await Task.Delay(100);
+        SmtpPortu = (int)JObject.Parse(File.ReadAllText(hazir))["smtpPort"]!;
+
+        var ayarlar = JObject.Parse(File.ReadAllText("ayarlar.json"));
+        ayarlar["authAdresi"] = SunucuAdresi + "/api/NoAuth/Authenticate";
+        File.WriteAllText("ayarlar.json", ayarlar.ToString());
+
+        // stubs/kullanicilar.json'daki yönetici 1. gruptadır (her yetki), saha personeli 2. grupta (cari listeleyemez)
+        using var context = new LogoContext();
+        context.DvYetkiGrup.AddRange(
+            new DvYetkiGrup { GrupAdi = "Yönetici", YetkiJson = "{\"cariYetkileri\":{\"CariListeleyebilsin\":true}}" },
+            new DvYetkiGrup { GrupAdi = "Saha", YetkiJson = "{\"cariYetkileri\":{\"CariListeleyebilsin\":false}}" });
+        context.SaveChanges();
+    }
+
+    /// <summary>NoAuth/Authenticate ile giriş yapar; dönen token'ı taşıyan istemci</summary>
+    public async Task<HttpClient> GirisYap(string mail, string sifre)
+    {
+        var istemci = Fabrika.CreateClient();
+        var cevap = await Post(istemci, "NoAuth/Authenticate", new { mail, password = sifre });
+        istemci.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string?)cevap["resultObject"]?["jwtToken"]);
+        return istemci;
+    }
+
+    /// <summary>api/{yol}'a json gövde ile POST; cevap gövdesi</summary>
+    public async Task<JObject> Post(HttpClient istemci, string yol, object govde)
+        => await Oku(await istemci.PostAsync("api/" + yol, new StringContent(JsonConvert.SerializeObject(govde), Encoding.UTF8, "application/json")));
+
+    public async Task<JObject> Get(HttpClient istemci, string yol) => await Oku(await istemci.GetAsync("api/" + yol));
+
+    private static async Task<JObject> Oku(HttpResponseMessage cevap)
+    {
+        string metin = await cevap.Content.ReadAsStringAsync();
+        try { return JObject.Parse(metin); }
+        catch (JsonReaderException) { throw new Exception($"{(int)cevap.StatusCode} {cevap.StatusCode}: {metin}"); }
+    }
+
+    public Task DisposeAsync()
+    {
+        sunucular?.Kill(true);
+        Fabrika.Dispose();
+        return Task.CompletedTask;
+    }
+}
