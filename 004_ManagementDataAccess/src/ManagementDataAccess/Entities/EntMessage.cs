@@ -1,0 +1,5 @@
+namespace ManagementDataAccess.Entities;
+
+public class EntMessage
+{
+}

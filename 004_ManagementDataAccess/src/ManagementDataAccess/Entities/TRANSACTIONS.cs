@@ -1,0 +1,9 @@
+namespace ManagementDataAccess.Entities;
+
+/// <summary>
+/// Logo REST belgesinin satırları
+/// </summary>
+public class TRANSACTIONS
+{
+    public Item[] items { get; set; }
+}
