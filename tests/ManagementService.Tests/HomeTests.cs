@@ -3,6 +3,7 @@ using Xunit;
 
 namespace ManagementService.Tests
 {
+    [Collection(StandInVeritabani.Koleksiyon)]
     public class HomeTests : IClassFixture<WebApplicationFactory<Program>>
     {
         private readonly WebApplicationFactory<Program> factory;

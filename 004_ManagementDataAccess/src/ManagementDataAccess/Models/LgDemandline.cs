@@ -1,4 +1,3 @@
-using ManagementDataAccess.Configurations;
 using System;
 using Microsoft.EntityFrameworkCore;
 

@@ -5,6 +5,9 @@ namespace ManagementDataAccess.Models
 {
     public partial class LogoContext : DbContext
     {
+        public static string firmaNo = new Ortak().ayarlar()["firmaNo"];
+        public static string donemNo = new Ortak().ayarlar()["donemNo"];
+
         public LogoContext()
         {
         }

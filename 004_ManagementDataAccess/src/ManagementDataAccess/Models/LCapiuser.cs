@@ -1,0 +1,9 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ManagementDataAccess.Models;
+
+public class LCapiuser
+{
+    [Key]
+    public int Logicalref { get; set; }
+}

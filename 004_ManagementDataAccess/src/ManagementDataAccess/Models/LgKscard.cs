@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace ManagementDataAccess.Models;
+
+public class LgKscard
+{
+    [Key]
+    public int Logicalref { get; set; }
+
+    public string? Code { get; set; }
+
+    public short? Active { get; set; }
+}

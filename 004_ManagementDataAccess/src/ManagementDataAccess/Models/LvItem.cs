@@ -1,0 +1,6 @@
+namespace ManagementDataAccess.Models;
+
+public class LvItem
+{
+    public string? ItemsName { get; set; }
+}
