@@ -31,22 +31,17 @@ public class ServisFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        string klasor = StandInVeritabani.Hazirla();
-        VeriKlasoru = Path.Combine(klasor, "veri");
-        var dinleyici = new TcpListener(System.Net.IPAddress.Loopback, 0);
-        dinleyici.Start();
-        SunucuAdresi = $"http://127.0.0.1:{((System.Net.IPEndPoint)dinleyici.LocalEndpoint).Port}";
-        dinleyici.Stop();
-
+        SunucuAdresi = $"http://127.0.0.1:{BosPort()}";
+        SmtpPortu = BosPort();
         string dll = typeof(ServisFixture).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "ServersDll").Value!;
-        sunucular = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", SunucuAdresi, "--veri", VeriKlasoru, "--Smtp:Port", "0" } })!;
-        string hazir = Path.Combine(VeriKlasoru, "hazir.json");
-        for (int i = 0; i < 300 && !File.Exists(hazir); i++) await Task.Delay(100);
-        SmtpPortu = (int)JObject.Parse(File.ReadAllText(hazir))["smtpPort"]!;
+        // stubs/ayarlar.json'daki stand-in adresleri (127.0.0.1:5100, SMTP 2525) bu testin sunucularına çevrilir
+        var ayarlar = JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(Path.GetFullPath(Path.Combine(dll, "../../../../../ayarlar.json"))))!
+            .Where(a => a.Key is not ("connectionString" or "firmaNo" or "donemNo"))
+            .ToDictionary(a => a.Key, a => a.Value.Replace("http://127.0.0.1:5100", SunucuAdresi).Replace("2525", SmtpPortu.ToString()));
+        VeriKlasoru = Path.Combine(StandInVeritabani.Olustur(ayarlar), "veri");
 
-        var ayarlar = JObject.Parse(File.ReadAllText("ayarlar.json"));
-        ayarlar["authAdresi"] = SunucuAdresi + "/api/NoAuth/Authenticate";
-        File.WriteAllText("ayarlar.json", ayarlar.ToString());
+        sunucular = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", SunucuAdresi, "--veri", VeriKlasoru, "--Smtp:Port", SmtpPortu.ToString() } })!;
+        for (int i = 0; i < 300 && !File.Exists(Path.Combine(VeriKlasoru, "hazir.json")); i++) await Task.Delay(100);
 
         // stubs/kullanicilar.json'daki yönetici 1. gruptadır (her yetki), saha personeli 2. grupta (cari listeleyemez)
         using var context = new LogoContext();
@@ -76,6 +71,15 @@ public class ServisFixture : IAsyncLifetime
         string metin = await cevap.Content.ReadAsStringAsync();
         try { return JObject.Parse(metin); }
         catch (JsonReaderException) { throw new Exception($"{(int)cevap.StatusCode} {cevap.StatusCode}: {metin}"); }
+    }
+
+    private static int BosPort()
+    {
+        var dinleyici = new TcpListener(System.Net.IPAddress.Loopback, 0);
+        dinleyici.Start();
+        int port = ((System.Net.IPEndPoint)dinleyici.LocalEndpoint).Port;
+        dinleyici.Stop();
+        return port;
     }
 
     public Task DisposeAsync()
