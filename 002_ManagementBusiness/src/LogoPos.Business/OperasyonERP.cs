@@ -64,7 +64,7 @@ namespace LogPos.BLL
 
                         new BllPaytrans().OdemeHareketEkle(cariID, 6, cekSenetTip, tutar, csRoll.Logicalref,
                            csHareketi.Logicalref, 0, tip, aciklama, 1, 1, 0,
-                                DateTime.Now, DateTime.Now);
+                                DateTime.Now, DateTime.Now, null);
                     }
                     return new
                     {

@@ -49,7 +49,7 @@ namespace ManagementService.Controllers
                 string aranan = filtre.aranan ?? "";
 
                 // Fatura listesi çağrılır
-                var faturaListesi = new BllValvonixTeklif().Listele(aranan, faturaId:faturaId);
+                var faturaListesi = new BllValvonixTeklif().Listele(aranan, fisId:faturaId);
   
                 var sonuc = new List<object>();
 

@@ -7,7 +7,6 @@ using LogPos.DAL.Models;
 using LogPos.DAL;
 using Newtonsoft.Json;
 using Microsoft.EntityFrameworkCore;
-using ManagementBusiness.Entities;
 using ManagementDataAccess.Entities;
 
 namespace ManagementBusiness.Business

@@ -1,4 +1,3 @@
-using ManagementDataAccess.Context;
 using ManagementDataAccess.Entities;
 using ManagementDataAccess.Models;
 using ManagementBusiness.Repository;

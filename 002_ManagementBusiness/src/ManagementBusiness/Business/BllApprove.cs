@@ -1,0 +1,28 @@
+using ManagementDataAccess.Models;
+using ManagementBusiness.Repository;
+namespace ManagementBusiness.Business
+{
+    public class BllApprove : Repository<LgApprove>
+    {
+        public object FisOnayla(LgApprove detay)
+        {
+            if (detay.Logicalref > 0)
+                Update(detay);
+            else
+                Add(detay);
+
+            return detay;
+        }
+
+        public object FisOnayKaldir(int logicalref)
+        {
+            var m = GetSingle(d => d.Logicalref == logicalref);
+            if (m != null)
+            {
+                Delete(m);
+                return m;
+            }
+            return null;
+        }
+    }
+}
