@@ -8,4 +8,25 @@ public class ValvonixClcard
     public int Logicalref { get; set; }
 
     public string? Code { get; set; }
+
+    // BllVwCariKart.Listele'nin süzdüğü sütunlar
+    public short? Active { get; set; }
+
+    public short? Cardtype { get; set; }
+
+    public string? Definition { get; set; }
+
+    public string? Cyphcode { get; set; }
+
+    public string? Specode { get; set; }
+
+    public string? Specode2 { get; set; }
+
+    public string? Specode3 { get; set; }
+
+    public string? Specode4 { get; set; }
+
+    public string? Specode5 { get; set; }
+
+    public string? City { get; set; }
 }
