@@ -442,6 +442,7 @@ namespace ManagementBusiness.Business
                         RestSonuc = Ortak.HttpPost(ayarlar["restAdresi"] + "/api/v1/salesDispatches", json);
                     }
 
+                    Sonuc.Add(RestSonuc);
                     if (RestSonuc.Sonuc != 1)
                     {
                         return null;
