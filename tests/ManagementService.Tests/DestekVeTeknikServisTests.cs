@@ -23,9 +23,9 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
             var tip = context.Model.FindEntityType(satir.GetType())!;
             if (tip.FindPrimaryKey() != null) { context.Add(satir); continue; }
             // anahtarsız görünümler EF ile eklenemez: sütunları modelden alıp elle eklenir
-            var ozellikler = tip.GetProperties().ToList();
+            var ozellikler = tip.GetProperties().Where(o => o.PropertyInfo!.GetValue(satir) != null).ToList();
             string sql = $"INSERT INTO \"{tip.GetTableName()}\" ({string.Join(",", ozellikler.Select(o => $"\"{o.GetColumnName()}\""))}) VALUES ({string.Join(",", ozellikler.Select((o, i) => "{" + i + "}"))})";
-            context.Database.ExecuteSqlRaw(sql, ozellikler.Select(o => o.PropertyInfo!.GetValue(satir) ?? (object)DBNull.Value).ToArray());
+            context.Database.ExecuteSqlRaw(sql, ozellikler.Select(o => o.PropertyInfo!.GetValue(satir)!).ToArray());
         }
         context.SaveChanges();
     }
@@ -168,8 +168,8 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
     [Fact]
     public async Task MusteriUrunIliskisiVeAktivitesiEklenirGetirilirSilinir()
     {
-        Ekle(new ValvonixMusteriUrunIliskisi { Id = 96001, CariAdi = "J10 İlişki", BitisTarihi = new DateTime(2025, 6, 1), Durumu = true },
-             new ValvonixMusteriUrunIliskisi { Id = 96002, CariAdi = "J10 İlişki", BitisTarihi = new DateTime(2025, 6, 1), Durumu = false });
+        Ekle(new ValvonixMusteriUrunIliskisi { Id = 96001, CariAdi = "J10 Ortak", BitisTarihi = new DateTime(2025, 6, 1), Durumu = true },
+             new ValvonixMusteriUrunIliskisi { Id = 96002, CariAdi = "J10 Ortak", BitisTarihi = new DateTime(2025, 6, 1), Durumu = false });
         var c = await Giris();
         int id = (int)Sonuc(await servis.Post(c, "Belge/MusteriUrunEkleGuncelle", new { stokId = 5, cariId = 960, miktar = 2.0, durumu = true }))["id"]!;
         Assert.Equal(960, (int)Sonuc(await servis.Post(c, "Belge/UrunIliskiGetirId", new { id }))["cariId"]!);
@@ -183,7 +183,7 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
             Assert.False(context.Set<DvMusteriUrunIliskisiAktiviteler>().Any(a => a.Id == aktivite));
         }
 
-        var liste = Sonuc(await servis.Post(c, "Belge/MusteriIliskiListele", new { cariId = 0, aranan = "j10 ilişki", tarih1 = T1, tarih2 = T2, aktiflik = true }));
+        var liste = Sonuc(await servis.Post(c, "Belge/MusteriIliskiListele", new { cariId = 0, aranan = "j10 ortak", tarih1 = T1, tarih2 = T2, aktiflik = true }));
         Assert.Equal(96001, (int)Assert.Single(liste)["id"]!);
     }
 
@@ -216,7 +216,7 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
     {
         Ekle(new ValvonixAsansorler { Id = 98001, SicilNo = "J10-L1", Definition = "J10 Apartman" },
              new ValvonixAsansorBakim { Id = 98002, FisNo = "J10-LB", AsansorId = 98001, BakimTarihi = new DateTime(2025, 7, 1), Durumu = false },
-             new ValvonixAsansorAriza { Id = 98003, ArizaFisNo = "J10-LA", AsansorId = 98001, ArizaTarihi = new DateTime(2025, 7, 2), Durum = false },
+             new ValvonixAsansorAriza { Logicalref = 98003, AsnId = 98003, ArizaFisNo = "J10-LA", AsansorId = 98001, ArizaTarihi = new DateTime(2025, 7, 2), Durum = false },
              new ValvonixAsansorDashboard { AsansorSayisi = 42 },
              new ValvonixAsansorEkipTakip { Personel = "Ali", Kodu = "C1", Müşteri = "J10 Ekip Müşteri" });
         var c = await Giris();
@@ -224,7 +224,7 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
         Assert.Equal(98001, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorListele", new { sicilNo = "J10-L1" })))["id"]!);
         var filtre = new { aranan = "", asansorId = 98001, tarih1 = T1, tarih2 = T2, aktiflik = true };
         Assert.Equal(98002, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorBakimListele", filtre)))["id"]!);
-        Assert.Equal(98003, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorArizaListele", filtre)))["id"]!);
+        Assert.Equal(98003, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorArizaListele", filtre)))["asnId"]!);
         Assert.Contains(Sonuc(await servis.Post(c, "Belge/AsansorDashboard", new { })), d => (int?)d["asansorSayisi"] == 42);
         Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorEkipTakip", new { aranan = "j10 ekip" })));
     }
