@@ -144,7 +144,8 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
         int id = (int)Sonuc(await servis.Post(c, "Belge/AjandaEkle", new { kullanici = 951, tarih = new DateTime(2025, 5, 6, 10, 0, 0), konu = "J10 ziyaret" }))["id"]!;
         await servis.Post(c, "Belge/AjandaEkle", new { kullanici = 951, tarih = new DateTime(2025, 5, 7, 10, 0, 0), konu = "J10 ertesi gün" });
 
-        var liste = Sonuc(await servis.Post(c, "Belge/AjandaListele", new { fisId = "2025-05-06", kullaniciId = 951 }));
+        // gün json tarihi olarak gelir (Newtonsoft onu DateTime okur)
+        var liste = Sonuc(await servis.Post(c, "Belge/AjandaListele", new { fisId = new DateTime(2025, 5, 6), kullaniciId = 951 }));
         Assert.Equal(id, (int)Assert.Single(liste)["id"]!);
 
         var durum = await servis.Post(c, "Belge/AjandaDurumGuncelle", new { Id = id, Durum = 2, Sonuc = "görüşüldü" });

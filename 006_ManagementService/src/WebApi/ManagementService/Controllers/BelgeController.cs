@@ -285,7 +285,7 @@ namespace ManagementService.Controllers
 
             if (dict.ContainsKey("fisId") && dict["fisId"] != null)
             {
-                if (DateTime.TryParse((string)dict["fisId"], out var parsed))
+                if (DateTime.TryParse(Convert.ToString(dict["fisId"]), out var parsed))
                     randevuTarihi = parsed;
                 else
                     return BadRequest("Geçersiz tarih formatı.");
