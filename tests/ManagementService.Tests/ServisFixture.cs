@@ -40,8 +40,12 @@ public class ServisFixture : IAsyncLifetime
             .ToDictionary(a => a.Key, a => a.Value.Replace("http://127.0.0.1:5100", SunucuAdresi).Replace("2525", SmtpPortu.ToString()));
         VeriKlasoru = Path.Combine(StandInVeritabani.Olustur(ayarlar), "veri");
 
+        // SMTP stand-in'in sertifikası (veri/sertifika/smtp.pem, anahtarı veri/smtp-anahtar.pem) runsettings'in SSL_CERT_FILE'ındaki sabit yerde saklanır
+        string? sertifikaKlasoru = Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("SSL_CERT_FILE")));
+        if (sertifikaKlasoru != null) SertifikaKopyala(sertifikaKlasoru, VeriKlasoru);
         sunucular = Process.Start(new ProcessStartInfo("dotnet") { ArgumentList = { dll, "--urls", SunucuAdresi, "--veri", VeriKlasoru, "--Smtp:Port", SmtpPortu.ToString() } })!;
         for (int i = 0; i < 300 && !File.Exists(Path.Combine(VeriKlasoru, "hazir.json")); i++) await Task.Delay(100);
+        if (sertifikaKlasoru != null) SertifikaKopyala(VeriKlasoru, sertifikaKlasoru);
 
         // stubs/kullanicilar.json'daki yönetici 1. gruptadır (her yetki), saha personeli 2. grupta (cari listeleyemez)
         using var context = new LogoContext();
@@ -71,6 +75,15 @@ public class ServisFixture : IAsyncLifetime
         string metin = await cevap.Content.ReadAsStringAsync();
         try { return JObject.Parse(metin); }
         catch (JsonReaderException) { throw new Exception($"{(int)cevap.StatusCode} {cevap.StatusCode}: {metin}"); }
+    }
+
+    private static void SertifikaKopyala(string kaynak, string hedef)
+    {
+        foreach (var dosya in new[] { "sertifika/smtp.pem", "smtp-anahtar.pem" }.Where(d => File.Exists(Path.Combine(kaynak, d))))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(hedef, dosya))!);
+            File.Copy(Path.Combine(kaynak, dosya), Path.Combine(hedef, dosya), true);
+        }
     }
 
     private static int BosPort()
