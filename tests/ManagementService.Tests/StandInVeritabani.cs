@@ -31,6 +31,9 @@ namespace ManagementService.Tests
             File.WriteAllText(Path.Combine(klasor, "ayarlar.json"), JsonSerializer.Serialize(ayarlar));
             // WebApplicationFactory servisin içerik kökünü çalışma klasöründeki bu dosyadan bulur
             File.Copy(Path.Combine(AppContext.BaseDirectory, "MvcTestingAppManifest.json"), Path.Combine(klasor, "MvcTestingAppManifest.json"));
+            // servis resimleri çalışma klasörünün assets/ altından okur (servisin çıktısındaki gibi)
+            Directory.CreateDirectory(Path.Combine(klasor, "assets", "clcard"));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "assets", "clcard", "resimyok.jpg"), Path.Combine(klasor, "assets", "clcard", "resimyok.jpg"));
             Directory.SetCurrentDirectory(klasor);
             using var context = new LogoContext();
             context.Database.EnsureCreated();
