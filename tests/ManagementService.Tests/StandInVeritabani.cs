@@ -31,6 +31,9 @@ namespace ManagementService.Tests
             File.WriteAllText(Path.Combine(klasor, "ayarlar.json"), JsonSerializer.Serialize(ayarlar));
             // WebApplicationFactory servisin içerik kökünü çalışma klasöründeki bu dosyadan bulur
             File.Copy(Path.Combine(AppContext.BaseDirectory, "MvcTestingAppManifest.json"), Path.Combine(klasor, "MvcTestingAppManifest.json"));
+            // servis malzeme resmi yoksa çalışma klasöründeki assets/items/resimyok.jpg'yi verir (servisin çıktısıyla gelir)
+            Directory.CreateDirectory(Path.Combine(klasor, "assets", "items"));
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "assets", "items", "resimyok.jpg"), Path.Combine(klasor, "assets", "items", "resimyok.jpg"));
             Directory.SetCurrentDirectory(klasor);
             using var context = new LogoContext();
             context.Database.EnsureCreated();

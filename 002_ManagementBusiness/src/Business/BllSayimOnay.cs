@@ -24,7 +24,7 @@ namespace ManagementBusiness.Business
 
         public List<DvSayimOnay> OnaylanmamisSayimlar(short depoNr, int kullaniciId)
         {
-            return GetAll(a => a.DepoNr == depoNr && (kullaniciId <= 0 || a.KullaniciId == kullaniciId)).ToList();
+            return GetAll(a => a.DepoNr == depoNr && a.Onaylandi == false && (kullaniciId <= 0 || a.KullaniciId == kullaniciId)).ToList();
         }
 
         public object SayimlariOnayla(short depoNr, int kullaniciId, Dictionary<string, object?> kullanici)
