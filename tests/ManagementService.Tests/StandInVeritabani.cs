@@ -31,9 +31,13 @@ namespace ManagementService.Tests
             File.WriteAllText(Path.Combine(klasor, "ayarlar.json"), JsonSerializer.Serialize(ayarlar));
             // WebApplicationFactory servisin içerik kökünü çalışma klasöründeki bu dosyadan bulur
             File.Copy(Path.Combine(AppContext.BaseDirectory, "MvcTestingAppManifest.json"), Path.Combine(klasor, "MvcTestingAppManifest.json"));
-            // servis resimleri çalışma klasörünün assets/ altından okur (servisin çıktısındaki gibi)
-            Directory.CreateDirectory(Path.Combine(klasor, "assets", "clcard"));
-            File.Copy(Path.Combine(AppContext.BaseDirectory, "assets", "clcard", "resimyok.jpg"), Path.Combine(klasor, "assets", "clcard", "resimyok.jpg"));
+            // servis resimleri çalışma klasörünün assets/ altından okur (servisin çıktısındaki gibi: assets/{clcard,items}/resimyok.jpg)
+            foreach (var dosya in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "assets"), "*", SearchOption.AllDirectories))
+            {
+                var hedef = Path.Combine(klasor, Path.GetRelativePath(AppContext.BaseDirectory, dosya));
+                Directory.CreateDirectory(Path.GetDirectoryName(hedef)!);
+                File.Copy(dosya, hedef);
+            }
             Directory.SetCurrentDirectory(klasor);
             using var context = new LogoContext();
             context.Database.EnsureCreated();
