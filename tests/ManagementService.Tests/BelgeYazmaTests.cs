@@ -1,0 +1,112 @@
+using ManagementDataAccess.Models;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using static ManagementService.Tests.ServisFixture;
+
+namespace ManagementService.Tests;
+
+// servisTuru "0": belgeler Logo tablolarına doğrudan yazılır (BllSiparis, BllDvOrderFiche, BllInvoice, BllStfiche, BllTalepFis, OperasyonERP)
+[Collection("Servis")]
+public class BelgeYazmaTests(ServisFixture servis)
+{
+    private static string No(string onEk) => onEk + Guid.NewGuid().ToString("N")[..8];
+
+    private static (int cari, int malzeme) Kartlar()
+    {
+        using var db = new LogoContext();
+        var cari = new LgClcard { Code = No("C"), Definition = "Deneme Ltd", Active = 0, Cardtype = 3 };
+        var malzeme = new LgItem { Tracktype = 0 };
+        db.LgClcard.Add(cari);
+        db.LgItem.Add(malzeme);
+        db.SaveChanges();
+        return (cari.Logicalref, malzeme.Logicalref);
+    }
+
+    // 2 x 50 + %20 KDV: satır neti 100, KDV 20 (istemci satır neti ve KDV'yi hesaplanmış gönderir)
+    private static object Fis(int cari, int malzeme, short trcode, string fisNo, int logicalref = 0) => new
+    {
+        FisBaslik = new { Logicalref = logicalref, Ficheno = fisNo, Trcode = trcode, Clientref = cari, Date = DateTime.Today, Sourceindex = 1, Revisioncode = fisNo },
+        FisDetaylar = new[] { new { Stockref = malzeme, Amount = 2.0, Price = 50.0, Vat = 20.0, Linenet = 100.0, Vatamnt = 20.0, Uomref = 1, Usref = 1, Guid = Guid.NewGuid().ToString() } },
+    };
+
+    [Fact]
+    public async Task SiparisOlusturBaslikVeSatirYazar_SatirsizSiparisYazilmaz()
+    {
+        var (cari, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("SIP");
+        var cevap = await servis.Post(istemci, "Belge/SiparisOlustur", Fis(cari, malzeme, 1, fisNo));
+        Assert.Equal(fisNo, (string?)cevap["resultObject"]!["fisBaslik"]!["ficheno"]);
+        string bos = No("SIP");
+        await servis.Post(istemci, "Belge/SiparisOlustur", new { FisBaslik = new { Ficheno = bos, Trcode = 1, Clientref = cari }, FisDetaylar = Array.Empty<object>() });
+
+        using var db = new LogoContext();
+        var fis = db.LgOrfiche.Single(a => a.Ficheno == fisNo);
+        var satir = db.LgOrfline.Single(a => a.Ordficheref == fis.Logicalref);
+        Assert.Equal((cari, 120.0, 100.0, (short?)1), (fis.Clientref!.Value, fis.Nettotal!.Value, satir.Total!.Value, satir.Trcode));
+        Assert.False(db.LgOrfiche.Any(a => a.Ficheno == bos));
+
+        var onay = await servis.Post(istemci, "Belge/SiparisOnaylama", new { Logicalref = fis.Logicalref, Status = 4 });
+        Assert.Equal(4, (int)onay["status"]!);
+        Assert.Equal((short?)4, new LogoContext().LgOrfiche.Single(a => a.Logicalref == fis.Logicalref).Status);
+    }
+
+    [Fact]
+    public async Task TeklifOlusturRevizyonOnayVeSiparis()
+    {
+        var (cari, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("T");
+        var ilk = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo));
+        int ilkRef = (int)ilk["resultObject"]!["fisBaslik"]!["logicalref"]!;
+        var rev = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo, ilkRef));
+        Assert.True((bool)rev["resultObject"]!["status"]!);
+
+        using (var db = new LogoContext())
+        {
+            var eski = db.DvOrderfiches.Single(a => a.Logicalref == ilkRef);
+            var yeni = db.DvOrderfiches.Single(a => a.Ficheno == fisNo + "_R1");
+            Assert.Equal((1, yeni.Logicalref, 120.0), (eski.Revision!.Value, eski.Revisionref!.Value, yeni.Nettotal!.Value));
+            Assert.Equal(100, db.DvOrderfichelines.Single(a => a.Ficheref == yeni.Logicalref).Total);
+        }
+
+        await servis.Post(istemci, "Belge/TeklifOnaylama", new { Logicalref = ilkRef, Status = 2 });
+        var durum = await servis.Post(istemci, "Belge/TeklifDurumDegistir", new { id = ilkRef.ToString(), durum = 3 });
+        Assert.True((bool)durum["success"]!);
+        string sipNo = No("TS");
+        var sip = JObject.FromObject(Fis(cari, malzeme, 1, sipNo, ilkRef));
+        await servis.Post(istemci, "Belge/TekliftenSiparisOlustur", sip);
+        using (var db = new LogoContext())
+        {
+            var teklif = db.DvOrderfiches.Single(a => a.Logicalref == ilkRef);
+            Assert.Equal((2, 3, 1), (teklif.Status!.Value, teklif.Crmstatus!.Value, teklif.Senderp!.Value));
+            Assert.True(db.LgOrfiche.Any(a => a.Ficheno == sipNo));
+        }
+
+        var sil = await servis.Post(istemci, "Belge/TeklifSil", new { logicalref = ilkRef });
+        Assert.True((bool)sil["resultObject"]!["status"]!);
+        Assert.False(new LogoContext().DvOrderfiches.Any(a => a.Revisioncode == fisNo));
+    }
+
+    [Theory]
+    [InlineData(8, 4)] // satış faturası: stok çıkışı (IOCODE 4), cari borç
+    [InlineData(1, 1)] // alış faturası: stok girişi
+    public async Task FaturaOlusturFaturaStokVeCariHareketYazar(short trcode, short ioCode)
+    {
+        var (cari, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("F");
+        var cevap = await servis.Post(istemci, "Belge/FaturaOlustur", Fis(cari, malzeme, trcode, fisNo));
+        Assert.Equal(0, (int)cevap["resultCode"]!);
+
+        using var db = new LogoContext();
+        var fatura = db.LgInvoice.Single(a => a.Ficheno == fisNo);
+        var stokFis = db.LgStfiche.Single(a => a.Invoiceref == fatura.Logicalref);
+        var satir = db.LgStline.Single(a => a.Invoiceref == fatura.Logicalref);
+        Assert.Equal((trcode, 120.0), (fatura.Trcode!.Value, fatura.Nettotal!.Value));
+        Assert.Equal((stokFis.Logicalref, ioCode, 100.0), (satir.Stficheref!.Value, satir.Iocode!.Value, satir.Linenet!.Value));
+        Assert.Equal(120, db.LgClflines.Single(a => a.Sourcefref == fatura.Logicalref && a.Modulenr == 4).Amount);
+        Assert.Equal(120, db.LgPaytrans.Single(a => a.Ficheref == fatura.Logicalref && a.Modulenr == 4).Total);
+    }
+}
