@@ -109,4 +109,102 @@ public class BelgeYazmaTests(ServisFixture servis)
         Assert.Equal(120, db.LgClflines.Single(a => a.Sourcefref == fatura.Logicalref && a.Modulenr == 4).Amount);
         Assert.Equal(120, db.LgPaytrans.Single(a => a.Ficheref == fatura.Logicalref && a.Modulenr == 4).Total);
     }
+
+    [Fact]
+    public async Task StokFisiOlusturIrsaliyeGetirVeSevket()
+    {
+        var (cari, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("I");
+        await servis.Post(istemci, "Belge/StokFisiOlustur", Fis(cari, malzeme, 8, fisNo));
+        var bulunan = await servis.Post(istemci, "Belge/IrsaliyeGetirByFisNo", new { fichenos = new[] { fisNo, " " }, trcode = 8 });
+        var irsaliye = Assert.Single((JArray)bulunan["resultObject"]!);
+        int id = (int)irsaliye["logicalref"]!;
+
+        await servis.Post(istemci, "Belge/TeslimatSevket", new { id, genexp5 = "Teslim edildi", genexp6 = "Araç 1", controlInfo = 1 });
+        using var db = new LogoContext();
+        var fis = db.LgStfiche.Single(a => a.Logicalref == id);
+        var satir = db.LgStline.Single(a => a.Stficheref == id);
+        Assert.Equal((cari, (short?)1, "Teslim edildi"), (fis.Clientref!.Value, fis.Controlinfo, fis.Genexp5));
+        Assert.Equal((malzeme, 2.0, (short?)4), (satir.Stockref!.Value, satir.Amount!.Value, satir.Iocode));
+    }
+
+    [Fact]
+    public async Task DepoTransferiKaynaktanCikisHedefeGirisYazar()
+    {
+        var (_, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("D");
+        var fis = JObject.FromObject(Fis(0, malzeme, 25, fisNo));
+        ((JObject)fis["FisBaslik"]!).Remove("Sourceindex");
+        var cevap = await servis.Post(istemci, "Belge/DepoTransferiOlustur", new { fisVeDetaylar = fis.ToString(), kaynakDepo = 1, hedefDepo = 2 });
+        Assert.Equal(0, (int)cevap["resultCode"]!);
+
+        using var db = new LogoContext();
+        var stokFis = db.LgStfiche.Single(a => a.Ficheno == fisNo);
+        var satirlar = db.LgStline.Where(a => a.Stficheref == stokFis.Logicalref).OrderBy(a => a.Logicalref).ToList();
+        Assert.Equal((short?)25, stokFis.Trcode);
+        Assert.Equal(new short?[] { 3, 2 }, satirlar.Select(a => a.Iocode));
+        Assert.Equal(new short?[] { 1, 2 }, satirlar.Select(a => a.Sourceindex));
+    }
+
+    [Fact]
+    public async Task TalepFisiOlusturVeListele()
+    {
+        var (_, malzeme) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("TF");
+        await servis.Post(istemci, "Belge/TalepFisiOlustur", Fis(0, malzeme, 1, fisNo));
+        using (var db = new LogoContext())
+        {
+            var fis = db.LgDemandfiches.Single(a => a.Ficheno == fisNo);
+            var satir = db.LgDemandlines.Single(a => a.Demandficheref == fis.Logicalref);
+            Assert.Equal((malzeme, 2.0), (satir.Itemref!.Value, satir.Amount!.Value));
+        }
+        var liste = await servis.Post(istemci, "Belge/TalepFisListesi", new { aranan = fisNo });
+        Assert.Equal(fisNo, (string?)Assert.Single((JArray)liste["resultObject"]!)["ficheno"]);
+    }
+
+    [Theory]
+    [InlineData(1)]  // nakit: cari hareket + kasa hareketi
+    [InlineData(70)] // kredi kartı: cari fiş + cari hareket + banka hareketi
+    public async Task TahsilatEkleCariVeKasaYaDaBankaHareketiYazar(short trcode)
+    {
+        var (cari, _) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("TH");
+        var cevap = await servis.Post(istemci, "Belge/TahsilatEkle", new { ID = 1, FICHENO = fisNo, TRCODEEXP = "", TRCODE = trcode, CLIENTREF = cari, NETTOTAL = 250.0, DATE_ = DateTime.Today, LOGO_KASA_ID = 3, LOGO_BANKA_ID = 4, LOGO_POS_ID = 5, GENEXP1 = "Tahsilat" });
+        Assert.Equal(0, (int)cevap["resultCode"]!);
+
+        using var db = new LogoContext();
+        var cariHareket = db.LgClflines.Single(a => a.Tranno == fisNo && a.Clientref == cari);
+        Assert.Equal((trcode, 250.0), (cariHareket.Trcode!.Value, cariHareket.Amount!.Value));
+        Assert.Equal(250, db.LgPaytrans.Single(a => a.Cardref == cari).Total);
+        if (trcode == 1)
+            Assert.Equal((3, cariHareket.Sourcefref), (db.LgKsline.Single(a => a.Ficheno == fisNo).Cardref!.Value, (int?)db.LgKsline.Single(a => a.Ficheno == fisNo).Logicalref));
+        else
+            Assert.Equal((4, 5), (db.LgBnfline.Single(a => a.Tranno == fisNo).Bankref!.Value, db.LgBnfline.Single(a => a.Tranno == fisNo).Bnaccref!.Value));
+    }
+
+    [Fact]
+    public async Task CekSenetEkleCekBordroVeHareketleriYazar_CeksizIstekReddedilir()
+    {
+        var (cari, _) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        string fisNo = No("CK");
+        var istek = new { tahsilatTuru = 2, tutar = 500.0, cariID = cari, baslik = "Çek", aciklama = "Çek tahsilatı", kasaID = 0, fisNo, salesmanRef = 0, vadeTarihi = DateTime.Today.AddDays(30),
+            CekSenetBilgiList = new[] { new { seriNo = "A1", tutar = 500.0, vadeTarihi = DateTime.Today.AddDays(30), borclu = "Deneme", ciro = 0 } } };
+        var cevap = await servis.Post(istemci, "Belge/CekSenetEkle", istek);
+        Assert.Equal("İşlem başarılı", (string?)cevap["resultObject"]!["msg"]);
+        var ceksiz = JObject.FromObject(istek);
+        ceksiz["CekSenetBilgiList"] = new JArray();
+        Assert.Equal("Çek bilgisi eksik!", (string?)(await servis.Post(istemci, "Belge/CekSenetEkle", ceksiz))["message"]);
+
+        using var db = new LogoContext();
+        var cek = db.LgCscard.Single(a => a.Serino == fisNo);
+        var hareket = db.LgCstrans.Single(a => a.Csref == cek.Logicalref);
+        var bordro = db.LgCsrolls.Single(a => a.Logicalref == hareket.Rollref);
+        Assert.Equal((500.0, cari), (cek.Amount!.Value, bordro.Cardref!.Value));
+        Assert.Equal(500, db.LgClflines.Single(a => a.Sourcefref == bordro.Logicalref && a.Clientref == cari).Amount);
+    }
 }
