@@ -207,4 +207,54 @@ public class BelgeYazmaTests(ServisFixture servis)
         Assert.Equal((500.0, cari), (cek.Amount!.Value, bordro.Cardref!.Value));
         Assert.Equal(500, db.LgClflines.Single(a => a.Sourcefref == bordro.Logicalref && a.Clientref == cari).Amount);
     }
+
+    [Fact]
+    public async Task SanalPosEkleListeleCariBagLogoyaGonder()
+    {
+        var (cari, _) = Kartlar();
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        var pos = (JObject)(await servis.Post(istemci, "Belge/SanalPosEkleGuncelle", new { Tarih = DateTime.Today, Total = 75.0, CustomerName = "Kart Sahibi", Status = 1, Bankaref = 4, Bankaccref = 5, Branch = 0, Guid = Guid.NewGuid().ToString() }))["resultObject"]!;
+        int id = (int)pos["logicalref"]!;
+        await servis.Post(istemci, "Belge/SanalPosClcardUpdate", new { logicalref = id, clientref = cari });
+        await servis.Post(istemci, "Belge/SanalPosStatusDegistir", new { id, status = 5 });
+        using (var db = new LogoContext()) // VALVONIX_POS görünümü DV_POS'un satırını gösterir
+        {
+            var kayit = db.DvPos.Single(a => a.Logicalref == id);
+            Assert.Equal((cari, 5), (kayit.Clientref!.Value, kayit.ErpStatus!.Value));
+            db.ValvonixPos.Add(new ValvonixPos { Logicalref = id, Clientref = cari, Tarih = kayit.Tarih, Total = 75, Status = 1, Bankaref = 4, Bankaccref = 5, Definition = "Deneme Ltd", Guid = kayit.Guid });
+            db.SaveChanges();
+        }
+        var liste = await servis.Post(istemci, "Belge/SanalPosListele", new { aranan = "", cariId = cari, tarih1 = DateTime.Today, tarih2 = DateTime.Today.AddDays(1), tumunuGetir = false });
+        Assert.Equal(id, (int)Assert.Single((JArray)liste["resultObject"]!)["logicalref"]!);
+
+        var cevap = await servis.Post(istemci, "Belge/SanalPosLogoyaGonder", new { logicalref = id });
+        using var db2 = new LogoContext();
+        string fisNo = (string)((JObject)cevap["resultObject"]!).GetValue("FICHENO", StringComparison.OrdinalIgnoreCase)!;
+        Assert.Equal(75, db2.LgClflines.Single(a => a.Tranno == fisNo && a.Clientref == cari && a.Trcode == 70).Amount);
+        Assert.Equal(1, db2.DvPos.Single(a => a.Logicalref == id).ErpStatus);
+    }
+
+    [Fact]
+    public async Task FisOnaylaGuncelleListeleVeKaldir()
+    {
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        int siparis = Random.Shared.Next(1_000_000, int.MaxValue);
+        var onay = (JObject)(await servis.Post(istemci, "Belge/FisOnaylama", new { Ordficheref = siparis, Approve1 = 1, Approve1user = 7, Approve1text = "Uygun" }))["resultObject"]!;
+        int id = (int)onay["logicalref"]!;
+        onay["approve2"] = 1;
+        await servis.Post(istemci, "Belge/FisOnaylama", onay);
+        using (var db = new LogoContext())
+            Assert.Equal((siparis, 1, 1), (db.LgApprove.Single(a => a.Logicalref == id).Ordficheref!.Value, db.LgApprove.Single(a => a.Logicalref == id).Approve1, db.LgApprove.Single(a => a.Logicalref == id).Approve2!.Value));
+
+        await servis.Post(istemci, "Belge/FisOnayKaldir", new { Logicalref = id });
+        Assert.False(new LogoContext().LgApprove.Any(a => a.Logicalref == id));
+
+        using (var db = new LogoContext())
+        {
+            db.ValvonixApproved.Add(new ValvonixApproved { Logicalref = id, Ordficheref = siparis, Approve1 = 1, Approve1text = "Uygun" });
+            db.SaveChanges();
+        }
+        var liste = await servis.Post(istemci, "Belge/OnayListele", new { modnr = 1 });
+        Assert.Contains(((JArray)liste["resultObject"]!), a => (int?)a["ordficheref"] == siparis);
+    }
 }
