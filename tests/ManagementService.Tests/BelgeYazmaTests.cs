@@ -257,4 +257,68 @@ public class BelgeYazmaTests(ServisFixture servis)
         var liste = await servis.Post(istemci, "Belge/OnayListele", new { modnr = 1 });
         Assert.Contains(((JArray)liste["resultObject"]!), a => (int?)a["ordficheref"] == siparis);
     }
+
+    // Anahtarsız VALVONIX_ görünümlerine (stand-in'de tablo) satır: verilmeyen NOT NULL sütunlar 0
+    private static void Satir(LogoContext db, string gorunum, Dictionary<string, object> degerler)
+    {
+        string tablo = $"VALVONIX_{StandInVeritabani.FirmaNo}_{StandInVeritabani.DonemNo}_{gorunum}";
+        foreach (var sutun in db.Database.SqlQueryRaw<string>($"SELECT name AS Value FROM pragma_table_info('{tablo}') WHERE \"notnull\" = 1").ToList())
+            degerler.TryAdd(sutun, 0);
+        db.Database.ExecuteSqlRaw($"INSERT INTO {tablo} ({string.Join(",", degerler.Keys)}) VALUES ({string.Join(",", degerler.Keys.Select((_, i) => "{" + i + "}"))})", degerler.Values.ToArray());
+    }
+
+    [Fact]
+    public async Task SiparisVeBekleyenSiparisListeleriVeDetaylari()
+    {
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        int id = Random.Shared.Next(1_000_000, int.MaxValue);
+        string fisNo = No("LS");
+        using (var db = new LogoContext())
+        {
+            db.ValvonixOrfiche.Add(new ValvonixOrfiche { Logicalref = id, Ficheno = fisNo, Date = DateTime.Today, Clientref = 5, Definition = "Deneme Ltd" });
+            db.SaveChanges();
+            Satir(db, "ORFLINE", new() { ["ORDFICHEREF"] = id, ["FICHENO"] = fisNo, ["CLIENTREF"] = 5 });
+            Satir(db, "ONAY_AKISI_FICHE", new() { ["ORFLOGICALREF"] = id, ["ORFFICHENO"] = fisNo, ["ORFDATE"] = DateTime.Today, ["ORFSTATUS"] = "Onay Bekliyor", ["CLIENTREF"] = 5 });
+            Satir(db, "ONAY_AKISI", new() { ["ORFLOGICALREF"] = id, ["ORFFICHENO"] = fisNo, ["CLIENTREF"] = 5 });
+        }
+        var liste = await servis.Post(istemci, "Belge/SiparisListesi", new { aranan = fisNo });
+        Assert.Equal(id, (int)Assert.Single((JArray)liste["resultObject"]!)["logicalref"]!);
+        var detay = await servis.Post(istemci, "Belge/SiparisDetaylari", new { fisId = id });
+        Assert.Equal(fisNo, (string?)Assert.Single((JArray)detay["resultobject"]!)["ficheno"]);
+        Assert.Equal(fisNo, (string?)detay["siparisMaster"]!["ficheno"]);
+
+        var bekleyen = await servis.Post(istemci, "Belge/BekleyenSiparisListesi", new { aranan = fisNo, sevkedilebilir = false, onaySeviyesi = 1 });
+        Assert.Equal(id, (int)Assert.Single((JArray)bekleyen["resultObject"]!)["orflogicalref"]!);
+        var akis = await servis.Post(istemci, "Belge/BekleyenSiparisDetaylari", new { fisId = id });
+        Assert.Equal(fisNo, (string?)Assert.Single((JArray)akis["resultobject"]!)["orfficheno"]);
+    }
+
+    [Fact]
+    public async Task TeklifFaturaStokVeTalepListeleriDetaylariyla()
+    {
+        var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
+        int id = Random.Shared.Next(1_000_000, int.MaxValue);
+        string fisNo = No("LF");
+        using (var db = new LogoContext())
+        {
+            db.ValvonixTeklifs.Add(new ValvonixTeklif { Logicalref = id, Ficheno = fisNo, Date = DateTime.Today });
+            db.Valvonix00103TeklifDetays.Add(new ValvonixTeklifDetay { Logicalref = id, Ficheref = id, Ficheno = fisNo, Total = 100 });
+            db.ValvonixInvoice.Add(new ValvonixInvoice { Logicalref = id, Ficheno = fisNo, Date = DateTime.Today });
+            db.ValvonixStfiche.Add(new ValvonixStfiche { Logicalref = id, Ficheno = fisNo, Date = DateTime.Today });
+            db.ValvonixStline.Add(new ValvonixStline { Logicalref = id, Stficheref = id, Invoiceref = id, Ficheno = fisNo, Date = DateTime.Today, Total = 100 });
+            db.ValvonixDemandlines.Add(new ValvonixDemandline { Logicalref = id, Ficheno = fisNo });
+            db.SaveChanges();
+        }
+        foreach (var (yol, govde, dizi) in new (string, object, string)[] {
+            ("TeklifListesi", new { aranan = fisNo }, "resultObject"), ("TeklifDetaylari", new { fisId = id }, "resultObject"),
+            ("FaturaListesi", new { aranan = fisNo }, "resultObject"), ("FaturaDetaylari", new { fisId = id }, "resultObject"),
+            ("StokFisleri", new { aranan = fisNo }, "resultObject"), ("StokFisDetaylari", new { fisId = id, projectRef = -1 }, "resultRecords"),
+            ("TalepFisDetaylari", new { aranan = "", fisId = id }, "resultObject") })
+            Assert.Equal(fisNo, (string?)Assert.Single((JArray)(await servis.Post(istemci, "Belge/" + yol, govde))[dizi]!)["ficheno"]);
+
+        var teklif = await servis.Post(istemci, "Belge/TeklifveDetaylari", new { faturaId = id });
+        Assert.Equal(100, (double)Assert.Single((JArray)Assert.Single((JArray)teklif["resultObject"]!)["detaylar"]!)["total"]!);
+        var fatura = await servis.Post(istemci, "Belge/FaturaVeDetaylari", new { faturaId = id });
+        Assert.Equal(100, (double)Assert.Single((JArray)Assert.Single((JArray)fatura["data"]!)["detaylar"]!)["total"]!);
+    }
 }
