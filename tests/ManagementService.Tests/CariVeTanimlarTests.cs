@@ -3,6 +3,7 @@ using ManagementDataAccess.Models;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static ManagementService.Tests.ServisFixture;
+using static ManagementService.Tests.StandInVeritabani;
 
 namespace ManagementService.Tests;
 
@@ -12,13 +13,6 @@ namespace ManagementService.Tests;
 public class CariVeTanimlarTests(ServisFixture servis)
 {
     private Task<HttpClient> Yonetici() => servis.GirisYap(YoneticiMail, YoneticiSifre);
-
-    private static void Ekle(params object[] kayitlar)
-    {
-        using var context = new LogoContext();
-        context.AddRange(kayitlar);
-        context.SaveChanges();
-    }
 
     private static List<string?> J6(JToken? liste, string alan)
         => liste!.Select(a => (string?)a[alan]).Where(s => s != null && s.StartsWith("J6")).ToList();

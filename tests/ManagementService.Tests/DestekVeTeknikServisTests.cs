@@ -5,6 +5,7 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static ManagementService.Tests.ServisFixture;
+using static ManagementService.Tests.StandInVeritabani;
 
 namespace ManagementService.Tests;
 
@@ -14,21 +15,6 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
     static readonly DateTime T1 = new(2024, 1, 1), T2 = new(2026, 12, 31);
 
     Task<HttpClient> Giris() => servis.GirisYap(YoneticiMail, YoneticiSifre);
-
-    static void Ekle(params object[] satirlar)
-    {
-        using var context = new LogoContext();
-        foreach (var satir in satirlar)
-        {
-            var tip = context.Model.FindEntityType(satir.GetType())!;
-            if (tip.FindPrimaryKey() != null) { context.Add(satir); continue; }
-            // anahtarsız görünümler EF ile eklenemez: sütunları modelden alıp elle eklenir
-            var ozellikler = tip.GetProperties().Where(o => o.PropertyInfo!.GetValue(satir) != null).ToList();
-            string sql = $"INSERT INTO \"{tip.GetTableName()}\" ({string.Join(",", ozellikler.Select(o => $"\"{o.GetColumnName()}\""))}) VALUES ({string.Join(",", ozellikler.Select((o, i) => "{" + i + "}"))})";
-            context.Database.ExecuteSqlRaw(sql, ozellikler.Select(o => o.PropertyInfo!.GetValue(satir)!).ToArray());
-        }
-        context.SaveChanges();
-    }
 
     static JToken Sonuc(JObject cevap) => cevap["resultObject"]!;
 

@@ -6,6 +6,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using static ManagementService.Tests.ServisFixture;
+using static ManagementService.Tests.StandInVeritabani;
 
 namespace ManagementService.Tests;
 
@@ -33,14 +34,6 @@ public class LogoRestBelgeTests(ServisFixture servis)
     private JObject Alinan(string rota, string alan, string deger) =>
         File.ReadAllLines(Path.Combine(servis.VeriKlasoru, "logo", rota + ".jsonl")).Select(s => (JObject)JObject.Parse(s)["belge"]!)
             .Last(b => (string?)b[alan] == deger);
-
-    private static T Ekle<T>(T kayit) where T : class
-    {
-        using var context = new LogoContext();
-        context.Add(kayit);
-        context.SaveChanges();
-        return kayit;
-    }
 
     private static int CariEkle(string kod)
     {

@@ -1,5 +1,6 @@
 using System.Text.Json;
 using ManagementDataAccess.Models;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 // Stand-in veritabanı ve ayarlar.json işlemin çalışma klasörüne bağlı: testler sırayla, tek koleksiyonda çalışır
@@ -42,6 +43,28 @@ namespace ManagementService.Tests
             using var context = new LogoContext();
             context.Database.EnsureCreated();
             return klasor;
+        }
+
+        /// <summary>Test satırlarını ekler: anahtarsız görünümler (stand-in'de tablo) EF ile eklenemez, sütunları modelden alınıp elle eklenir</summary>
+        public static void Ekle(params object[] satirlar)
+        {
+            using var context = new LogoContext();
+            foreach (var satir in satirlar)
+            {
+                var tip = context.Model.FindEntityType(satir.GetType())!;
+                if (tip.FindPrimaryKey() != null) { context.Add(satir); continue; }
+                var ozellikler = tip.GetProperties().Where(o => o.PropertyInfo!.GetValue(satir) != null).ToList();
+                string sql = $"INSERT INTO \"{tip.GetTableName()}\" ({string.Join(",", ozellikler.Select(o => $"\"{o.GetColumnName()}\""))}) VALUES ({string.Join(",", ozellikler.Select((o, i) => "{" + i + "}"))})";
+                context.Database.ExecuteSqlRaw(sql, ozellikler.Select(o => o.PropertyInfo!.GetValue(satir)!).ToArray());
+            }
+            context.SaveChanges();
+        }
+
+        /// <summary>Tek satır ekler; üretilen anahtarıyla döner</summary>
+        public static T Ekle<T>(T satir) where T : class
+        {
+            Ekle(new object[] { satir });
+            return satir;
         }
     }
 

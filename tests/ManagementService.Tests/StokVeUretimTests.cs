@@ -8,6 +8,7 @@ using Microsoft.EntityFrameworkCore.Diagnostics;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static ManagementService.Tests.StandInVeritabani;
 
 namespace ManagementService.Tests;
 
@@ -15,14 +16,6 @@ namespace ManagementService.Tests;
 [Collection("Servis")]
 public class StokVeUretimTests(ServisFixture servis)
 {
-    private static T Ekle<T>(T kayit) where T : class
-    {
-        using var context = new LogoContext();
-        context.Add(kayit);
-        context.SaveChanges();
-        return kayit;
-    }
-
     private Task<HttpClient> Yonetici() => servis.GirisYap(ServisFixture.YoneticiMail, ServisFixture.YoneticiSifre);
 
     [Fact]
