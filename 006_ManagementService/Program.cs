@@ -6,7 +6,8 @@ using Microsoft.IdentityModel.Tokens;
 
 var builder = WebApplication.CreateBuilder(args);
 
-builder.Services.AddControllersWithViews().AddNewtonsoftJson();
+// Kodun kendi varsayılanını verdiği (boş bırakılabilen) string alanlar [ApiController] tarafından zorunlu sayılmaz
+builder.Services.AddControllersWithViews(options => options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddNewtonsoftJson();
 builder.Services.AddHttpContextAccessor();
 builder.Services.AddScoped<IBasicAuthenticationProvider, BasicAuthenticationProvider>();
 builder.Services.AddMemoryCache();

@@ -20,6 +20,10 @@ namespace IxnoRia
 
         public string sanalPosLink { get; set; }
 
+        // Servisin giriş sunucusu adresi: formda yok, ayarlar.json'da varsa okunup aynen yazılır (yoksa servis kendi varsayılanını kullanır)
+        [System.Text.Json.Serialization.JsonIgnore(Condition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull)]
+        public string authAdresi { get; set; }
+
         public AppSettings()
         {
             connectionString = "Server=192.168.1.2,4423;Database=LOGODB;User Id=sa;Password=123456;TrustServerCertificate=True;";

@@ -20,7 +20,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
     [Fact]
     public async Task CariListesiSuzulurVeCariIdIleOkunur()
     {
-        Ekle(new ValvonixClcard { Code = "J6C.001", Definition = "Ankara Yapı", City = "ANKARA", Active = 0 },
+        Ekle(new ValvonixClcard { Code = "J6C.001", Definition = "Ankara Yapı", City = "ANKARA", Active = 0, Addr1 = "Kızılay", Taxnr = "1234567890" },
              new ValvonixClcard { Code = "J6C.002", Definition = "İzmir Yapı", City = "İZMİR", Active = 0 },
              new ValvonixClcard { Code = "J6C.003", Definition = "Eski Yapı", City = "ANKARA", Active = 1 });
         var istemci = await Yonetici();
@@ -30,7 +30,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
         Assert.Equal("J6C.001", (string?)cari["code"]);
 
         var okunan = await servis.Post(istemci, "CariKart/CariGetirId", new { id = (int)cari["logicalref"]! });
-        Assert.Equal("Ankara Yapı", (string?)okunan["resultObject"]!["definition"]);
+        Assert.Equal(("Ankara Yapı", "Kızılay", "1234567890"), ((string?)okunan["resultObject"]!["definition"], (string?)okunan["resultObject"]!["addr1"], (string?)okunan["resultObject"]!["taxnr"]));
     }
 
     [Fact]
@@ -46,6 +46,10 @@ public class CariVeTanimlarTests(ServisFixture servis)
         await servis.Post(istemci, "CariKart/CariKonumGuncelle", new { cariId = id, lat = "40.19", lng = "29.06" });
         using (var context = new LogoContext())
             Assert.Equal(("40.19", "29.06", "BURSA"), (context.LgClcard.Find(id)!.Latitute, context.LgClcard.Find(id)!.Longitude, context.LgClcard.Find(id)!.City));
+
+        // vergi numarası olmayan (şahıs) carinin LOGOID'i TC kimlik numarasıdır
+        var sahis = (await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Code = "J6T00001", Definition = "Şahıs Cari", Tckno = "10000000146" }))["resultObject"]!;
+        Assert.Equal("10000000146", (string?)sahis["logoid"]);
 
         Assert.Equal("J6K00042", (string?)(await servis.Post(istemci, "CariKart/CariKodVer", new { Prefix = "J6K" }))["resultObject"]);
         Assert.Equal("J6Y00001", (string?)(await servis.Post(istemci, "CariKart/CariKodVer", new { Prefix = "J6Y" }))["resultObject"]);
@@ -132,9 +136,9 @@ public class CariVeTanimlarTests(ServisFixture servis)
              new LgKscard { Code = "J6KS", Active = 0 }, new LgKscard { Code = "J6KS-P", Active = 1 },
              new LgSpecode { Specode = "J6SP", Definition = "j6 bölge" },
              new DvTasarim { ModulId = 606, Tasarim = "J6 fatura" }, new DvTasarim { ModulId = 607, Tasarim = "J6 irsaliye" },
-             new LgShipinfo { Logicalref = 60606, Clientref = 60606, Active = 0 }, new LgShipinfo { Logicalref = 60607, Clientref = 60606, Active = 1 },
+             new LgShipinfo { Logicalref = 60606, Clientref = 60606, Name = "J6 Şantiye", Addr1 = "Organize Sanayi", Active = 0 }, new LgShipinfo { Logicalref = 60607, Clientref = 60606, Active = 1 },
              new ValvonixSlsman { Logicalref = 60606, Code = "J6SE", Definition = "Satışçı" }, new DvExtra { Aciklama = "J6 ekstra" },
-             new LCapiuser { Logicalref = 60606 }, new LShpagent { Logicalref = 60606 }, new DvTeraziDegerleri { Id = 60606, OnEk = 27, Deger = 6 });
+             new LCapiuser { Logicalref = 60606, Nr = 66, Name = "J6 Logo" }, new LShpagent { Logicalref = 60606, Code = "J6NAK", Title = "J6 Nakliyat" }, new DvTeraziDegerleri { Id = 60606, OnEk = 27, Deger = 6 });
         var istemci = await Yonetici();
         async Task<JToken?> Liste(string yol, object govde) => (await servis.Post(istemci, yol, govde))["resultObject"];
 
@@ -144,11 +148,11 @@ public class CariVeTanimlarTests(ServisFixture servis)
         Assert.Equal(["J6KS"], J6(await Liste("Tanimlar/KasaListesi", new { }), "code"));
         Assert.Equal(["J6SP"], J6(await Liste("Tanimlar/SpecodeListele", new { aranan = "J6 BÖLGE".ToLower() }), "specode"));
         Assert.Equal(["J6 fatura"], J6(await Liste("Tanimlar/TasarimListesi", new { modulId = 606 }), "tasarim"));
-        Assert.Equal([60606], (await Liste("Tanimlar/SevkiyatAdresleri", new { cariId = 60606 }))!.Select(a => (int)a["logicalref"]!));
+        Assert.Equal([("J6 Şantiye", "Organize Sanayi")], (await Liste("Tanimlar/SevkiyatAdresleri", new { cariId = 60606 }))!.Select(a => ((string?)a["name"], (string?)a["addr1"])));
         Assert.Equal(["J6SE"], J6(await Liste("Belge/SatisElemaniListele", new { aranan = "j6s" }), "code"));
         Assert.Equal(["J6 ekstra"], J6(await Liste("Belge/ExtraListele", new { aranan = "j6 eks" }), "aciklama"));
-        Assert.Contains(60606, (await Liste("Tanimlar/LogoKullaniciListesi", new { }))!.Select(a => (int)a["logicalref"]!));
-        Assert.Contains(60606, (await Liste("Tanimlar/TasiyiKodlari", new { }))!.Select(a => (int)a["logicalref"]!));
+        Assert.Equal(["J6 Logo"], J6(await Liste("Tanimlar/LogoKullaniciListesi", new { }), "name"));
+        Assert.Equal(["J6 Nakliyat"], J6(await Liste("Tanimlar/TasiyiKodlari", new { }), "title"));
         Assert.Contains((await Liste("Tanimlar/TeraziDegerleri", new { }))!, a => (int)a["id"]! == 60606 && (int)a["onEk"]! == 27);
     }
 
@@ -206,6 +210,8 @@ public class CariVeTanimlarTests(ServisFixture servis)
         Assert.Equal("J6N00000003", await Numara("Tanimlar/BnficheNoGetir", "J6N"));
         Assert.Equal("J6BF000000009", await Numara("Tanimlar/BankaFisNoGetir", "J6BF", 70));
         Assert.Equal("J6BX000000001", await Numara("Tanimlar/BankaFisNoGetir", "J6BX", 70));
+        // ön ek gönderilmezse kodun varsayılanı (FaturaNumaraVer: DAVF)
+        Assert.StartsWith("DAVF", (string?)(await servis.Post(istemci, "Belge/FaturaNumaraVer", new { TrCode = 8 }))["data"]);
     }
 
     [Fact]

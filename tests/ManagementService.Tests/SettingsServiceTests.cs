@@ -39,6 +39,7 @@ namespace ManagementService.Tests
             Assert.True(File.Exists(SettingsService.FilePath));
             Assert.Equal(("001", "01", "0"), (ayar.firmaNo, ayar.donemNo, ayar.servisTuru));
             Assert.Equal("001", ServisOkur()["firmaNo"]);
+            Assert.False(ServisOkur().ContainsKey("authAdresi")); // yoksa servis kendi varsayılanını kullanır
 
             ayar.connectionString = "Data Source=/tmp/logo.db";
             ayar.servisTuru = "2";
@@ -56,17 +57,20 @@ namespace ManagementService.Tests
         }
 
         [Fact]
-        public void YorumSatirlariAtlanir_AdrestekiCiftBoluKalir()
+        public void YorumSatirlariAtlanir_AdrestekiCiftBoluKalir_AuthAdresiKorunur()
         {
             File.WriteAllText(SettingsService.FilePath,
                 "// IxnoRia ayarları\n{\n  // firma\n  \"firmaNo\": \"125\", // satır sonu yorumu\n" +
-                "  \"restAdresi\": \"http://127.0.0.1:32001\",\n  \"firmaUnvan\": \"A \\\"B // C\"\n}\n");
+                "  \"restAdresi\": \"http://127.0.0.1:32001\",\n  \"authAdresi\": \"http://127.0.0.1:5100/api/NoAuth/Authenticate\",\n" +
+                "  \"firmaUnvan\": \"A \\\"B // C\"\n}\n");
 
             var ayar = SettingsService.LoadOrCreate();
 
             Assert.Equal("125", ayar.firmaNo);
             Assert.Equal("http://127.0.0.1:32001", ayar.restAdresi);
             Assert.Equal("A \"B // C", ayar.firmaUnvan);
+            SettingsService.Save(ayar); // formda olmayan authAdresi kaydederken kaybolmaz
+            Assert.Equal("http://127.0.0.1:5100/api/NoAuth/Authenticate", ServisOkur()["authAdresi"]);
             Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(SettingsService.FilePath), "*.corrupt_*"));
         }
 

@@ -97,6 +97,8 @@ public class StokVeUretimTests(ServisFixture servis)
         await servis.Post(istemci, "Stok/FiyatEkleGuncelle", new { Logicalref = id, Price = 15.0, Grpcode = "" });
         var liste = (await servis.Post(istemci, "Stok/FiyatListele", new { stokId = 7006, fiyatTipi = 2 }))["resultObject"]!;
         Assert.Equal(15.0, (double)Assert.Single(liste)["price"]!);
+        // fiyat tipi gönderilmezse tüm tipler (-1)
+        Assert.Equal(15.0, (double)Assert.Single((await servis.Post(istemci, "Stok/FiyatListele", new { stokId = 7006 }))["resultObject"]!)["price"]!);
 
         await servis.Post(istemci, "Stok/TopluFiyatGuncelle", new[] { new { UrunId = 7006, UrunAdi = "Cetvel", UrunFiyat = 20.0 } });
         using var context = new LogoContext();
@@ -184,7 +186,7 @@ public class StokVeUretimTests(ServisFixture servis)
     }
 
     [Fact]
-    public async Task UretimOlusturGirisVeSarfFisiYazar_MaliyetlendirmeSarfTutariniGiriseAktarir()
+    public async Task UretimOlusturGirisVeSarfFisiYazar_MaliyetlendirmeSarfTutariniGiriseAktarir_GirisFisiOlmayaniAtlar()
     {
         var istemci = await Yonetici();
         var mamul = Ekle(new LgItem());
@@ -206,8 +208,14 @@ public class StokVeUretimTests(ServisFixture servis)
             Assert.Equal((6.0, 4.0, 24.0), (sarf.Amount!.Value, sarf.Price!.Value, sarf.Linenet!.Value));
         }
 
+        // üretimden giriş (13) fişi olmayan sarf fişi: maliyetlendirme ona fiş/satır açmaz
+        Ekle(new LgStfiche { Trcode = 12, Docode = "J16-GIRISSIZ", Date = DateTime.Today, Nettotal = 5 });
+        int FisSatirSayisi() { using var c = new LogoContext(); return c.LgStfiche.Count() + c.LgStline.Count(); }
+        int oncekiSayi = FisSatirSayisi();
+
         var sonuc = await servis.Post(istemci, "Belge/UretimMaliyetlendirme", new { tarih1 = DateTime.Today, tarih2 = DateTime.Today });
         Assert.Equal("Maliyetlendirme işlemi tamamlandı!", (string?)sonuc["resultObject"]);
+        Assert.Equal(oncekiSayi, FisSatirSayisi());
         using (var context = new LogoContext())
         {
             var giris = context.LgStline.Single(l => l.Stockref == mamul.Logicalref);

@@ -105,7 +105,7 @@ namespace ManagementBusiness.Business
                 cari.Siteid ??= 0;
                 cari.Recstatus ??= 0;
                 cari.Orglogicref ??= 0;
-                cari.Logoid = cari.Taxnr ?? cari.Tckno;
+                cari.Logoid = string.IsNullOrEmpty(cari.Taxnr) ? cari.Tckno : cari.Taxnr;
                 cari.Lowlevelcodes1 ??= 0;
                 cari.Countrycode = "TR";
                 cari.Country = "TÜRKİYE";

@@ -160,10 +160,10 @@ public class BllUretim
 
         foreach (var item in gruplanmisStokFisleri)
         {
-            var uretimdenGirisFisi = (new BllStfiche().GetAll(a => a.Docode == item.DOCODE && a.Trcode == 13).FirstOrDefault() ?? new LgStfiche());
+            var uretimdenGirisFisi = (new BllStfiche().GetAll(a => a.Docode == item.DOCODE && a.Trcode == 13).FirstOrDefault());
             if (uretimdenGirisFisi != null)
             {
-                var stfish = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault() ?? new LgStline());
+                var stfish = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault());
                 if (stfish != null)
                 {
                     uretimdenGirisFisi.Nettotal = item.TOPLAM_FIYAT;

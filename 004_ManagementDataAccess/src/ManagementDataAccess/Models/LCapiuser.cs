@@ -6,4 +6,8 @@ public class LCapiuser
 {
     [Key]
     public int Logicalref { get; set; }
+
+    public short? Nr { get; set; }
+
+    public string? Name { get; set; }
 }

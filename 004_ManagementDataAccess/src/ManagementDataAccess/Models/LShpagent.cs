@@ -6,4 +6,8 @@ public class LShpagent
 {
     [Key]
     public int Logicalref { get; set; }
+
+    public string? Code { get; set; }
+
+    public string? Title { get; set; }
 }

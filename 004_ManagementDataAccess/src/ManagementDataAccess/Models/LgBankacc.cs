@@ -9,6 +9,8 @@ public class LgBankacc
 
     public string? Code { get; set; }
 
+    public string? Definition { get; set; }
+
     public string? Specode { get; set; }
 
     public short? Active { get; set; }

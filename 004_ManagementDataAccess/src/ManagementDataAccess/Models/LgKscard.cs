@@ -9,5 +9,7 @@ public class LgKscard
 
     public string? Code { get; set; }
 
+    public string? Name { get; set; }
+
     public short? Active { get; set; }
 }

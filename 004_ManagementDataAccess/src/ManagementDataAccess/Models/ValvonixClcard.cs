@@ -29,4 +29,21 @@ public class ValvonixClcard
     public string? Specode5 { get; set; }
 
     public string? City { get; set; }
+
+    // CariEkleGuncelle'nin yazdığı sütunlar
+    public string? Addr1 { get; set; }
+
+    public string? Town { get; set; }
+
+    public string? Telnrs1 { get; set; }
+
+    public string? Emailaddr { get; set; }
+
+    public string? Taxnr { get; set; }
+
+    public string? Taxoffice { get; set; }
+
+    public string? Tckno { get; set; }
+
+    public string? Incharge { get; set; }
 }

@@ -142,7 +142,7 @@ namespace ManagementService.Controllers
         public IActionResult FiyatListele([FromBody] dynamic filtre)
         {
             int stokId = filtre.stokId ?? -1;
-            Int16 fiyatTipi = filtre.fiyatTipi ?? -1;
+            Int16 fiyatTipi = filtre.fiyatTipi ?? (Int16)(-1);
             int fiyatId = filtre.fiyatId ?? -1;
 
             result.ResultObject = new BllFiyat().Listele(stokId, fiyatTipi, fiyatId);
