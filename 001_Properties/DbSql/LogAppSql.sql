@@ -2096,10 +2096,11 @@ FROM DV_KATEGORI_LINE K
 LEFT JOIN LG_001_ITEMS I ON I.LOGICALREF = K.StokId;
 GO
 
--- DV_ITEMS: malzemelerin birim satırları; fiyat, carisi belirtilmemiş geçerli satış fiyatı; miktar, tüm ambarların eldeki toplamı
+-- DV_ITEMS: malzemelerin birim satırları (Active: malzemenin ACTIVE'i, 0 kullanımda, 1 kullanım dışı); fiyat, carisi belirtilmemiş geçerli satış fiyatı; miktar, tüm ambarların eldeki toplamı
 CREATE OR ALTER VIEW DV_ITEMS AS
 SELECT
     U.LOGICALREF AS BirimId,
+    I.ACTIVE AS Active,
     B.BARCODE AS Barcode,
     L.NAME AS BirimAdi,
     L.CODE AS BirimKodu,
@@ -2129,14 +2130,14 @@ OUTER APPLY (SELECT TOP 1 X.BARCODE FROM LG_001_UNITBARCODE X WHERE X.ITMUNITARE
 OUTER APPLY (SELECT TOP 1 P.PRICE FROM LG_001_PRCLIST P WHERE P.CARDREF = I.LOGICALREF AND P.UOMREF = L.LOGICALREF AND P.PTYPE = 2 AND P.ACTIVE = 0
         AND P.CLIENTCODE IN (N'', N'*') AND CAST(GETDATE() AS DATE) BETWEEN ISNULL(P.BEGDATE, '19000101') AND ISNULL(P.ENDDATE, '99991231')
     ORDER BY P.PRIORITY) F
-OUTER APPLY (SELECT SUM(S.ONHAND) AS ONHAND FROM LV_001_01_STINVTOT S WHERE S.STOCKREF = I.LOGICALREF AND S.INVENNO = -1) M
-WHERE I.ACTIVE = 0;
+OUTER APPLY (SELECT SUM(S.ONHAND) AS ONHAND FROM LV_001_01_STINVTOT S WHERE S.STOCKREF = I.LOGICALREF AND S.INVENNO = -1) M;
 GO
 
 -- DV_ITEMS_WAREHOUSE: DV_ITEMS'ın ambar (L_CAPIWHOUSE) başına satırları; miktar, o ambardaki eldeki
 CREATE OR ALTER VIEW DV_ITEMS_WAREHOUSE AS
 SELECT
     ROW_NUMBER() OVER (ORDER BY D.BirimId, W.NR) AS RowId,
+    D.Active,
     D.Barcode,
     D.BirimAdi,
     D.BirimId,

@@ -24,6 +24,10 @@ namespace IxnoRia
         [System.Text.Json.Serialization.JsonIgnore(Condition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull)]
         public string authAdresi { get; set; }
 
+        // Servisin token imza/şifreleme anahtarı: formda yok, ayarlar.json'da varsa okunup aynen yazılır (yoksa servis her açılışta rastgele üretir)
+        [System.Text.Json.Serialization.JsonIgnore(Condition = System.Text.Json.Serialization.JsonIgnoreCondition.WhenWritingNull)]
+        public string jwtAnahtari { get; set; }
+
         public AppSettings()
         {
             connectionString = "Server=192.168.1.2,4423;Database=LOGODB;User Id=sa;Password=123456;TrustServerCertificate=True;";

@@ -69,8 +69,8 @@ namespace ManagementBusiness.Business
                 newCariHareket.Status = new Nullable<short>(0 ); 
                 newCariHareket.Eximfileref = new Nullable<int>(0 ); 
                 newCariHareket.Eximprocnr = new Nullable<short>(0 ); 
-                newCariHareket.Month = new Nullable<short>(short.Parse(DateTime.Now.Month.ToString()) ); 
-                newCariHareket.Year = new Nullable<short>(short.Parse(DateTime.Now.Year.ToString()) ); 
+                newCariHareket.Month = new Nullable<short>(short.Parse(islemTarihi.Month.ToString()) ); 
+                newCariHareket.Year = new Nullable<short>(short.Parse(islemTarihi.Year.ToString()) ); 
                 newCariHareket.Fundsharerat = new Nullable<double>(0 ); 
                 newCariHareket.Affectcollatrl = new Nullable<short>(0 ); 
                 newCariHareket.Grpfirmtrans = new Nullable<short>(0 ); 

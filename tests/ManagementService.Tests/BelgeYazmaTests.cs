@@ -50,6 +50,16 @@ public class BelgeYazmaTests(ServisFixture servis)
         var onay = await servis.Post(istemci, "Belge/SiparisOnaylama", new { Logicalref = fis.Logicalref, Status = 4 });
         Assert.Equal(4, (int)onay["status"]!);
         Assert.Equal((short?)4, new LogoContext().LgOrfiche.Single(a => a.Logicalref == fis.Logicalref).Status);
+
+        // carisi olmayan sipariş de yazılır; %10 ve %20 iskontoda ikincisi ilkinden sonraki fiyata uygulanır (100 -> 10, 90 -> 18)
+        string iskontolu = No("SIP");
+        var govde = JObject.FromObject(Fis(0, malzeme, 1, iskontolu));
+        ((JObject)govde["FisBaslik"]!).Remove("Clientref");
+        govde["FisDetaylar"]![0]!["Discount1"] = 10.0;
+        govde["FisDetaylar"]![0]!["Discount2"] = 20.0;
+        await servis.Post(istemci, "Belge/SiparisOlustur", govde);
+        var iskontoluFis = new LogoContext().LgOrfiche.Single(a => a.Ficheno == iskontolu);
+        Assert.Equal(new[] { 10.0, 18.0 }, new LogoContext().LgOrfline.Where(a => a.Ordficheref == iskontoluFis.Logicalref && a.Linetype == 2).OrderBy(a => a.Lineno).Select(a => a.Total!.Value).ToList().Select(t => Math.Round(t, 6)));
     }
 
     [Fact]
@@ -87,6 +97,31 @@ public class BelgeYazmaTests(ServisFixture servis)
         var sil = await servis.Post(istemci, "Belge/TeklifSil", new { logicalref = ilkRef });
         Assert.True((bool)sil["resultObject"]!["status"]!);
         Assert.False(new LogoContext().DvOrderfiches.Any(a => a.Revisioncode == fisNo));
+
+        async Task<int> Teklif(object govde) => (int)(await servis.Post(istemci, "Belge/TeklifOlustur", govde))["resultObject"]!["fisBaslik"]!["logicalref"]!;
+        // 16 karakterlik numaranın revizyonunda ana numara kısalır, "_R1" eki kalır
+        string uzun = No("TUZUN16-");
+        int uzunRef = await Teklif(Fis(cari, malzeme, 1, uzun));
+        await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, uzun, uzunRef));
+        // iskontosu yalnız yüzde ile verilen satır ve fiyatı olmayan satır
+        var iskontolu = JObject.FromObject(Fis(cari, malzeme, 1, No("TI")));
+        iskontolu["FisDetaylar"]![0]!["Discount1"] = 10.0;
+        ((JArray)iskontolu["FisDetaylar"]!).Add(JObject.FromObject(new { Stockref = malzeme, Amount = 1.0, Price = 0.0, Vat = 20.0, Guid = Guid.NewGuid().ToString() }));
+        int iskontoluRef = await Teklif(iskontolu);
+        // revizyon kodu boş iki tekliften biri silinince öbürü kalır
+        JObject Kodsuz() { var t = JObject.FromObject(Fis(cari, malzeme, 1, No("TK"))); ((JObject)t["FisBaslik"]!).Remove("Revisioncode"); return t; }
+        int kodsuz1 = await Teklif(Kodsuz()), kodsuz2 = await Teklif(Kodsuz());
+        await servis.Post(istemci, "Belge/TeklifSil", new { logicalref = kodsuz1 });
+        using (var db = new LogoContext())
+        {
+            string revizyonNo = uzun[..13] + "_R1";
+            var uzunRevizyon = db.DvOrderfiches.Single(a => a.Ficheno == revizyonNo);
+            Assert.Equal(uzunRevizyon.Logicalref, db.DvOrderfiches.Single(a => a.Logicalref == uzunRef).Revisionref);
+            var satirlar = db.DvOrderfichelines.Where(a => a.Ficheref == iskontoluRef).OrderBy(a => a.Logicalref).ToList();
+            Assert.Equal((90.0, 18.0), (Math.Round(satirlar[0].Linenet!.Value, 6), Math.Round(satirlar[0].Vatamnt!.Value, 6)));
+            Assert.Equal(0, satirlar[1].Discount);
+            Assert.Equal((false, true), (db.DvOrderfiches.Any(a => a.Logicalref == kodsuz1), db.DvOrderfiches.Any(a => a.Logicalref == kodsuz2)));
+        }
     }
 
     [Theory]
@@ -97,7 +132,9 @@ public class BelgeYazmaTests(ServisFixture servis)
         var (cari, malzeme) = Kartlar();
         var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
         string fisNo = No("F");
-        var cevap = await servis.Post(istemci, "Belge/FaturaOlustur", Fis(cari, malzeme, trcode, fisNo));
+        var govde = JObject.FromObject(Fis(cari, malzeme, trcode, fisNo));
+        govde["FisBaslik"]!["Trrate"] = 2.0; // ödeme hareketinin tutarı yerel para: 120, işlem dövizinde 60
+        var cevap = await servis.Post(istemci, "Belge/FaturaOlustur", govde);
         Assert.Equal(0, (int)cevap["resultCode"]!);
 
         using var db = new LogoContext();
@@ -108,6 +145,14 @@ public class BelgeYazmaTests(ServisFixture servis)
         Assert.Equal((stokFis.Logicalref, ioCode, 100.0), (satir.Stficheref!.Value, satir.Iocode!.Value, satir.Linenet!.Value));
         Assert.Equal(120, db.LgClflines.Single(a => a.Sourcefref == fatura.Logicalref && a.Modulenr == 4).Amount);
         Assert.Equal(120, db.LgPaytrans.Single(a => a.Ficheref == fatura.Logicalref && a.Modulenr == 4).Total);
+        Assert.Equal(fatura.Logicalref, (int)Assert.Single((JArray)cevap["resultObject"]!["eklenenKayitlar"]!));
+
+        // 16 karakterden uzun numara kısaltılarak yazılır; aynı numara yeniden gelince var olan fatura bulunur
+        string uzun = No("FUZUN-NUMARA");
+        await servis.Post(istemci, "Belge/FaturaOlustur", Fis(cari, malzeme, trcode, uzun));
+        Assert.Equal("Bazı faturalar zaten mevcut!", (string?)(await servis.Post(istemci, "Belge/FaturaOlustur", Fis(cari, malzeme, trcode, uzun)))["resultMessage"]);
+        string kisa = uzun[..16];
+        Assert.Equal(1, new LogoContext().LgInvoice.Count(a => a.Ficheno == kisa));
     }
 
     [Fact]
@@ -116,7 +161,9 @@ public class BelgeYazmaTests(ServisFixture servis)
         var (cari, malzeme) = Kartlar();
         var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
         string fisNo = No("I");
-        await servis.Post(istemci, "Belge/StokFisiOlustur", Fis(cari, malzeme, 8, fisNo));
+        var govde = JObject.FromObject(Fis(cari, malzeme, 8, fisNo));
+        govde["FisBaslik"]!["Trnet"] = 50.0; // işlem dövizindeki net tutar
+        await servis.Post(istemci, "Belge/StokFisiOlustur", govde);
         var bulunan = await servis.Post(istemci, "Belge/IrsaliyeGetirByFisNo", new { fichenos = new[] { fisNo, " " }, trcode = 8 });
         var irsaliye = Assert.Single((JArray)bulunan["resultObject"]!);
         int id = (int)irsaliye["logicalref"]!;
@@ -125,7 +172,7 @@ public class BelgeYazmaTests(ServisFixture servis)
         using var db = new LogoContext();
         var fis = db.LgStfiche.Single(a => a.Logicalref == id);
         var satir = db.LgStline.Single(a => a.Stficheref == id);
-        Assert.Equal((cari, (short?)1, "Teslim edildi"), (fis.Clientref!.Value, fis.Controlinfo, fis.Genexp5));
+        Assert.Equal((cari, (short?)1, "Teslim edildi", 50.0), (fis.Clientref!.Value, fis.Controlinfo, fis.Genexp5, fis.Trnet!.Value));
         Assert.Equal((malzeme, 2.0, (short?)4), (satir.Stockref!.Value, satir.Amount!.Value, satir.Iocode));
     }
 
@@ -195,7 +242,7 @@ public class BelgeYazmaTests(ServisFixture servis)
         var istek = new { tahsilatTuru = 2, tutar = 500.0, cariID = cari, baslik = "Çek", aciklama = "Çek tahsilatı", kasaID = 0, fisNo, salesmanRef = 0, vadeTarihi = DateTime.Today.AddDays(30),
             CekSenetBilgiList = new[] { new { seriNo = "A1", tutar = 500.0, vadeTarihi = DateTime.Today.AddDays(30), borclu = "Deneme", ciro = 0 } } };
         var cevap = await servis.Post(istemci, "Belge/CekSenetEkle", istek);
-        Assert.Equal("İşlem başarılı", (string?)cevap["resultObject"]!["msg"]);
+        Assert.Equal(("İşlem başarılı", false), ((string?)cevap["resultObject"]!["msg"], (bool)cevap["resultObject"]!["hata"]!));
         var ceksiz = JObject.FromObject(istek);
         ceksiz["CekSenetBilgiList"] = new JArray();
         Assert.Equal("Çek bilgisi eksik!", (string?)(await servis.Post(istemci, "Belge/CekSenetEkle", ceksiz))["message"]);
@@ -278,7 +325,7 @@ public class BelgeYazmaTests(ServisFixture servis)
             db.ValvonixOrfiche.Add(new ValvonixOrfiche { Logicalref = id, Ficheno = fisNo, Date = DateTime.Today, Clientref = 5, Definition = "Deneme Ltd" });
             db.SaveChanges();
             Satir(db, "ORFLINE", new() { ["ORDFICHEREF"] = id, ["FICHENO"] = fisNo, ["CLIENTREF"] = 5 });
-            Satir(db, "ONAY_AKISI_FICHE", new() { ["ORFLOGICALREF"] = id, ["ORFFICHENO"] = fisNo, ["ORFDATE"] = DateTime.Today, ["ORFSTATUS"] = "Onay Bekliyor", ["CLIENTREF"] = 5 });
+            Satir(db, "ONAY_AKISI_FICHE", new() { ["ORFLOGICALREF"] = id, ["ORFFICHENO"] = fisNo, ["ORFDATE"] = DateTime.Today, ["ORFSTATUS"] = "Onay Bekliyor", ["CLIENTREF"] = 5, ["ORFCYPHCODE"] = "YK1", ["ORFSPECODE"] = "OK1" });
             Satir(db, "ONAY_AKISI", new() { ["ORFLOGICALREF"] = id, ["ORFFICHENO"] = fisNo, ["CLIENTREF"] = 5 });
         }
         var liste = await servis.Post(istemci, "Belge/SiparisListesi", new { aranan = fisNo });
@@ -287,7 +334,7 @@ public class BelgeYazmaTests(ServisFixture servis)
         Assert.Equal(fisNo, (string?)Assert.Single((JArray)detay["resultobject"]!)["ficheno"]);
         Assert.Equal(fisNo, (string?)detay["siparisMaster"]!["ficheno"]);
 
-        var bekleyen = await servis.Post(istemci, "Belge/BekleyenSiparisListesi", new { aranan = fisNo, sevkedilebilir = false, onaySeviyesi = 1 });
+        var bekleyen = await servis.Post(istemci, "Belge/BekleyenSiparisListesi", new { aranan = fisNo, clCyphcode = "YK1", clSpecode = "OK1", sevkedilebilir = false, onaySeviyesi = 1 });
         Assert.Equal(id, (int)Assert.Single((JArray)bekleyen["resultObject"]!)["orflogicalref"]!);
         var akis = await servis.Post(istemci, "Belge/BekleyenSiparisDetaylari", new { fisId = id });
         Assert.Equal(fisNo, (string?)Assert.Single((JArray)akis["resultobject"]!)["orfficheno"]);

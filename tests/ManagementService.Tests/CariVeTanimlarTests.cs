@@ -122,7 +122,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
         Assert.Equal("J6P1", (string?)ayni["resultObject"]!["code"]);
 
         await servis.Post(istemci, "Belge/PotansiyelMusteriBilgiGuncelle", new { Placeid = "J6-YER-1", Telnr1 = "5550001122" });
-        var liste = (await servis.Post(istemci, "Belge/PotansiyelMusteriListele", new { aranan = "j6p", sector = "gida" }))["resultObject"];
+        var liste = (await servis.Post(istemci, "Belge/PotansiyelMusteriListele", new { aranan = "J6P", sector = "GIDA" }))["resultObject"];
         var pt = Assert.Single(liste!);
         Assert.Equal(("J6P1", "kafe", "5550001122"), ((string?)pt["code"], (string?)pt["definition"], (string?)pt["telnr1"]));
     }
@@ -202,6 +202,8 @@ public class CariVeTanimlarTests(ServisFixture servis)
         }
 
         Assert.Equal("J6S000000013", await Numara("Belge/SiparisNumaraVer", "J6S", 1));
+        // satış siparişinin numarası alış siparişlerinden (J6S000000099) alınmaz
+        Assert.Equal("J6S000000012", (string?)(await servis.Post(istemci, "Belge/FisNumarasiGetir", new { mType = 1, trCode = 1, accepteInv = 0, onEk = "J6S" }))["resultObject"]);
         Assert.Equal("J6T0000006", await Numara("Belge/StokFisNumaraVer", "J6T", 8));
         Assert.Equal("J6F000000004", await Numara("Belge/FaturaNumaraVer", "J6F", 8));
         Assert.Equal("J6Z000000001", await Numara("Belge/FaturaNumaraVer", "J6Z", 8));

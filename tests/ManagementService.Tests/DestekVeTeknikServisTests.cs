@@ -90,9 +90,9 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
             Assert.Equal(("Gelen", "5321112233", 95d), (cagrilar[0].AramaTip, cagrilar[0].Arayan, cagrilar[0].KonusmaSuresi));
         }
 
-        var kayit = await servis.Post(c, "Belge/TelsamAramaKaydiGetir", new { cagriId = "1001" });
-        Assert.Equal("20250110-093000-1001.mp3", (string?)kayit["fileDownloadName"]);
-        Assert.Equal(0xFF, Convert.FromBase64String((string)kayit["fileContents"]!)[0]);
+        var kayit = await c.PostAsync("api/Belge/TelsamAramaKaydiGetir", new StringContent("{\"cagriId\":\"1001\"}", System.Text.Encoding.UTF8, "application/json"));
+        Assert.Equal(("audio/mpeg", "20250110-093000-1001.mp3"), (kayit.Content.Headers.ContentType!.MediaType, kayit.Content.Headers.ContentDisposition!.FileName));
+        Assert.Equal(0xFF, (await kayit.Content.ReadAsByteArrayAsync())[0]);
 
         var detay = await servis.Post(c, "Belge/CagriKayitDetayEkle", new { Id = 1001, TalepDetay = "fiyat sordu", MusteriId = 77, IlgiliId = 2, durum = 1, talepSonuc = "teklif" });
         Assert.Equal(77, (int)detay["data"]!["musteriId"]!);
@@ -209,6 +209,9 @@ public class DestekVeTeknikServisTests(ServisFixture servis)
         var c = await Giris();
 
         Assert.Equal(98001, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorListele", new { sicilNo = "J10-L1" })))["id"]!);
+        // 200'den fazla eşleşen asansör kesilmeden gelir
+        Ekle(Enumerable.Range(98100, 201).Select(i => (object)new ValvonixAsansorler { Id = i, SicilNo = "J10-T" + i, Definition = "J10 Toplu Site" }).ToArray());
+        Assert.Equal(201, Sonuc(await servis.Post(c, "Belge/AsansorListele", new { aranan = "j10 toplu" })).Count());
         var filtre = new { aranan = "", asansorId = 98001, tarih1 = T1, tarih2 = T2, aktiflik = true };
         Assert.Equal(98002, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorBakimListele", filtre)))["id"]!);
         Assert.Equal(98003, (int)Assert.Single(Sonuc(await servis.Post(c, "Belge/AsansorArizaListele", filtre)))["asnId"]!);

@@ -1,4 +1,7 @@
+using System.IdentityModel.Tokens.Jwt;
 using System.Net;
+using System.Text;
+using Microsoft.IdentityModel.Tokens;
 using Xunit;
 using static ManagementService.Tests.ServisFixture;
 
@@ -15,6 +18,11 @@ public class GirisTests(ServisFixture servis)
         var istemci = await servis.GirisYap(YoneticiMail, YoneticiSifre);
         var cevap = await servis.Get(istemci, "Kullanici/YetkiGrupListele");
         Assert.Equal(0, (int)cevap["resultCode"]!);
+
+        // token, kaynakta yazılı eski sabit anahtarla açılamaz
+        var eskiAnahtar = new SymmetricSecurityKey(Encoding.ASCII.GetBytes("PLACEHOLDER_SIGNING_KEY_32_BYTES"));
+        Assert.ThrowsAny<SecurityTokenException>(() => new JwtSecurityTokenHandler().ValidateToken(istemci.DefaultRequestHeaders.Authorization!.Parameter,
+            new TokenValidationParameters { IssuerSigningKey = eskiAnahtar, TokenDecryptionKey = eskiAnahtar, ValidateIssuer = false, ValidateAudience = false }, out _));
     }
 
     [Fact]

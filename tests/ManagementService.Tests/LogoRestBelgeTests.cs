@@ -125,6 +125,26 @@ public class LogoRestBelgeTests(ServisFixture servis)
     }
 
     [Fact]
+    public async Task EksikBilgiliBelgelerGider_BozukBelgeninHatasiDoner()
+    {
+        // carisi CLCARD'da bulunmayan sipariş de Logo'ya gider
+        var siparis = await RestIle("Belge/SiparisOlustur", Fis(1, "RKYC" + Ek, 987654));
+        Assert.Equal(1, (int)siparis["resultObject"]!["restSonuc"]![0]!["sonuc"]!);
+        Assert.Equal(2, (int)Alinan("salesOrders", "NUMBER", "RKYC" + Ek)["EINVOICE"]!);
+        // satış elemanı verilmemiş fatura
+        var fatura = JObject.FromObject(Fis(8, "RSEF" + Ek, CariEkle("RSE" + Ek)));
+        ((JObject)fatura["FisBaslik"]!).Remove("Salesmanref");
+        Assert.Equal("Fatura başarıyla oluşturuldu.", (string?)(await RestIle("Belge/FaturaOlustur", fatura))["resultMessage"]);
+        Assert.Equal(0, (int)Alinan("salesInvoices", "NUMBER", "RSEF" + Ek)["SALESMANREF"]!);
+        // satırları gelmeyen sipariş ve irsaliyenin hatası cevapta döner
+        foreach (var yol in new[] { "Belge/SiparisOlustur", "Belge/StokFisiOlustur" })
+        {
+            var bozuk = (await RestIle(yol, new { FisBaslik = new { Trcode = 8, Ficheno = "RBZK" + Ek }, FisDetaylar = (object?)null }))["resultObject"]!;
+            Assert.Equal((0, 1), ((int)bozuk["restSonuc"]![0]!["sonuc"]!, bozuk["eklenemeyenKayitlar"]!.Count()));
+        }
+    }
+
+    [Fact]
     public async Task LogonunReddiFaturaCevabindaDoner()
     {
         int cari = CariEkle("RRC" + Ek);

@@ -10,13 +10,13 @@ namespace ManagementService.Tests;
 [Collection("Servis")]
 public class SenderProviderTests(ServisFixture servis)
 {
-    private static SenderResult SmsGonder(string vekil, string sifre)
+    private static SenderResult SmsGonder(string vekil, string sifre, string mesaj = "Deneme")
     {
         var onceki = HttpClient.DefaultProxy;
         HttpClient.DefaultProxy = new WebProxy(vekil);
         try
         {
-            return SenderProvider.SendSms("+905321234567", "Deneme", new SMSSettings { Username = "smskullanici", Password = sifre, Originator = "ORNEK" });
+            return SenderProvider.SendSms("+905321234567", mesaj, new SMSSettings { Username = "smskullanici", Password = sifre, Originator = "ORNEK" });
         }
         finally
         {
@@ -28,6 +28,9 @@ public class SenderProviderTests(ServisFixture servis)
     public void SmsGecidinCevabinaGoreSonucVerir()
     {
         Assert.Equal(0, SmsGonder(servis.SunucuAdresi, "sms123").StatusCode);
+        // XML'e özel karakterler metinde aynen kalır
+        Assert.Equal(0, SmsGonder(servis.SunucuAdresi, "sms123", "Fiyat < 100 & KDV dahil").StatusCode);
+        Assert.Contains(File.ReadAllLines(Path.Combine(servis.VeriKlasoru, "sms.jsonl")), s => (string?)JObject.Parse(s)["mesaj"]?["metin"] == "Fiyat < 100 & KDV dahil");
 
         var red = SmsGonder(servis.SunucuAdresi, "yanlis");
         Assert.Equal(2, red.StatusCode);
@@ -45,6 +48,7 @@ public class SenderProviderTests(ServisFixture servis)
         Assert.True(SenderProvider.SendMail("musteri@ornek.test", konu, "<p>Merhaba</p>", ayar, "muhasebe@ornek.test"));
         var posta = File.ReadAllLines(Path.Combine(servis.VeriKlasoru, "posta.jsonl")).Select(JObject.Parse).Single(p => (string?)p["konu"] == konu);
         Assert.Equal(new[] { "muhasebe@ornek.test", "musteri@ornek.test" }, posta["kime"]!.Select(k => (string)k!).OrderBy(k => k));
+        Assert.True((bool)posta["tls"]!); // sunucu adı "smtp" ile başlamasa da STARTTLS
 
         ayar.Password = "yanlis";
         Assert.False(SenderProvider.SendMail("musteri@ornek.test", konu, "<p>Merhaba</p>", ayar));

@@ -61,7 +61,7 @@ namespace ManagementService.Tests
         {
             File.WriteAllText(SettingsService.FilePath,
                 "// IxnoRia ayarları\n{\n  // firma\n  \"firmaNo\": \"125\", // satır sonu yorumu\n" +
-                "  \"restAdresi\": \"http://127.0.0.1:32001\",\n  \"authAdresi\": \"http://127.0.0.1:5100/api/NoAuth/Authenticate\",\n" +
+                "  \"restAdresi\": \"http://127.0.0.1:32001\",\n  \"authAdresi\": \"http://127.0.0.1:5100/api/NoAuth/Authenticate\",\n  \"jwtAnahtari\": \"gizli-anahtar\",\n" +
                 "  \"firmaUnvan\": \"A \\\"B // C\"\n}\n");
 
             var ayar = SettingsService.LoadOrCreate();
@@ -69,8 +69,8 @@ namespace ManagementService.Tests
             Assert.Equal("125", ayar.firmaNo);
             Assert.Equal("http://127.0.0.1:32001", ayar.restAdresi);
             Assert.Equal("A \"B // C", ayar.firmaUnvan);
-            SettingsService.Save(ayar); // formda olmayan authAdresi kaydederken kaybolmaz
-            Assert.Equal("http://127.0.0.1:5100/api/NoAuth/Authenticate", ServisOkur()["authAdresi"]);
+            SettingsService.Save(ayar); // formda olmayan authAdresi ve jwtAnahtari kaydederken kaybolmaz
+            Assert.Equal(("http://127.0.0.1:5100/api/NoAuth/Authenticate", "gizli-anahtar"), (ServisOkur()["authAdresi"], ServisOkur()["jwtAnahtari"]));
             Assert.Empty(Directory.GetFiles(Path.GetDirectoryName(SettingsService.FilePath), "*.corrupt_*"));
         }
 

@@ -21,10 +21,12 @@ public class StokVeUretimTests(ServisFixture servis)
     [Fact]
     public async Task StokListeleCariListelemeYetkisiyleMalzemeleriVerir()
     {
-        Ekle(new DvItems { StokId = 7001, StokKodu = "J7-KALEM", StokAdi = "Tükenmez Kalem J7", GrupKodu = "J7GRP", Barcode = "8690000000701", MainUnit = 1 });
+        Ekle(new DvItems { StokId = 7001, StokKodu = "J7-KALEM", StokAdi = "Tükenmez Kalem J7", GrupKodu = "J7GRP", Barcode = "8690000000701", MainUnit = 1, Active = 0 });
+        Ekle(new DvItems { StokId = 7003, StokKodu = "J7-KALEMP", StokAdi = "Pasif Kalem J7", Active = 1 });
 
-        var cevap = await servis.Post(await Yonetici(), "Stok/StokListele", new { aranan = "j7-kalem" });
+        var cevap = await servis.Post(await Yonetici(), "Stok/StokListele", new { aranan = "j7-kalem", aktiflik = 0 });
         Assert.Equal(7001, (int)Assert.Single(cevap["resultObject"]!)["stokId"]!);
+        Assert.Equal(7003, (int)Assert.Single((await servis.Post(await Yonetici(), "Stok/StokListele", new { aranan = "j7-kalem", aktiflik = 1 }))["resultObject"]!)["stokId"]!);
 
         var saha = await servis.GirisYap(ServisFixture.SahaMail, ServisFixture.SahaSifre);
         Assert.Equal("Cari listeleme yetkiniz bulunmuyor!", (string?)(await servis.Post(saha, "Stok/StokListele", new { aranan = "j7-kalem" }))["resultObject"]);
@@ -35,13 +37,14 @@ public class StokVeUretimTests(ServisFixture servis)
     {
         var istemci = await Yonetici();
         Ekle(new DvItems { StokId = 7002, StokKodu = "J7-DEFTER", StokAdi = "Defter", GrupKodu = "J7DEFTER" });
-        Ekle(new DvItemsWarehouse { StokId = 7002, StokKodu = "J7-DEFTER", StokAdi = "Defter", DepoId = 3, DepoAdi = "Şube", Miktar = 12 });
+        Ekle(new DvItemsWarehouse { StokId = 7002, StokKodu = "J7-DEFTER", StokAdi = "Defter", DepoId = 3, DepoAdi = "Şube", Miktar = 12, Active = 0 });
+        Ekle(new DvItemsWarehouse { StokId = 7004, StokKodu = "J7-DEFTERP", StokAdi = "Pasif Defter", DepoId = 3, DepoAdi = "Şube", Miktar = 1, Active = 1 });
         Ekle(new DvItemsWarehouse { StokId = 7002, StokKodu = "J7-DEFTER", StokAdi = "Defter", DepoId = 4, DepoAdi = "Merkez", Miktar = 5 });
         Ekle(new ValvonixFiyatgor { Logicalref = 7002, UrunKodu = "J7-DEFTER", UrunAdi = "Defter", Barcode = "8690000000702", Fiyat = 42.5 });
 
         Assert.Equal("J7-DEFTER", (string?)(await servis.Post(istemci, "Stok/StokGetirId", new { id = 7002 }))["resultObject"]!["stokKodu"]);
         Assert.Contains("J7DEFTER", (await servis.Post(istemci, "Stok/StokGrupListele", new { }))["resultObject"]!.Values<string>());
-        var depoda = (await servis.Post(istemci, "Stok/StokListeleWarehouse", new { aranan = "j7-defter", depoId = 3 }))["resultObject"]!;
+        var depoda = (await servis.Post(istemci, "Stok/StokListeleWarehouse", new { aranan = "j7-defter", depoId = 3, aktiflik = 0 }))["resultObject"]!;
         Assert.Equal(12, (double)Assert.Single(depoda)["miktar"]!);
         var depolar = (await servis.Post(istemci, "Stok/DepoMiktarListele", new { stokId = 7002 }))["resultObject"]!;
         Assert.Equal(new[] { 12.0, 5.0 }, depolar.Select(d => (double)d["miktar"]!).OrderDescending());
@@ -153,6 +156,10 @@ public class StokVeUretimTests(ServisFixture servis)
         Assert.Equal("Resim silindi: " + dosyaAdi, (string?)(await servis.Post(istemci, "Stok/ResimSil", new { logicalref = 7010, dosyaAdi }))["resultObject"]);
         Assert.Equal("resimyok.jpg", (string?)Assert.Single(JArray.Parse(await istemci.GetStringAsync("api/Stok/Resimler/7010")))["fileName"]);
         Assert.Equal(HttpStatusCode.NotFound, (await istemci.PostAsync("api/Stok/ResimSil", new StringContent(JsonConvert.SerializeObject(new { logicalref = 7010, dosyaAdi }), Encoding.UTF8, "application/json"))).StatusCode);
+        // malzemenin klasörü dışındaki dosya silinmez
+        File.WriteAllText(Path.Combine("assets", "disarida.txt"), "x");
+        Assert.Equal("Dosya bulunamadı.", (string?)(await servis.Post(istemci, "Stok/ResimSil", new { logicalref = 7010, dosyaAdi = "../../disarida.txt" }))["resultObject"]);
+        Assert.True(File.Exists(Path.Combine("assets", "disarida.txt")));
     }
 
     [Fact]
@@ -262,6 +269,17 @@ public class StokVeUretimTests(ServisFixture servis)
             Assert.All(context.DvSayimOnays.Where(s => s.DepoNr == 18).ToList(), s => Assert.True(s.Onaylandi));
         }
         Assert.Equal("Sayılacak ürün bulunamadı!", (string?)(await servis.Post(istemci, "Belge/SayimlariOnayla", new { depoNr = 18, kullaniciId = 1 }))["resultObject"]);
+
+        // ürün 71001 birim 23 ile ürün 710012 birim 3 ayrı sayılır; satırları ayrı numaralanır
+        Ekle(new LgItem { Logicalref = 71001 }, new LgItem { Logicalref = 710012 });
+        await servis.Post(istemci, "Belge/SayimEkle", new { sayimlar = new[] { new { UrunId = 71001, BirimId = 23, DepoNr = 19, Miktar = 4.0, KullaniciId = 1 }, new { UrunId = 710012, BirimId = 3, DepoNr = 19, Miktar = 6.0, KullaniciId = 1 } } });
+        await servis.Post(istemci, "Belge/SayimlariOnayla", new { depoNr = 19, kullaniciId = 1 });
+        using (var context = new LogoContext())
+        {
+            var satirlar = context.LgStline.Where(l => l.Stockref == 71001 || l.Stockref == 710012).OrderBy(l => l.Stockref).ToList();
+            Assert.Equal(new[] { (71001, 4.0), (710012, 6.0) }, satirlar.Select(l => (l.Stockref!.Value, l.Amount!.Value)));
+            Assert.Equal(new short?[] { 1, 2 }, satirlar.Select(l => l.Stfichelnno).Order());
+        }
     }
 
     private class Gozlemci<T>(Action<T> sonraki) : IObserver<T>

@@ -31,7 +31,7 @@ namespace ManagementBusiness.Business
         {
             var sayimlar = OnaylanmamisSayimlar(depoNr, kullaniciId);
 
-            List<EntSayim> hizliSayimlar = sayimlar.GroupBy(a => a.UrunId.ToString() + a.BirimId.ToString()).Select(a => new EntSayim()
+            List<EntSayim> hizliSayimlar = sayimlar.GroupBy(a => new { a.UrunId, a.BirimId }).Select(a => new EntSayim()
             {
                 UrunId = (a.FirstOrDefault() ?? new()).UrunId ?? -1,
                 SatirBirimId = (a.FirstOrDefault() ?? new()).BirimId ?? -1,

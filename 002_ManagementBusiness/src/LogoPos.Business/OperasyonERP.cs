@@ -68,7 +68,7 @@ namespace LogPos.BLL
                     }
                     return new
                     {
-                        hata = true,
+                        hata = false,
                         msg = "İşlem başarılı",
                         ID = pkID
                     };
@@ -76,18 +76,18 @@ namespace LogPos.BLL
                 }
                 return new
                 {
-                    hata = true,
+                    hata = false,
                     msg = "İşlem başarılı",
                     ID = pkID
                 };
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 return new
                 {
                     hata = true,
-                    msg = "İşlem başarılı",
+                    msg = "İşlem başarısız: " + ex.Message,
                     ID = pkID
                 };
             }

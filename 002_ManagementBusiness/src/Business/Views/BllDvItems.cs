@@ -7,7 +7,7 @@ namespace ManagementBusiness.Business.Views
 {
     public class BllDvItems : Repository<DvItems>
     {
-        public List<DvItems> Listele(string aranan, string yetkiKodu, string ozelKodu, string ozelKodu2, string ozelKodu3, string ozelKodu4, string ozelKodu5,string grupKodu, short firmaTuru, bool tumunuGetir = false,bool sadeceAnabirim = false)
+        public List<DvItems> Listele(string aranan, string yetkiKodu, string ozelKodu, string ozelKodu2, string ozelKodu3, string ozelKodu4, string ozelKodu5,string grupKodu, short firmaTuru, bool tumunuGetir = false,bool sadeceAnabirim = false, short aktiflik = -1)
         {
             
      aranan = aranan?.ToLower();
@@ -22,6 +22,7 @@ namespace ManagementBusiness.Business.Views
             && (string.IsNullOrEmpty(ozelKodu5) || a.OzelKodu5 == ozelKodu5)
             && (string.IsNullOrEmpty(grupKodu) || a.GrupKodu == grupKodu)
             && (sadeceAnabirim == false || a.MainUnit == 1)
+            && (aktiflik >= 0 ? a.Active == aktiflik : true)
             ); 
             
             if (!tumunuGetir) { 

@@ -24,7 +24,7 @@ namespace ManagementBusiness.Business.Views
             && (bakimElemani >= 0 ? a.BakimPersonelId == bakimElemani : true) // bakım elemanı 
             && (arizaElemani >= 0 ? a.ArizaPersonelId == arizaElemani : true) // ariza elemanı
             && (bolgeId >= 0 ? a.BolgeId == bolgeId : true) // bolge kodu 
-            ).Take(200).ToList(); // 200 taneden fazlasını gösterme
+            ).ToList();
             
             if (!tumunuGetir)
             {

@@ -243,6 +243,8 @@ namespace ManagementBusiness.Business
                     var discount3 = ((((double)detay.Amount * (double)detay.Price) - discount1) - discount2) * ((double)detay.Discount3 / 100);
                     var kdv = (((((((double)detay.Amount * (double)detay.Price) - discount1) - discount2) - discount3)) * (double)detay.Vat) / 100;
                     siparisDetay.Total = (double)detay.Amount * (double)detay.Price;
+                    if (siparisDetay.DiscountTotal.GetValueOrDefault() == 0)
+                        siparisDetay.DiscountTotal = discount1 + discount2 + discount3;
                     siparisDetay.Amount = detay.Amount;
                     siparisDetay.Price = detay.Price;
                     siparisDetay.Vat = detay.Vat;
@@ -268,7 +270,7 @@ namespace ManagementBusiness.Business
                 siparisDetay.Guid = Guid.NewGuid().ToString();
                 siparisDetay.Outcost = 0;
                 siparisDetay.Linenet = siparisDetay.Price.GetValueOrDefault() * siparisDetay.Amount.GetValueOrDefault() - siparisDetay.DiscountTotal.GetValueOrDefault();
-                siparisDetay.Discount = ((siparisDetay.Total - siparisDetay.Linenet) / siparisDetay.Total)*100;
+                siparisDetay.Discount = siparisDetay.Total != 0 ? ((siparisDetay.Total - siparisDetay.Linenet) / siparisDetay.Total)*100 : 0;
                 siparisDetay.Vatmatrah = siparisDetay.Linenet;
                 siparisDetay.Vatamnt = siparisDetay.Vatmatrah * (detay.Vat / 100);
 
@@ -381,8 +383,8 @@ namespace ManagementBusiness.Business
                 string yeniFicheNoStr = $"{anaFicheno}_R{yeniRevizyonNo}";
                 if (yeniFicheNoStr.Length > 16)
                 {
-                    // 16 karakteri aşarsa kısalt
-                    yeniFicheNoStr = yeniFicheNoStr.Substring(0, 16);
+                    // 16 karakteri aşarsa ana numarayı kısalt, revizyon eki kalsın
+                    yeniFicheNoStr = anaFicheno.Substring(0, 16 - $"_R{yeniRevizyonNo}".Length) + $"_R{yeniRevizyonNo}";
                 }
 
                 siparisVeDetay.FisBaslik.Ficheno = yeniFicheNoStr;
@@ -438,7 +440,7 @@ namespace ManagementBusiness.Business
                 }
                 var revisionCode = fis.Revisioncode;
                 // Aynı revize koduna sahip tüm fiş kayıtlarını bul
-                var ayniRevizeliFisler = GetAll(x => x.Revisioncode == revisionCode).ToList();
+                var ayniRevizeliFisler = GetAll(x => x.Logicalref == logicalref || (!string.IsNullOrEmpty(revisionCode) && x.Revisioncode == revisionCode)).ToList();
 
                 var fisLineBll = new BllDvOrderFicheLine();
                 foreach (var f in ayniRevizeliFisler)

@@ -115,7 +115,11 @@ namespace ManagementBusiness.Business
 
                 if (dogrulamaKodu.Length > 0)
                 {
-                    if (model.DogrulamaKodu == dogrulamaKodu)
+                    // Kod 5 dakika ve 5 deneme geçerlidir; doğrulanınca ya da süresi/denemesi bitince silinir
+                    bool gecerli = ++model.Deneme <= 5 && model.Zaman.AddMinutes(5) >= DateTime.Now;
+                    if (!gecerli || model.DogrulamaKodu == dogrulamaKodu)
+                        telefonDogrulamaList.Remove(model);
+                    if (gecerli && model.DogrulamaKodu == dogrulamaKodu)
                         return "1";
                     else
                         return "-1";
@@ -133,7 +137,8 @@ namespace ManagementBusiness.Business
                         telefonDogrulamaList.Add(new EntTelefonDogrulama()
                         {
                             Telefon = telefonNo,
-                            DogrulamaKodu = dogrulamaKodu
+                            DogrulamaKodu = dogrulamaKodu,
+                            Zaman = DateTime.Now
                         });
                     }
                 }
@@ -148,5 +153,7 @@ namespace ManagementBusiness.Business
     {
         public string Telefon { get; set; }
         public string DogrulamaKodu { get; set; }
+        public DateTime Zaman { get; set; }
+        public int Deneme { get; set; }
     }
 }

@@ -24,7 +24,7 @@ namespace ManagementBusiness.Business
             {
                 return new
                 {
-                    hata = false,
+                    hata = true,
                     hataMesaj = "Çağrı ekleme sırasında hata oluştu.",
                     trace = ex.Message,
                     stackTrace = ex.StackTrace,

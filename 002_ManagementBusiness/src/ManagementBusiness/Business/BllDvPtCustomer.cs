@@ -87,6 +87,10 @@ namespace ManagementBusiness.Business
 
         public List<DvPtCustomer> CustomerListele(string aranan, string sector, string ozelkod, string yetkikodu)
         {
+            aranan = aranan?.ToLower();
+            sector = sector?.ToLower();
+            ozelkod = ozelkod?.ToLower();
+            yetkikodu = yetkikodu?.ToLower();
             return GetAll(a =>
             (string.IsNullOrEmpty(aranan) || ((a.Code ?? "").ToLower().Contains(aranan) || (a.Definition ?? "").ToLower().Contains(aranan) || (a.Addr1 ?? "").ToLower().Contains(aranan) || (a.Emailaddr ?? "").ToLower().Contains(aranan) || (a.Telnr1 ?? "").ToLower().Contains(aranan)))
             && (string.IsNullOrEmpty(sector) || (a.Sector ?? "").ToLower().Contains(sector))

@@ -189,7 +189,7 @@ namespace ManagementBusiness.Business
             FormattableString sq= $"SELECT {alan} FROM {firmaDonemNo} WHERE {alan} LIKE '{prefix}%' AND TRCODE IN ({string.Join(",", trCodeArray)}) ORDER BY {alan} DESC";
             string mNo = "";
             if (mType == (int)EnumHareketTipleri.siparis){
-                mNo = (model.LgOrfiche.Where(a=>(a.Ficheno??"").StartsWith(prefix)).OrderByDescending(a => a.Ficheno).FirstOrDefault() ?? new LgOrfiche()).Ficheno ?? "";
+                mNo = (model.LgOrfiche.Where(a=>(a.Ficheno??"").StartsWith(prefix) && trCodeArray.Contains(a.Trcode ?? 0)).OrderByDescending(a => a.Ficheno).FirstOrDefault() ?? new LgOrfiche()).Ficheno ?? "";
             }
 
             

@@ -25,7 +25,7 @@ namespace ManagementBusiness.Business
                 Fichelineref = fisHareketRef,
                 Ficheref = fisRef,
                 Trcode = trCode,
-                Total = trNet,
+                Total = islemTutari,
                 Paid = 0.00,
                 Procdate = islemTarihi,
                 Reportrate = 0,

@@ -93,10 +93,10 @@ namespace ManagementBusiness.Business
                         RestServisFisKayit.TC_RATE = siparis.Trrate;
                     }
 
-                    RestServisFisKayit.EARCHIVEDETR_INSTEADOFDESP = clcard.Insteadofdesp ?? (short)0;
-                    RestServisFisKayit.EINVOICE_PROFILEID = clcard.Profileid;
+                    RestServisFisKayit.EARCHIVEDETR_INSTEADOFDESP = clcard?.Insteadofdesp ?? (short)0;
+                    RestServisFisKayit.EINVOICE_PROFILEID = clcard?.Profileid;
 
-                    if (clcard.Accepteinv == 1)
+                    if (clcard?.Accepteinv == 1)
                     {
                         RestServisFisKayit.EINVOICE = (short)1;
                     }
@@ -261,13 +261,14 @@ namespace ManagementBusiness.Business
                 belgeKayitSonuc.RestSonuc = Sonuc;
                 return belgeKayitSonuc;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 BelgeKayitSonuc belgeKayitSonuc = new BelgeKayitSonuc();
-                belgeKayitSonuc.EklenemeyenKayitlar = new List<int>();
+                belgeKayitSonuc.EklenemeyenKayitlar = new List<int>() { 0 };
                 belgeKayitSonuc.EklenenKayitlar = new List<int>();
                 belgeKayitSonuc.VarOlanKayıtlar = new List<int>();
-                return null;
+                belgeKayitSonuc.RestSonuc = new List<RestSonuc>() { new RestSonuc() { Sonuc = 0, SonucMesaji = ex.Message } };
+                return belgeKayitSonuc;
             }
         }
 
@@ -451,13 +452,14 @@ namespace ManagementBusiness.Business
                 belgeKayitSonuc.RestSonuc = Sonuc;
                 return belgeKayitSonuc;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 BelgeKayitSonuc belgeKayitSonuc = new BelgeKayitSonuc();
-                belgeKayitSonuc.EklenemeyenKayitlar = new List<int>();
+                belgeKayitSonuc.EklenemeyenKayitlar = new List<int>() { 0 };
                 belgeKayitSonuc.EklenenKayitlar = new List<int>();
                 belgeKayitSonuc.VarOlanKayıtlar = new List<int>();
-                return null;
+                belgeKayitSonuc.RestSonuc = new List<RestSonuc>() { new RestSonuc() { Sonuc = 0, SonucMesaji = ex.Message } };
+                return belgeKayitSonuc;
             }
         }
 
@@ -509,7 +511,7 @@ namespace ManagementBusiness.Business
                         RestServisFisKayit.EINVOICE = (short)0;
                         RestServisFisKayit.EINVOICE_PROFILEID = (short)0;
                         RestServisFisKayit.DOC_NUMBER = siparis.Docode;
-                        RestServisFisKayit.CLIENTREF = (int)siparis.Clientref;
+                        RestServisFisKayit.CLIENTREF = siparis.Clientref ?? 0;
                         RestServisFisKayit.TYPE = irsaliyeFormTipi;
                         RestServisFisKayit.SOURCE_WH = siparis.Sourceindex ?? short.Parse("0");
                         RestServisFisKayit.SOURCE_COST_GRP = siparis.Sourcecostgrp ?? RestServisFisKayit.SOURCE_WH;
@@ -517,7 +519,7 @@ namespace ManagementBusiness.Business
                         RestServisFisKayit.FACTORY = siparis.Factorynr ?? (short)0;
                         RestServisFisKayit.PAYDEFREF = siparis.Paydefref ?? 0;
                         RestServisFisKayit.CURRSEL_TOTALS = 1;
-                        RestServisFisKayit.SALESMANREF = (int)siparis.Salesmanref;
+                        RestServisFisKayit.SALESMANREF = siparis.Salesmanref ?? 0;
                         RestServisFisKayit.CURRSEL_DETAILS = siparis.Lineexctyp;
                         if (siparis.Lineexctyp > 0)
                         {

@@ -60,6 +60,7 @@ namespace ManagementBusiness.Business
                     short halt = 0;
                     foreach (var siparisStokTeslimDetay in item.FisDetaylar)
                     {
+                        halt++;
                         siparisStokTeslimDetay.Salesmanref = stokFis.Salesmanref;
 
                         topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
@@ -420,7 +421,7 @@ namespace ManagementBusiness.Business
             stok.Frgtypcod = "";
             stok.Trcurr = siparisBasligi.Trcurr is null ? (short)0 : siparisBasligi.Trcurr;
             stok.Trrate = siparisBasligi.Trrate is null ? (double)0 : siparisBasligi.Trrate;
-            stok.Trnet = siparisBasligi.Trnet is null ? stok.Nettotal : siparisBasligi.Nettotal;
+            stok.Trnet = siparisBasligi.Trnet is null ? stok.Nettotal : siparisBasligi.Trnet;
             stok.Eximwhfcref = 0;
             stok.Eximfctype = 0;
             stok.Mainstfcref = 0;

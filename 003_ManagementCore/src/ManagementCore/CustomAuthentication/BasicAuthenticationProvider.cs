@@ -10,6 +10,7 @@ using System.IdentityModel.Tokens.Jwt;
 using System;
 using System.Dynamic;
 using System.Linq;
+using System.Security.Cryptography;
 using ManagementCore.BasicAuthenticationProvider;
 
 namespace ManagementCore.BasicAuthentication
@@ -23,7 +24,10 @@ namespace ManagementCore.BasicAuthentication
 
     public class BasicAuthenticationProvider : IBasicAuthenticationProvider
     {
-        public static readonly SymmetricSecurityKey symmetricSecurityKey = new SymmetricSecurityKey(Encoding.ASCII.GetBytes("PLACEHOLDER_SIGNING_KEY_32_BYTES"));
+        // İmza ve şifreleme anahtarı ayarlar.json'daki jwtAnahtari'ndan türetilir; yoksa her açılışta rastgele üretilir
+        public static readonly SymmetricSecurityKey symmetricSecurityKey = new SymmetricSecurityKey(
+            new ManagementDataAccess.Ortak().ayarlar().GetValueOrDefault("jwtAnahtari") is string anahtar && anahtar.Length > 0
+                ? SHA256.HashData(Encoding.UTF8.GetBytes(anahtar)) : RandomNumberGenerator.GetBytes(32));
 
         public BasicAuthenticationProvider()
         {

@@ -194,7 +194,7 @@ namespace ManagementService.Controllers
                     fileName = fname;
             }
 
-            return Ok(File(fileBytes, mime, fileName));
+            return File(fileBytes, mime, fileName);
         }
 
 

@@ -42,7 +42,7 @@ public class DinamikRaporController : Base.TBaseController
         {
 			string connectionString = new Ortak().ayarlar()["connectionString"];
 
-			SqlConnection connection = new SqlConnection(connectionString);
+			using SqlConnection connection = new SqlConnection(connectionString);
 			connection.Open();
 
 			List<DataProperty> projeler = new List<DataProperty>();

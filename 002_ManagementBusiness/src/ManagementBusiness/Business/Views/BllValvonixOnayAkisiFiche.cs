@@ -35,11 +35,11 @@ namespace ManagementBusiness.Business.Views
                     )
                     && (
                         string.IsNullOrEmpty(clCyphcode)
-                        || (a.Orfspecode ?? "").ToLower().Contains(clCyphcode)
+                        || (a.Orfcyphcode ?? "").ToLower().Contains(clCyphcode)
                     )
                     && (
                         string.IsNullOrEmpty(clSpecode)
-                        || (a.Orfcyphcode ?? "").ToLower().Contains(clSpecode)
+                        || (a.Orfspecode ?? "").ToLower().Contains(clSpecode)
                     )
                     && a.Orfdate <= tarih2
                     && a.Orfdate >= tarih1

@@ -34,6 +34,7 @@ namespace ManagementBusiness.Business
             siparis.CapiblockCreatedsec = (short)tarih.Second;
             siparis.Ficheno ??= GetFisNo();
             siparis.Nettotal = toplamlar.NetToplam;
+            Add(siparis);
             return siparis;
         }
         private List<String> eklenenGuidler = new List<string>();
@@ -47,8 +48,10 @@ namespace ManagementBusiness.Business
                 detay.Vat ??= 20;
                 detay.Linenet = detay.Amount * detay.Price;
                 detay.Linenet = detay.Amount * detay.Price;
-                detay.Vatamnt = detay.Linenet / (1 + detay.Vat / 100);
+                detay.Vatamnt = detay.Linenet * (detay.Vat / 100);
             }
+            sonuc.KdvToplam = detaylar.Select(a => a.Vatamnt ?? 0).Sum();
+            sonuc.NetToplam = detaylar.Select(a => a.Linenet ?? 0).Sum() + sonuc.KdvToplam;
             sonuc.IskontoToplam = detaylar.Where(a => a.Siteid == 2).Select(a => a.Linenet ?? 0).Sum();
             sonuc.IndirimliToplam = sonuc.NetToplam - sonuc.KdvToplam;
             sonuc.ToplamMiktar = detaylar.Select(a => a.Amount ?? 0).Sum();
@@ -105,7 +108,7 @@ namespace ManagementBusiness.Business
                         LgOrfiche _siparis = new LgOrfiche();
                         var _clientRef = GetLgClcardByLogicalref(siparis.Clientref);
 
-                        _siparis.Clientref = _clientRef.Logicalref;
+                        _siparis.Clientref = _clientRef?.Logicalref;
                         _siparis.Trcode = siparis.Trcode == 8 || siparis.Trcode == 7 ? short.Parse("1") : siparis.Trcode ?? short.Parse("1");
                         _siparis.Ficheno = siparis.Ficheno ?? "";
                         if (_siparis.Ficheno.Length <= 0)
@@ -228,7 +231,7 @@ namespace ManagementBusiness.Business
                         _siparis.Accepteinvpublic = 0;
                         _siparis.Vatexceptcode = "";
                         _siparis.Vatexceptreason = "";
-                        _siparis.Insteadofdesp = ( _clientRef.Insteadofdesp??0);
+                        _siparis.Insteadofdesp = ( _clientRef?.Insteadofdesp??0);
                         _siparis.Ataxexceptcode = "";
                         _siparis.Ataxexceptreason = "";
                         _siparis.Taxfreechx = 0;
@@ -319,8 +322,8 @@ namespace ManagementBusiness.Business
                                         item.Uinfo4 = 0;
                                         item.Prcurr = 0;
                                         item.Trcurr = 0;
-                                        item.Discount1 = item.Discount2;
                                         item.Price = item.Price - (item.Price * item.Discount1) / 100;
+                                        item.Discount1 = item.Discount2;
                                         item.Lineexp = "Isk.2";
                                         item.Guid = Guid.NewGuid().ToString();
                                         SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
@@ -338,8 +341,8 @@ namespace ManagementBusiness.Business
                                         item.Uinfo4 = 0;
                                         item.Prcurr = 0;
                                         item.Trcurr = 0;
-                                        item.Discount1 = item.Discount3;
                                         item.Price = item.Price - (item.Price * item.Discount1) / 100;
+                                        item.Discount1 = item.Discount3;
                                         item.Lineexp = "Isk.3";
                                         item.Guid = Guid.NewGuid().ToString();
                                         SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
@@ -357,8 +360,8 @@ namespace ManagementBusiness.Business
                                         item.Uinfo4 = 0;
                                         item.Prcurr = 0;
                                         item.Trcurr = 0;
-                                        item.Discount1 = item.Discount4;
                                         item.Price = item.Price - (item.Price * item.Discount1) / 100;
+                                        item.Discount1 = item.Discount4;
                                         item.Lineexp = "Isk.4";
                                         item.Guid = Guid.NewGuid().ToString();
                                         SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
@@ -376,8 +379,8 @@ namespace ManagementBusiness.Business
                                         item.Uinfo4 = 0;
                                         item.Prcurr = 0;
                                         item.Trcurr = 0;
-                                        item.Discount1 = item.Discount5;
                                         item.Price = item.Price - (item.Price * item.Discount1) / 100;
+                                        item.Discount1 = item.Discount5;
                                         item.Lineexp = "Isk.5";
                                         item.Guid = Guid.NewGuid().ToString();
                                         SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
@@ -395,8 +398,8 @@ namespace ManagementBusiness.Business
                                         item.Uinfo4 = 0;
                                         item.Prcurr = 0;
                                         item.Trcurr = 0;
-                                        item.Discount1 = item.Discount6;
                                         item.Price = item.Price - (item.Price * item.Discount1) / 100;
+                                        item.Discount1 = item.Discount6;
                                         item.Lineexp = "Isk.6";
                                         item.Guid = Guid.NewGuid().ToString();
                                         SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);

@@ -19,6 +19,8 @@ namespace ManagementBusiness.Business
 
             BllStline _bllStLine = new BllStline();
 
+            // Fatura numarası 16 karaktere kısaltılarak kaydedilir: var olan faturalar da kısaltılmış numarayla aranır
+            siparisVeDetaylari.Where(a => a.FisBaslik.Ficheno?.Length > 16).ToList().ForEach(a => a.FisBaslik.Ficheno = a.FisBaslik.Ficheno.Substring(0, 16));
             List<string> eklenecekFaturaFisNumaralari = siparisVeDetaylari.Select(a => a.FisBaslik.Ficheno).ToList();
 
             var varOlanlar = new BllInvoice().GetAll().Where(a => eklenecekFaturaFisNumaralari.Contains(a.Ficheno)).ToList();
@@ -528,7 +530,7 @@ namespace ManagementBusiness.Business
                                 }
                             }
 
-                            sonuc.EklenenKayitlar.Add((int)i);
+                            sonuc.EklenenKayitlar.Add(invoice.Logicalref);
 
                         }
                         else

@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using System;
 using System.Net.Mail;
 using System.Net.Http;
+using System.Security;
 using System.Xml;
 
 namespace ManagementOperation.Providers
@@ -39,10 +40,10 @@ namespace ManagementOperation.Providers
 				{
 					//--- Request Content
 					string jsonString = "<?xml version=\"1.0\"?><SMS><authentication>";
-					jsonString += "<username>" + smsSettings.Username + "</username>";
-					jsonString += "<password>" + smsSettings.Password + "</password>";
-					jsonString += "</authentication><message><originator>" + smsSettings.Originator + "</originator>" +
-						"<text>" + messageString + "</text><unicode></unicode> <international></international>" +
+					jsonString += "<username>" + SecurityElement.Escape(smsSettings.Username) + "</username>";
+					jsonString += "<password>" + SecurityElement.Escape(smsSettings.Password) + "</password>";
+					jsonString += "</authentication><message><originator>" + SecurityElement.Escape(smsSettings.Originator) + "</originator>" +
+						"<text>" + SecurityElement.Escape(messageString) + "</text><unicode></unicode> <international></international>" +
 						"<canceltext></canceltext></message>";
 					jsonString += "<receivers>";
 					jsonString += "<receiver>" + receiver.Substring(receiver.Length - 10, receiver.Length - (receiver.Length - 10)) + "</receiver>";
@@ -100,7 +101,7 @@ namespace ManagementOperation.Providers
 					}
 					smtpClient.DeliveryMethod = SmtpDeliveryMethod.Network;
 					smtpClient.UseDefaultCredentials = false;
-					smtpClient.EnableSsl = mailSettings.Smtp.StartsWith("smtp");
+					smtpClient.EnableSsl = true;
 					smtpClient.Timeout = 2097152;
 					smtpClient.Credentials = new System.Net.NetworkCredential(mailSettings.Username, mailSettings.Password);
 					smtpClient.Send(mailMessage);

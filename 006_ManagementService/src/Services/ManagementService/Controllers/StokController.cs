@@ -49,7 +49,7 @@ namespace ManagementService.Controllers
                 bool tumunuGetir = filtre.tumunuGetir ?? false;
                 bool sadeceAnabirim = filtre.sadeceAnabirim ?? false;
 
-                result.ResultObject = new BllDvItems().Listele(aranan, yetkiKodu, ozelKodu1, ozelKodu2, ozelKodu3, ozelKodu4, ozelKodu5, grupKodu, firmaTuru, tumunuGetir, sadeceAnabirim);
+                result.ResultObject = new BllDvItems().Listele(aranan, yetkiKodu, ozelKodu1, ozelKodu2, ozelKodu3, ozelKodu4, ozelKodu5, grupKodu, firmaTuru, tumunuGetir, sadeceAnabirim, aktiflik);
             }
 
             return Ok(result);
@@ -79,7 +79,7 @@ namespace ManagementService.Controllers
                 bool sadeceAnabirim = filtre.sadeceAnabirim ?? false;
 
                 result.ResultObject = new BllDvItemsWarehouse().Listele(aranan, depoId, yetkiKodu, ozelKodu1, ozelKodu2, ozelKodu3,
-                    ozelKodu4, ozelKodu5, grupKodu, firmaTuru, tumunuGetir, sadeceAnabirim);
+                    ozelKodu4, ozelKodu5, grupKodu, firmaTuru, tumunuGetir, sadeceAnabirim, aktiflik);
             }
 
             return Ok(result);
@@ -298,7 +298,7 @@ namespace ManagementService.Controllers
                 int logicalref = filtre.logicalref;
                 string dosyaAdi = filtre.dosyaAdi;
                 string logicalrefKlasoru = Path.Combine(Directory.GetCurrentDirectory(), "assets", "items", logicalref.ToString());
-                string dosyaYolu = Path.Combine(logicalrefKlasoru, dosyaAdi);
+                string dosyaYolu = Path.Combine(logicalrefKlasoru, Path.GetFileName(dosyaAdi));
 
                 if (System.IO.File.Exists(dosyaYolu))
                 {

@@ -434,6 +434,8 @@ namespace ManagementDataAccess.Models
         public short? TrackType { get; set; }
 
         public short? MainUnit { get; set; }
+
+        public short? Active { get; set; }
     }
 
     public class DvItemsProc
@@ -540,6 +542,8 @@ namespace ManagementDataAccess.Models
         public int? DepoId { get; set; }
 
         public string? DepoAdi { get; set; }
+
+        public short? Active { get; set; }
     }
 
     #endregion
