@@ -439,7 +439,7 @@ namespace ManagementBusiness.Business
                     };
                 }
                 var revisionCode = fis.Revisioncode;
-                // Aynı revize koduna sahip tüm fiş kayıtlarını bul
+                // Fişin kendisini ve (boş değilse) aynı revize koduna sahip tüm fiş kayıtlarını bul
                 var ayniRevizeliFisler = GetAll(x => x.Logicalref == logicalref || (!string.IsNullOrEmpty(revisionCode) && x.Revisioncode == revisionCode)).ToList();
 
                 var fisLineBll = new BllDvOrderFicheLine();

@@ -84,7 +84,7 @@ namespace ManagementBusiness.Business
                 using (var client = new HttpClient(new HttpClientHandler()))
                 {
                     var apiUrl = "http://sms.telsam.com.tr:9587/direct?cmd=sendsms&kullanici={1}&sifre={2}&mesaj={0}&baslik={3}&gsm={4}&nlss=1";
-                    var newUrl = string.Format(apiUrl, message, username, password, originator, target);
+                    var newUrl = string.Format(apiUrl, Uri.EscapeDataString(message), Uri.EscapeDataString(username), Uri.EscapeDataString(password), Uri.EscapeDataString(originator), Uri.EscapeDataString(target));
 
                     using (var request = new HttpRequestMessage(HttpMethod.Get, newUrl))
                     {
