@@ -106,9 +106,7 @@ namespace ManagementCore.BasicAuthentication
             };
 
             SecurityToken securityToken = tokenHandler.CreateToken(tokenDescriptor);
-            string token = tokenHandler.WriteToken(securityToken);
-
-            return token;
+            return tokenHandler.WriteToken(securityToken);
         }
 
         /// <summary>
@@ -139,8 +137,7 @@ namespace ManagementCore.BasicAuthentication
 
             if (claim != null)
             {
-                Authenticate authenticate = JsonConvert.DeserializeObject<Authenticate>(claim.Value);
-                return authenticate;
+                return JsonConvert.DeserializeObject<Authenticate>(claim.Value);
             }
 
             return null;
@@ -161,8 +158,7 @@ namespace ManagementCore.BasicAuthentication
 
             if (claim != null)
             {
-                Authenticate authenticate = JsonConvert.DeserializeObject<Authenticate>(claim.Value);
-                return authenticate;
+                return JsonConvert.DeserializeObject<Authenticate>(claim.Value);
             }
 
             return null;
