@@ -39,20 +39,20 @@ namespace ManagementOperation.Providers
 				using (HttpClient httpClient = new HttpClient(new HttpClientHandler()))
 				{
 					//--- Request Content
-					string jsonString = "<?xml version=\"1.0\"?><SMS><authentication>";
-					jsonString += "<username>" + SecurityElement.Escape(smsSettings.Username) + "</username>";
-					jsonString += "<password>" + SecurityElement.Escape(smsSettings.Password) + "</password>";
-					jsonString += "</authentication><message><originator>" + SecurityElement.Escape(smsSettings.Originator) + "</originator>" +
+					string xmlString = "<?xml version=\"1.0\"?><SMS><authentication>";
+					xmlString += "<username>" + SecurityElement.Escape(smsSettings.Username) + "</username>";
+					xmlString += "<password>" + SecurityElement.Escape(smsSettings.Password) + "</password>";
+					xmlString += "</authentication><message><originator>" + SecurityElement.Escape(smsSettings.Originator) + "</originator>" +
 						"<text>" + SecurityElement.Escape(messageString) + "</text><unicode></unicode> <international></international>" +
 						"<canceltext></canceltext></message>";
-					jsonString += "<receivers>";
-					jsonString += "<receiver>" + receiver.Substring(receiver.Length - 10, receiver.Length - (receiver.Length - 10)) + "</receiver>";
-					jsonString += "</receivers>";
-					jsonString += "</SMS>";
+					xmlString += "<receivers>";
+					xmlString += "<receiver>" + receiver.Substring(receiver.Length - 10) + "</receiver>";
+					xmlString += "</receivers>";
+					xmlString += "</SMS>";
 
 					using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "http://websms.telsam.com.tr/xmlapi/sendsms"))
 					{
-						request.Content = new StringContent(jsonString);
+						request.Content = new StringContent(xmlString);
 						string strReply = httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead).GetAwaiter().GetResult().Content.ReadAsStringAsync().GetAwaiter().GetResult();
 
 						XmlDocument xml = new XmlDocument();
@@ -84,7 +84,7 @@ namespace ManagementOperation.Providers
 		{
 			try
 			{
-				SmtpClient smtpClient = new SmtpClient(mailSettings.Smtp, mailSettings.Port == null ? 587 : (int)mailSettings.Port);
+				SmtpClient smtpClient = new SmtpClient(mailSettings.Smtp, mailSettings.Port ?? 587);
 				using (smtpClient)
 				{
 					MailMessage mailMessage = new MailMessage
