@@ -77,9 +77,7 @@ namespace IxnoRia
                         var b = new System.Data.SqlClient.SqlConnectionStringBuilder(_settings.connectionString);
 
                         // Server alanı "server,port" olabileceği için olduğu gibi aktarılır.
-                        var rawServer = (b.DataSource ?? "");
-
-                        txtSqlServer.Text = rawServer;
+                        txtSqlServer.Text = b.DataSource ?? "";
                         txtSqlDatabase.Text = b.InitialCatalog ?? "";
                         txtSqlUser.Text = b.UserID ?? "";
                         txtSqlPass.Password = b.Password ?? "";
@@ -196,8 +194,7 @@ namespace IxnoRia
                 sql = sql.Replace("DBADI", dbAdi);
 
                 // GO ile böl (SSMS davranışı)
-                var batches = System
-                    .Text.RegularExpressions.Regex.Split(
+                var batches = System.Text.RegularExpressions.Regex.Split(
                         sql,
                         "^\\s*GO\\s*;$|^\\s*GO\\s*$",
                         System.Text.RegularExpressions.RegexOptions.IgnoreCase |
