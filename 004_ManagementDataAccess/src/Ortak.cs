@@ -8,8 +8,7 @@ namespace ManagementDataAccess
         public Dictionary<string,string> ayarlar()
         {
             var jsonString = File.ReadAllText("ayarlar.json");
-            var ayarlar = JsonConvert.DeserializeObject<Dictionary<string, string>>(jsonString) ?? new Dictionary<string, string>();
-            return ayarlar;
+            return JsonConvert.DeserializeObject<Dictionary<string, string>>(jsonString) ?? new Dictionary<string, string>();
         }
         public MailClass? GetMailAyarlar() 
         {
