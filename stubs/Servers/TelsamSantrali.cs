@@ -1,4 +1,4 @@
-// Telsam santralinin (PBX) yerine geçer (stand-in). ManagementService BelgeController.12 (TelsamCagrilariAktar,
+// Telsam santralinin (PBX) yerine geçer (stand-in). ManagementService BelgeController.Telsam (TelsamCagrilariAktar,
 // TelsamAramaKaydiGetir), DV ayar satırındaki TelsamUrl'ye (burada http://127.0.0.1:5100/telsam) GET ile
 // username, password, action=cdr&date1&date2 (ddMMyyyyHHmm) ya da action=record&id&type=mp3 gönderir.
 // cdr: çağrılar dosyasındaki (stubs/cagrilar.json) kayıtlardan calldate'i iki tarih arasında olanlar,

@@ -93,7 +93,7 @@ namespace ManagementService.Controllers
                     }
                 }
 
-                return Ok(new b<bool, string>(true, "Çağrılar kaydedildi"));
+                return Ok(new Tuple<bool, string>(true, "Çağrılar kaydedildi"));
             }
         }
         private static DateTime? TryParseTelsamDate(string input)
