@@ -152,10 +152,9 @@ namespace ManagementService.Controllers
             }
             catch (Exception ex)
             {
-                string exMessage = ex.Message;
                 result.ResultMessage = ex.Message;
                 result.ResultCode = ResponseResultEnum.Error;
-                return BadRequest(new Response<string>(exMessage));
+                return BadRequest(new Response<string>(ex.Message));
             }
         }
 
@@ -185,8 +184,7 @@ namespace ManagementService.Controllers
 
             if (!numbers.Any())
             {
-                string a1 = prefix + "000000001";
-                return Ok(new DataResponse<string>(a1));
+                return Ok(new DataResponse<string>(prefix + "000000001"));
             }
 
             // En büyük sayısal değeri prefix’i çıkararak bul
@@ -210,9 +208,7 @@ namespace ManagementService.Controllers
 
             // Yeni numarayı oluşturup prefix + padded hali
             string nextPart = (maxNumberValue + 1).ToString().PadLeft(currentLength, '0');
-            string a = prefix + nextPart;
-
-            return Ok(new DataResponse<string>(a));
+            return Ok(new DataResponse<string>(prefix + nextPart));
         }
 
         [HttpPost("StokFisNumaraVer")]
@@ -231,8 +227,7 @@ namespace ManagementService.Controllers
 
             if (!numbers.Any())
             {
-                string a1 = prefix + "0000001"; // Exactly 10 characters
-                return Ok(new DataResponse<string>(a1));
+                return Ok(new DataResponse<string>(prefix + "0000001")); // Exactly 10 characters
             }
 
             // Find the highest numeric value after removing the prefix
@@ -255,9 +250,7 @@ namespace ManagementService.Controllers
 
             // 3) Yeni numarayı üret: prefix + padded sayı
             string nextPart = (maxNumberValue + 1).ToString().PadLeft(currentLength, '0');
-            string a = prefix + nextPart;
-
-            return Ok(new DataResponse<string>(a));
+            return Ok(new DataResponse<string>(prefix + nextPart));
         }
 
         [HttpPost("FaturaNumaraVer")]
@@ -276,8 +269,7 @@ namespace ManagementService.Controllers
 
             if (!numbers.Any())
             {
-                string a1 = prefix + "000000001";
-                return Ok(new DataResponse<string>(a1));
+                return Ok(new DataResponse<string>(prefix + "000000001"));
             }
 
             // En büyük sayısal değeri prefix’i çıkararak bul
@@ -301,9 +293,7 @@ namespace ManagementService.Controllers
 
             // Yeni numarayı oluşturup prefix + padded hali
             string nextPart = (maxNumberValue + 1).ToString().PadLeft(currentLength, '0');
-            string a = prefix + nextPart;
-
-            return Ok(new DataResponse<string>(a));
+            return Ok(new DataResponse<string>(prefix + nextPart));
         }
 
         [HttpPost("TeklifNumaraVer")]
@@ -324,8 +314,7 @@ namespace ManagementService.Controllers
                 if (!numbers.Any())
                 {
                     // Başlangıç: prefix + 9 karakterlik sayı
-                    string a1 = prefix + "000000001";
-                    return Ok(new DataResponse<string>(a1));
+                    return Ok(new DataResponse<string>(prefix + "000000001"));
                 }
 
                 // Mevcut numaranın prefix’ten sonraki kısmını ayır, sayıya çevir
@@ -346,9 +335,7 @@ namespace ManagementService.Controllers
                            .FirstOrDefault();
 
                 string nextPart = (maxNumberValue + 1).ToString().PadLeft(currentLength, '0');
-                string a = prefix + nextPart;
-
-                return Ok(new DataResponse<string>(a));
+                return Ok(new DataResponse<string>(prefix + nextPart));
             }
         }
 

@@ -59,15 +59,13 @@ namespace ManagementService.Controllers
         [HttpPost("GunSonuRaporu")]
         public async Task<IActionResult> GunSonuRaporu([FromBody] dynamic filtre, DateTime date1, DateTime date2, string? salesmanRefs)
         {
-            var modal = await new BllFonksiyon().GunSonuRaporu(date1, date2, salesmanRefs ?? "");
-            return Ok(modal);
+            return Ok(await new BllFonksiyon().GunSonuRaporu(date1, date2, salesmanRefs ?? ""));
 
         }
         [HttpPost("GunSonuRaporuDetayli")]
         public async Task<IActionResult> GunSonuRaporuDetayli([FromBody] dynamic filtre, DateTime date1, DateTime date2, string? salesmanRefs)
         {
-            var modal = await new BllFonksiyon().GunSonuRaporuDetayli(date1, date2, salesmanRefs ?? "");
-            return Ok(modal);
+            return Ok(await new BllFonksiyon().GunSonuRaporuDetayli(date1, date2, salesmanRefs ?? ""));
 
         }
     }

@@ -356,9 +356,7 @@ namespace ManagementService.Controllers
                     q = q.Where(a => a.Date.HasValue && a.Date.Value.Date == today);
                 }
 
-                var result2 = q.ToList();
-
-                result.ResultObject = result2;
+                result.ResultObject = q.ToList();
             }
 
             return Ok(result);
