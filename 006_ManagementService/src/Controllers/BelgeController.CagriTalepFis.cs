@@ -15,12 +15,12 @@ namespace ManagementService.Controllers
 
 
             int cariId = filtre.cariId;
-            string n = filtre.aranan; ;
+            string aranan = filtre.aranan;
 
-            DateTime t1 = filtre.tarih1;
-            DateTime t2 = filtre.tarih2;
+            DateTime tarih1 = filtre.tarih1;
+            DateTime tarih2 = filtre.tarih2;
             bool? durum = filtre.durum != null ? (bool?)filtre.durum : null;
-            result.ResultObject = new ManagementBusiness.Business.Views.BllValvonixCagrilar().Listele(n, cariId, t1, t2, durum);
+            result.ResultObject = new ManagementBusiness.Business.Views.BllValvonixCagrilar().Listele(aranan, cariId, tarih1, tarih2, durum);
 
             return Ok(result);
         }
@@ -80,7 +80,7 @@ namespace ManagementService.Controllers
         {
 
 
-            string n = filtre.aranan; ;
+            string aranan = filtre.aranan;
 
             // Eğer tarihler null ise varsayılan değer ata
             DateTime tarih1 = filtre?.tarih1 != null
@@ -91,7 +91,7 @@ namespace ManagementService.Controllers
                 ? (DateTime)filtre.tarih2
                 : new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59); // yılın sonu
 
-            result.ResultObject = new ManagementBusiness.Business.BllTalepFis().Listele(n, tarih1, tarih2);
+            result.ResultObject = new ManagementBusiness.Business.BllTalepFis().Listele(aranan, tarih1, tarih2);
 
             return Ok(result);
         }

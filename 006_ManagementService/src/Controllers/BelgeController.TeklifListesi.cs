@@ -22,8 +22,8 @@ namespace ManagementService.Controllers
             int? cari_Id = (filtre.cariId != null) ? (int?)filtre.cariId : null;
             int? revision = (filtre.revision != null) ? (int?)filtre.revision : null;
             string revisioncode = (filtre.revisioncode != null) ? (string)filtre.revisioncode : null;
-            bool? kapandi1 = (filtre.kapandi != null) ? (bool?)filtre.kapandi : null;
-            result.ResultObject = new BllValvonixTeklif().Listele(aranan, tarih1, tarih2, clKod, clSpecode, personel_Adi, null, cari_Id, revision, revisioncode, kapandi1);
+            bool? kapandi = (filtre.kapandi != null) ? (bool?)filtre.kapandi : null;
+            result.ResultObject = new BllValvonixTeklif().Listele(aranan, tarih1, tarih2, clKod, clSpecode, personel_Adi, null, cari_Id, revision, revisioncode, kapandi);
             return Ok(result);
         }
         #endregion

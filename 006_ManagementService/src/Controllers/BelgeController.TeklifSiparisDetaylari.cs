@@ -45,29 +45,29 @@ namespace ManagementService.Controllers
         {
             try
             {
-                int faturaId = (int)filtre.faturaId;
+                int teklifId = (int)filtre.faturaId;
                 string aranan = filtre.aranan ?? "";
 
-                // Fatura listesi çağrılır
-                var faturaListesi = new BllValvonixTeklif().Listele(aranan, fisId:faturaId);
+                // Teklif listesi çağrılır
+                var teklifListesi = new BllValvonixTeklif().Listele(aranan, fisId:teklifId);
   
                 var sonuc = new List<object>();
 
-                foreach (var fatura in faturaListesi)
+                foreach (var teklif in teklifListesi)
                 {
-                    int logicalref = fatura.Logicalref;
+                    int logicalref = teklif.Logicalref;
 
-                    // Fatura detayları çağrılır
+                    // Teklif detayları çağrılır
                     var detaylari = new BllValvonixTeklifDetay().Listele(aranan: "" ,fisId: logicalref);
 
                     // Detaylı gösterim için objeyi oluştur
-                    var faturaDetay = new
+                    var teklifDetay = new
                     {
-                        fatura = fatura,
+                        fatura = teklif,
                         detaylar = detaylari
                     };
 
-                    sonuc.Add(faturaDetay);
+                    sonuc.Add(teklifDetay);
                 }
 
                 return Ok(new
@@ -142,9 +142,9 @@ namespace ManagementService.Controllers
             {
                 int fisId = (int)filtre.fisId;
 
-                var onaylar = new BllValvonixOrfline().Listele("", fisId);
+                var siparisSatirlari = new BllValvonixOrfline().Listele("", fisId);
 
-                if (onaylar == null || !onaylar.Any())
+                if (siparisSatirlari == null || !siparisSatirlari.Any())
                 {
                     return Ok(new
                     {
@@ -155,7 +155,7 @@ namespace ManagementService.Controllers
                 }
 
                 // İlk kaydın Clientref'i alınır
-                var clientref = onaylar.First().Clientref ?? 0;
+                var clientref = siparisSatirlari.First().Clientref ?? 0;
 
                 var cari = clientref > 0 ? new BllVwCariKart().GetCariLogicalref(clientref) : null;
                 var SiparisMaster = clientref > 0 ? new BllValvonixOrfiche().GetSingle(a=>a.Logicalref ==fisId) : null;
@@ -164,7 +164,7 @@ namespace ManagementService.Controllers
                 return Ok(new
                 {
                     result = 0,
-                    resultobject = onaylar,
+                    resultobject = siparisSatirlari,
                     CariKart = cari,
                     SiparisMaster = SiparisMaster
                 });

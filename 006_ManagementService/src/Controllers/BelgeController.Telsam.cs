@@ -48,12 +48,12 @@ namespace ManagementService.Controllers
                     return BadRequest("Telsam isteği başarısız: " + response.StatusCode);
 
                 var jsonString = await response.Content.ReadAsStringAsync();
-                var settings2 = new JsonSerializerSettings
+                var jsonSettings = new JsonSerializerSettings
                 {
                     DateParseHandling = DateParseHandling.None // tarih dönüşümünü engelle
                 };
 
-                var result = JsonConvert.DeserializeObject<List<TelsamResponse>>(jsonString, settings2)
+                var result = JsonConvert.DeserializeObject<List<TelsamResponse>>(jsonString, jsonSettings)
                              ?? new List<TelsamResponse>();
                 var blCagrilar = new BllCagrilar();
                 foreach (var resp in result)

@@ -45,8 +45,8 @@ public class DinamikRaporController : Base.TBaseController
 			using SqlConnection connection = new SqlConnection(connectionString);
 			connection.Open();
 
-			List<DataProperty> projeler = new List<DataProperty>();
-				List<IDictionary<string, object>> emailData = new List<IDictionary<string, object>>();
+			List<DataProperty> sutunlar = new List<DataProperty>();
+				List<IDictionary<string, object>> satirlar = new List<IDictionary<string, object>>();
 
 			var _rapor = model.DvRaporlar.FirstOrDefault(a => dinamikSayfaId > 0 ? a.Id == dinamikSayfaId : a.RaporKodu == raporKodu)  ?? new DvRaporlar();
 			var query = $@"{_rapor.SqlSorgu}";
@@ -55,7 +55,7 @@ public class DinamikRaporController : Base.TBaseController
 				using (SqlDataReader reader = command.ExecuteReader())
 				{
 					// Get column properties
-					projeler = Enumerable.Range(0, reader.FieldCount)
+					sutunlar = Enumerable.Range(0, reader.FieldCount)
 											.Select(i => new DataProperty
 											{
 												Name = reader.GetName(i),
@@ -70,29 +70,29 @@ public class DinamikRaporController : Base.TBaseController
 						IDictionary<string, object> item = new ExpandoObject();
 
 						// Add properties to the dynamic object
-						foreach (var projeProperty in projeler)
+						foreach (var sutun in sutunlar)
 						{
-								item[projeProperty.Name] = reader[projeProperty.Name];
+								item[sutun.Name] = reader[sutun.Name];
 						}
 
 						// Add dynamic object to the list
-						emailData.Add(item);
+						satirlar.Add(item);
 					}
 				}
 				if(cariID > 0)
-					emailData = emailData.Where(a => a["ID"].ToString() == cariID.ToString()).ToList();
+					satirlar = satirlar.Where(a => a["ID"].ToString() == cariID.ToString()).ToList();
 				
 				if(stokID > 0)
-					emailData = emailData.Where(a => a["SID"].ToString() == stokID.ToString()).ToList();
+					satirlar = satirlar.Where(a => a["SID"].ToString() == stokID.ToString()).ToList();
 				
 				if(personelID > 0)
-					emailData = emailData.Where(a => a["PID"].ToString() == personelID.ToString()).ToList();
+					satirlar = satirlar.Where(a => a["PID"].ToString() == personelID.ToString()).ToList();
 
 			islemSonucu.Sonuc = 1;
 					islemSonucu.SonucJSON = new
 					{
-						sutunlar = projeler, 
-						veriRows = emailData
+						sutunlar = sutunlar, 
+						veriRows = satirlar
 					};
 			return Ok(islemSonucu);
 		}

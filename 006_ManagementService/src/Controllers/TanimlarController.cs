@@ -115,15 +115,15 @@ namespace ManagementService.Controllers
             try
             {
                 // Yedeklerin bulunduğu klasör yolu
-                var yedekListesi = "C:\\Backup";
+                var yedekKlasoru = "C:\\Backup";
 
-                if (!Directory.Exists(yedekListesi))
+                if (!Directory.Exists(yedekKlasoru))
                 {
                     return NotFound(new { message = "Yedek dosyalarının bulunduğu klasör bulunamadı." });
                 }
 
                 // Yedek dosyalarını listele
-                var dosyalar = Directory.GetFiles(yedekListesi)
+                var dosyalar = Directory.GetFiles(yedekKlasoru)
                     .Select(f => Path.GetFileName(f))  // Dosya adını al
                     .Take(50) // İlk 50 dosyayı al
                     .ToList();
