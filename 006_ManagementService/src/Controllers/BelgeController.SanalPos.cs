@@ -1,5 +1,6 @@
 using System;
 using Microsoft.AspNetCore.Mvc;
+using ManagementDataAccess.Entities;
 using ManagementDataAccess.Models;
 using ManagementService.Controllers.Base;
 using ManagementService.Classes;
@@ -70,7 +71,7 @@ namespace ManagementService.Controllers
                 GUID = pos.Guid,
                 NETTOTAL = pos.Total,
                 FICHENO = Guid.NewGuid().ToString("N").Substring(0, 15),
-                TRCODE = (short)70,
+                TRCODE = (short)EnumCariIslemTuru.krediKartiFisi,
                 LOGO_BANKA_ID = pos.Bankaref,
                 LOGO_POS_ID = pos.Bankaccref,
                 LOGO_ISYERI_ID = (short)pos.Branch.GetValueOrDefault()

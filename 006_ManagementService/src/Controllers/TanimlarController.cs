@@ -209,7 +209,7 @@ namespace ManagementService.Controllers
             using (var context = new LogoContext())
             {
                 var existingCodes = context.LgClflines
-                    .Where(x => x.Tranno != null && (x.Trcode == 1 || x.Trcode == 2) && x.Tranno.StartsWith(prefix))
+                    .Where(x => x.Tranno != null && (x.Trcode == (short)EnumCariIslemTuru.nakitTahsilat || x.Trcode == (short)EnumCariIslemTuru.nakitOdeme) && x.Tranno.StartsWith(prefix))
                     .Select(x => x.Tranno)
                     .ToList();
 
