@@ -45,7 +45,7 @@ namespace ManagementService.Controllers.Base
             this.basicAuthenticationProvider = basicAuthenticationProvider;
             this.authenticate = basicAuthenticationProvider.ValidateUser(httpContextAccessor?.HttpContext?.User);
 			
-			yetkiler = new ManagementBusiness.Ortak().Yetkiler((Dictionary<string, object>?)this.authenticate.kullanici ?? new Dictionary<string, object>());
+			yetkiler = new ManagementBusiness.Ortak().Yetkiler(this.authenticate.kullanici ?? new Dictionary<string, object>());
         }
 
         /// <summary>
