@@ -115,15 +115,15 @@ namespace ManagementService.Controllers
             try
             {
                 // Yedeklerin bulunduğu klasör yolu
-                var yedekListesi = "C:\\Backup";
+                var yedekKlasoru = "C:\\Backup";
 
-                if (!Directory.Exists(yedekListesi))
+                if (!Directory.Exists(yedekKlasoru))
                 {
                     return NotFound(new { message = "Yedek dosyalarının bulunduğu klasör bulunamadı." });
                 }
 
                 // Yedek dosyalarını listele
-                var dosyalar = Directory.GetFiles(yedekListesi)
+                var dosyalar = Directory.GetFiles(yedekKlasoru)
                     .Select(f => Path.GetFileName(f))  // Dosya adını al
                     .Take(50) // İlk 50 dosyayı al
                     .ToList();
@@ -209,7 +209,7 @@ namespace ManagementService.Controllers
             using (var context = new LogoContext())
             {
                 var existingCodes = context.LgClflines
-                    .Where(x => x.Tranno != null && (x.Trcode == 1 || x.Trcode == 2) && x.Tranno.StartsWith(prefix))
+                    .Where(x => x.Tranno != null && (x.Trcode == (short)EnumCariIslemTuru.nakitTahsilat || x.Trcode == (short)EnumCariIslemTuru.nakitOdeme) && x.Tranno.StartsWith(prefix))
                     .Select(x => x.Tranno)
                     .ToList();
 
