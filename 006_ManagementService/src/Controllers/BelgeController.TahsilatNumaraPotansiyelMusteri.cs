@@ -169,7 +169,7 @@ namespace ManagementService.Controllers
 
 
         [HttpPost("SiparisNumaraVer")]
-        public IActionResult CariKodVer([FromBody] OnEk request)
+        public IActionResult SiparisNumaraVer([FromBody] OnEk request)
         {
             string prefix = string.IsNullOrEmpty(request.OnEki) ? "SIP" : request.OnEki;
             int trCode = request.TrCode;
@@ -355,7 +355,7 @@ namespace ManagementService.Controllers
         #region Potansiyel Müşteri
 
         [HttpPost("PotansiyelMusteriListele")]
-        public IActionResult PotansiyelMusteriListelee([FromBody] dynamic filtre)
+        public IActionResult PotansiyelMusteriListele([FromBody] dynamic filtre)
         {
             string aranan = filtre.aranan;
             string sektorKodu = filtre.sector;

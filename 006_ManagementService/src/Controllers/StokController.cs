@@ -28,7 +28,7 @@ namespace ManagementService.Controllers
 
         #region Gets
         [HttpPost("StokListele")]
-        public IActionResult CariListele([FromBody] StokFiltre filtre)
+        public IActionResult StokListele([FromBody] StokFiltre filtre)
         {
             if (!yetkiler.cariYetkileri.CariListeleyebilsin)
             {
