@@ -43,10 +43,10 @@ namespace ManagementBusiness.Business
                 barkod.Variantref ??= 0;
                 barkod.Itemref ??= 0; // ilgili stok ref'i igili stoğu bulmak için
                 barkod.Itmunitaref ??= 0;
-                using (var i = new LogoContext())
+                using (var context = new LogoContext())
                 {
-                    i.LgUnitbarcode.Add(barkod);
-                    i.SaveChanges();
+                    context.LgUnitbarcode.Add(barkod);
+                    context.SaveChanges();
                 }
                 return barkod;
             }

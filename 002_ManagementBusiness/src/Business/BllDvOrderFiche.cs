@@ -149,12 +149,12 @@ namespace ManagementBusiness.Business
                 try
                 {
 
-                    var isimTemizle = ex1.Message;
+                    var hataMesaji = ex1.Message;
                     if (ex1.InnerException != null)
-                        isimTemizle = ex1.Message + " - " + ex1.InnerException.Message;
+                        hataMesaji = ex1.Message + " - " + ex1.InnerException.Message;
 
 
-                    var fname = new StackTrace(ex1, true).GetFrame(0).GetFileLineNumber();
+                    var hataSatiri = new StackTrace(ex1, true).GetFrame(0).GetFileLineNumber();
                     System.IO.DirectoryInfo diHataKodlari = new System.IO.DirectoryInfo(@"c:\Cytebex\HataKodlari");
                     if (!diHataKodlari.Exists)
                     {

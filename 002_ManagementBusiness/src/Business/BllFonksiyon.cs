@@ -20,8 +20,8 @@ namespace ManagementBusiness.Business
         {
             var _ortak = new ManagementDataAccess.Ortak();
 
-            var p = _ortak.ayarlar();
-            var clfline = $"VALVONIX_{p["firmaNo"]}_{p["donemNo"]}_CLFLINE";
+            var ayarlar = _ortak.ayarlar();
+            var clfline = $"VALVONIX_{ayarlar["firmaNo"]}_{ayarlar["donemNo"]}_CLFLINE";
 
             var query = $@"SELECT FICHETYPE AS Fichetype,SUM(DEBIT) AS ToplamBorc,SUM(CREDIT) AS ToplamAlacak FROM {clfline} WHERE CONVERT(DATE, DATE_, 104) BETWEEN @p0 AND @p1
     AND (
@@ -41,8 +41,8 @@ GROUP BY
         {
             var _ortak = new ManagementDataAccess.Ortak();
 
-            var p = _ortak.ayarlar();
-            var clfline = $"VALVONIX_{p["firmaNo"]}_{p["donemNo"]}_CLFLINE";
+            var ayarlar = _ortak.ayarlar();
+            var clfline = $"VALVONIX_{ayarlar["firmaNo"]}_{ayarlar["donemNo"]}_CLFLINE";
 
             var query = $@"SELECT * FROM {clfline} WHERE CONVERT(DATE, DATE_, 104) BETWEEN @p0 AND @p1
     AND (

@@ -48,50 +48,50 @@ namespace ManagementBusiness.Business
 
                             short Grpcode = 2;
                             short Trcode = 8;
-                            short Hour = 0;
-                            short Minute = 3;
-                            short Sign = 4;
-                            short GLCode = 38;
-                            short Dispatch = 0;
+                            short eStatus = 0;
+                            short fisIoCode = 3;
+                            short satirIoCode = 4;
+                            short cariTrCode = 38;
+                            short sign = 0;
 
                             if (siparis.FisBaslik.Trcode == 1)
                             {//satış ise
                                 Grpcode = 1;
                                 Trcode = 1;
-                                Hour = 12;
-                                Minute = 1;
-                                GLCode = 31;
-                                Dispatch = 1;
-                                Sign = 1;
+                                eStatus = 12;
+                                fisIoCode = 1;
+                                cariTrCode = 31;
+                                sign = 1;
+                                satirIoCode = 1;
                             }
                             if (siparis.FisBaslik.Trcode == 2)
                             {
                                 Trcode = 2;
-                                Hour = 12;
-                                Minute = 1;
-                                GLCode = 32;
-                                Dispatch = 1;
-                                Sign = 1;
+                                eStatus = 12;
+                                fisIoCode = 1;
+                                cariTrCode = 32;
+                                sign = 1;
+                                satirIoCode = 1;
                             }
                             else if (siparis.FisBaslik.Trcode == 3)
                             {
                                 Trcode = 3;
-                                Minute = 1;
-                                Sign = 1;
-                                Hour = 12;
-                                GLCode = 33;
-                                Dispatch = 1;
+                                fisIoCode = 1;
+                                satirIoCode = 1;
+                                eStatus = 12;
+                                cariTrCode = 33;
+                                sign = 1;
                             }
                             else if (siparis.FisBaslik.Trcode == 6)
                             {//Satış iadesi
                                 Grpcode = 1;
                                 Trcode = 6;
-                                GLCode = 36;
+                                cariTrCode = 36;
                             }
                             else if (siparis.FisBaslik.Trcode == 7)
                             {//alış iadesi
                                 Trcode = 7;
-                                GLCode = 37;
+                                cariTrCode = 37;
                             }
                             DateTime irsaliyeZ = fatura.Date ?? DateTime.Now;
                             int Second = irsaliyeZ.Second;
@@ -222,7 +222,7 @@ namespace ManagementBusiness.Business
                                 Einvoice = 0,
                                 Profileid = 0,
                                 Guid = Guid.NewGuid().ToString(),
-                                Estatus = Hour,
+                                Estatus = eStatus,
                                 Edescription = "",
                                 Eduration = 0,
                                 Edurationtype = 0,
@@ -267,7 +267,7 @@ namespace ManagementBusiness.Business
                             new BllInvoice().Add(invoice); //- Fatura Kaydı
 
                             //Stok Fişi Oluşturma işlemi
-                            var addInvoice = new LgStfiche()
+                            var stokFisi = new LgStfiche()
                             {
                                 Logicalref = 0,
                                 Reportrate = invoice.Reportrate,
@@ -277,7 +277,7 @@ namespace ManagementBusiness.Business
                                 // Geçici Stok Fişi Oluşturma
                                 BllStfiche _stFiche = new BllStfiche();
 
-                                addInvoice = _stFiche.StokFisiEkle(siparis, "", Grpcode, Minute, invoice.Logicalref, 1, 1, Trcode, invoice.Sourceindex.Value, 0, 0, invoice.Ficheno);
+                                stokFisi = _stFiche.StokFisiEkle(siparis, "", Grpcode, fisIoCode, invoice.Logicalref, 1, 1, Trcode, invoice.Sourceindex.Value, 0, 0, invoice.Ficheno);
                             }
 
                             //// Stok Fişi -----
@@ -286,19 +286,19 @@ namespace ManagementBusiness.Business
                             {
                                 //Cari Hareket
                                 BllClfLine _clfline = new BllClfLine();
-                                _clfline.CariHareketEkle(Convert.ToDouble(fatura.Nettotal), invoice.Clientref.Value, GLCode, invoice.Logicalref, invoice.Ficheno, invoice.Genexp4 ?? "", 4, "", 0, 0, Dispatch, 0, fatura.Salesmanref ?? 0, DateTime.Now, Convert.ToDouble(fatura.Trnet), invoice.Affectrisk, "", "", "", 0, "");
+                                _clfline.CariHareketEkle(Convert.ToDouble(fatura.Nettotal), invoice.Clientref.Value, cariTrCode, invoice.Logicalref, invoice.Ficheno, invoice.Genexp4 ?? "", 4, "", 0, 0, sign, 0, fatura.Salesmanref ?? 0, DateTime.Now, Convert.ToDouble(fatura.Trnet), invoice.Affectrisk, "", "", "", 0, "");
                                 //Cari Hareket
 
 
                                 //Ödeme Hareketi Dairesi
                                 BllPaytrans _bllPaytrans = new BllPaytrans();
-                                _bllPaytrans.OdemeHareketEkle(invoice.Clientref.Value, (short)4, Trcode, Convert.ToDouble(fatura.Nettotal), invoice.Logicalref, 0, 0, 0, "", Dispatch, (double)(invoice.Trrate != null ? invoice.Trrate.Value : 1), 1, DateTime.Now, Pofferbegdt, invoice.Trcurr);
+                                _bllPaytrans.OdemeHareketEkle(invoice.Clientref.Value, (short)4, Trcode, Convert.ToDouble(fatura.Nettotal), invoice.Logicalref, 0, 0, 0, "", sign, (double)(invoice.Trrate != null ? invoice.Trrate.Value : 1), 1, DateTime.Now, Pofferbegdt, invoice.Trcurr);
                                 //Ödeme Hareketi Dairesi
 
                                 //Risk Belge Tavan Tutarı Hesaplama
                                 if (invoice.Affectrisk == 0)
                                 {
-                                    int sayi = Sign == 4 ? 1 : 0;
+                                    int sayi = satirIoCode == 4 ? 1 : 0;
                                     short risk = short.Parse(sayi.ToString());
                                     new BllClrnums().riskBilgileriGuncelle(riskBilgileri, Convert.ToDouble(fatura.Nettotal), risk, 1, 2);
                                 }
@@ -308,14 +308,14 @@ namespace ManagementBusiness.Business
                             //Risk Belge Tavan Tutarı Hesaplama
 
 
-                            short i = 0;
+                            short satirNo = 0;
                             foreach (LsSiparisDetay detay in siparis.FisDetaylar)
                             {
                                 detay.Salesmanref = invoice.Salesmanref;
-                                i = i += 1;
+                                satirNo += 1;
                                 short linetype = 0;
-                                var stokHareketSignValue = Sign;
-                                int stfichaid = addInvoice.Logicalref;
+                                var stokHareketSignValue = satirIoCode;
+                                int stfichaid = stokFisi.Logicalref;
                                 if (detay.Stockref < 0)
                                 { //HİZMET HAREKETİ EĞER STOCKREF BİLGİSİ -1 İSE OLUŞUR ÇÜNKÜ
                                     linetype = 4;
@@ -332,7 +332,7 @@ namespace ManagementBusiness.Business
                                     linetype = detay.Linetype.Value;
                                 }
 
-                                var stokHareketi = _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                var stokHareketi = _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                     invoice.Logicalref, 0, (int)invoice.Clientref, linetype, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -344,7 +344,7 @@ namespace ManagementBusiness.Business
                                     {
 
                                         #region ISKONTO 1
-                                        i = i += 1;
+                                        satirNo += 1;
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
                                         detay.Uomref = 0;
@@ -363,7 +363,7 @@ namespace ManagementBusiness.Business
                                         detay.Trcurr = 0;
                                         detay.Lineexp = "Isk.1";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                    invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -374,7 +374,7 @@ namespace ManagementBusiness.Business
                                     if (detay.Discount2 > 0)
                                     {
                                         #region ISKONTO 2
-                                        i = i += 1;
+                                        satirNo += 1;
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
                                         detay.Uomref = 0;
@@ -395,7 +395,7 @@ namespace ManagementBusiness.Business
                                         detay.Discount1 = detay.Discount2;
                                         detay.Lineexp = "Isk.2";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                    invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -404,7 +404,7 @@ namespace ManagementBusiness.Business
                                     }
                                     if (detay.Discount3 > 0)
                                     {
-                                        i = i += 1;
+                                        satirNo += 1;
                                         #region ISKONTO 3
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
@@ -426,7 +426,7 @@ namespace ManagementBusiness.Business
                                         detay.Discount1 = detay.Discount3;
                                         detay.Lineexp = "Isk.3";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                    invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -436,7 +436,7 @@ namespace ManagementBusiness.Business
                                     if (detay.Discount4 > 0)
                                     {
                                         #region ISKONTO 4
-                                        i = i += 1;
+                                        satirNo += 1;
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
                                         detay.Uomref = 0;
@@ -457,7 +457,7 @@ namespace ManagementBusiness.Business
                                         detay.Discount1 = detay.Discount4;
                                         detay.Lineexp = "Isk.4";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                               invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                               invoice.Trcode.Value
                               , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -467,7 +467,7 @@ namespace ManagementBusiness.Business
                                     if (detay.Discount5 > 0)
                                     {
                                         #region ISKONTO 5
-                                        i = i += 1;
+                                        satirNo += 1;
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
                                         detay.Uomref = 0;
@@ -488,7 +488,7 @@ namespace ManagementBusiness.Business
                                         detay.Discount1 = detay.Discount5;
                                         detay.Lineexp = "Isk.5";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                     invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue
@@ -498,7 +498,7 @@ namespace ManagementBusiness.Business
                                     if (detay.Discount6 > 0)
                                     {
                                         #region ISKONTO 6
-                                        i = i += 1;
+                                        satirNo += 1;
                                         detay.Stockref = 0;
                                         detay.Vat = 0;
                                         detay.Uomref = 0;
@@ -519,7 +519,7 @@ namespace ManagementBusiness.Business
                                         detay.Discount1 = detay.Discount6;
                                         detay.Lineexp = "Isk.6";
                                         detay.Guid = System.Guid.NewGuid().ToString();
-                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(addInvoice.Reportrate), i, stfichaid,
+                                        _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
                                     invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue

@@ -79,7 +79,7 @@ namespace ManagementBusiness.Business
 
         public EntOrdficheWithDetails LG_SiparisKaydet(EntOrdficheWithDetails siparisVeDetay)
         {
-            var _tempKayitlar = GetAll(a => a.Ficheno == siparisVeDetay.FisBaslik.Ficheno).ToList();
+            var eskiSiparisler = GetAll(a => a.Ficheno == siparisVeDetay.FisBaslik.Ficheno).ToList();
             try
             {
                 if (siparisVeDetay.FisDetaylar.Count > 0)
@@ -95,7 +95,7 @@ namespace ManagementBusiness.Business
                     siparis.Totaldiscounted = toplamlar.IndirimliToplam;
                     siparis.Totaldiscounts = toplamlar.IskontoToplam;
                     siparis.Totalvat = toplamlar.KdvToplam;
-                    if (_tempKayitlar.Where(a => a.Ficheno == siparis.Ficheno && a.Trcode == siparis.Trcode).ToList().Count < 1)
+                    if (eskiSiparisler.Where(a => a.Ficheno == siparis.Ficheno && a.Trcode == siparis.Trcode).ToList().Count < 1)
                     {
                         #region master
 
@@ -103,18 +103,18 @@ namespace ManagementBusiness.Business
                         var saat = siparis.Date ?? DateTime.Now;
                         var saniye = saat.Second;
                         var dakika = saat.Minute;
-                        var TAMSAYI = (saat.Hour * 65536 * 256) + (dakika * 65536) + (saniye * 256);
+                        var zaman = (saat.Hour * 65536 * 256) + (dakika * 65536) + (saniye * 256);
 
                         LgOrfiche _siparis = new LgOrfiche();
-                        var _clientRef = GetLgClcardByLogicalref(siparis.Clientref);
+                        var _cari = GetLgClcardByLogicalref(siparis.Clientref);
 
-                        _siparis.Clientref = _clientRef?.Logicalref;
+                        _siparis.Clientref = _cari?.Logicalref;
                         _siparis.Trcode = siparis.Trcode == 8 || siparis.Trcode == 7 ? short.Parse("1") : siparis.Trcode ?? short.Parse("1");
                         _siparis.Ficheno = siparis.Ficheno ?? "";
                         if (_siparis.Ficheno.Length <= 0)
                             _siparis.Ficheno= Guid.NewGuid().ToString().Replace("-", "").Substring(0, 16);
                         _siparis.Date = siparis.Date ?? DateTime.Now;
-                        _siparis.Time = TAMSAYI;
+                        _siparis.Time = zaman;
                         _siparis.Docode = siparis.Docode ?? "";
                         _siparis.Specode = siparis.Specode ?? "Dav";
                         _siparis.Cyphcode = siparis.Cyphcode ?? "";
@@ -231,7 +231,7 @@ namespace ManagementBusiness.Business
                         _siparis.Accepteinvpublic = 0;
                         _siparis.Vatexceptcode = "";
                         _siparis.Vatexceptreason = "";
-                        _siparis.Insteadofdesp = ( _clientRef?.Insteadofdesp??0);
+                        _siparis.Insteadofdesp = ( _cari?.Insteadofdesp??0);
                         _siparis.Ataxexceptcode = "";
                         _siparis.Ataxexceptreason = "";
                         _siparis.Taxfreechx = 0;
@@ -261,7 +261,7 @@ namespace ManagementBusiness.Business
                             }
                             #endregion
 
-                            short RemoveWhereLineTypeIsDiscount = 0;
+                            short satirNo = 0;
                             var detay = siparisVeDetay.FisDetaylar.Distinct().ToList();
                             if (siparis.Clientref == null)
                                 siparis.Clientref = -1;
@@ -274,7 +274,7 @@ namespace ManagementBusiness.Business
                                 siparis.Status = 1;
                             foreach (var item in detay)
                             {
-                                RemoveWhereLineTypeIsDiscount++;
+                                satirNo++;
                                 short satirTipi = 0;
 
                                 if ((item.Stockref ?? 0) < 0)
@@ -288,13 +288,13 @@ namespace ManagementBusiness.Business
 
                                 if ((item.Linetype ?? 0) == 5)
                                     satirTipi = 0;
-                                int detayRef = SiparisDetayEkle(item, satirTipi, _siparis, 0, RemoveWhereLineTypeIsDiscount, 0);
+                                int detayRef = SiparisDetayEkle(item, satirTipi, _siparis, 0, satirNo, 0);
 
                                 if (detayRef is not -1)
                                 {
                                     if (item.Discount1 > 0 && satirTipi != 1)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -307,11 +307,11 @@ namespace ManagementBusiness.Business
                                         item.Trcurr = 0;
                                         item.Lineexp = "Isk.1";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                     if (item.Discount2 > 0)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -326,11 +326,11 @@ namespace ManagementBusiness.Business
                                         item.Discount1 = item.Discount2;
                                         item.Lineexp = "Isk.2";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                     if (item.Discount3 > 0)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -345,11 +345,11 @@ namespace ManagementBusiness.Business
                                         item.Discount1 = item.Discount3;
                                         item.Lineexp = "Isk.3";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                     if (item.Discount4 > 0)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -364,11 +364,11 @@ namespace ManagementBusiness.Business
                                         item.Discount1 = item.Discount4;
                                         item.Lineexp = "Isk.4";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                     if (item.Discount5 > 0)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -383,11 +383,11 @@ namespace ManagementBusiness.Business
                                         item.Discount1 = item.Discount5;
                                         item.Lineexp = "Isk.5";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                     if (item.Discount6 > 0)
                                     {
-                                        RemoveWhereLineTypeIsDiscount++;
+                                        satirNo++;
                                         item.Stockref = 0;
                                         item.Vat = 0;
                                         item.Uomref = 0;
@@ -402,7 +402,7 @@ namespace ManagementBusiness.Business
                                         item.Discount1 = item.Discount6;
                                         item.Lineexp = "Isk.6";
                                         item.Guid = Guid.NewGuid().ToString();
-                                        SiparisDetayEkle(item, 2, _siparis, detayRef, RemoveWhereLineTypeIsDiscount, 1);
+                                        SiparisDetayEkle(item, 2, _siparis, detayRef, satirNo, 1);
                                     }
                                 }
                             }
@@ -417,7 +417,7 @@ namespace ManagementBusiness.Business
                     var er = ex.Message;
                     if (ex.InnerException != null)
                         er += " - " + ex.InnerException.Message;
-                    var satirMI = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
+                    var hataSatiri = new System.Diagnostics.StackTrace(ex, true).GetFrame(0).GetFileLineNumber();
                     DirectoryInfo dirInfo = new DirectoryInfo("c:\\Cytebex\\HataKodlari");
 
                     if (!dirInfo.Exists) dirInfo.Create();
@@ -450,7 +450,7 @@ namespace ManagementBusiness.Business
                 var saat = siparisBaslik.Date ?? DateTime.Now;
                 var saniye = saat.Second;
                 var dakika = saat.Minute;
-                var TAMSAYI = (saat.Hour * 65536 * 256) + (dakika * 65536) + (saniye * 256);
+                var zaman = (saat.Hour * 65536 * 256) + (dakika * 65536) + (saniye * 256);
 
 
 
@@ -466,7 +466,7 @@ namespace ManagementBusiness.Business
                 _detay.Lineno = lineNumber;
                 _detay.Trcode = siparisBaslik.Trcode;
                 _detay.Date = siparisBaslik.Date;
-                _detay.Time = TAMSAYI;
+                _detay.Time = zaman;
                 _detay.Globtrans = 0;
                 _detay.Globtrans = detay.Globtrans ?? 0;
                 _detay.Calctype = 0;
@@ -720,7 +720,7 @@ namespace ManagementBusiness.Business
 
                 
                 _detay.Guid = detay.Guid;
-                var b=new BllSiparisDetay().Add(_detay);
+                new BllSiparisDetay().Add(_detay);
                 eklenenGuidler.Add(_detay.Guid ?? "");
                 return _detay.Logicalref;
             }

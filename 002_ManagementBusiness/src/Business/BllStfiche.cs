@@ -57,17 +57,17 @@ namespace ManagementBusiness.Business
                     item.FisBaslik.Sourceindex = item.FisBaslik.Sourceindex == null ? (short)0 : item.FisBaslik.Sourceindex;
                     var stokFis = StokFisiEkle(item, item.FisBaslik.Ficheno ?? "", ioCode, sozlesmeTipCode, 0, 0, 0, tipCode,  item.FisBaslik.Sourceindex.Value, 0, 0, "");
 
-                    short halt = 0;
+                    short satirNo = 0;
                     foreach (var siparisStokTeslimDetay in item.FisDetaylar)
                     {
-                        halt++;
+                        satirNo++;
                         siparisStokTeslimDetay.Salesmanref = stokFis.Salesmanref;
 
-                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
+                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
 
                         if (siparisStokTeslimDetay is { Discount1: > 0 } and { Siteid: not 1 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -86,11 +86,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Trcurr = 0;
                             siparisStokTeslimDetay.Lineexp = "Isk.1";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount2 > 0)
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -112,11 +112,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount2;
                             siparisStokTeslimDetay.Lineexp = "Isk.2";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount3: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -138,11 +138,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount3;
                             siparisStokTeslimDetay.Lineexp = "Isk.3";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount4: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -164,11 +164,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount4;
                             siparisStokTeslimDetay.Lineexp = "Isk.4";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount5: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -190,11 +190,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount5;
                             siparisStokTeslimDetay.Lineexp = "Isk.5";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount6 > 0)
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -216,7 +216,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount6;
                             siparisStokTeslimDetay.Lineexp = "Isk.6";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                     }
                     ts.Complete();
@@ -232,9 +232,9 @@ namespace ManagementBusiness.Business
                         hataDizini.Create();
                     }
 
-                    var stxt = (JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented));
+                    var json = (JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented));
                     StreamWriter streamWriter = new StreamWriter(new FileStream(@"c:\Cytebex\HataKodlari\StokFis", FileMode.Create, FileAccess.Write));
-                    streamWriter.Write(stxt);
+                    streamWriter.Write(json);
                     streamWriter.Close();
                     return null;
                 }

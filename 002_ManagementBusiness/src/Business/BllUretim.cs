@@ -163,14 +163,14 @@ public class BllUretim
             var uretimdenGirisFisi = (new BllStfiche().GetAll(a => a.Docode == item.DOCODE && a.Trcode == 13).FirstOrDefault());
             if (uretimdenGirisFisi != null)
             {
-                var stfish = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault());
-                if (stfish != null)
+                var stokHareketi = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault());
+                if (stokHareketi != null)
                 {
                     uretimdenGirisFisi.Nettotal = item.TOPLAM_FIYAT;
-                    stfish.Vat = 0;
-                    stfish.Price = item.TOPLAM_FIYAT / stfish.Amount;
-                    stfish.Linenet = item.TOPLAM_FIYAT;
-                    new BllStline().Update(stfish);
+                    stokHareketi.Vat = 0;
+                    stokHareketi.Price = item.TOPLAM_FIYAT / stokHareketi.Amount;
+                    stokHareketi.Linenet = item.TOPLAM_FIYAT;
+                    new BllStline().Update(stokHareketi);
                     new BllStfiche().Update(uretimdenGirisFisi);
                 }
             }

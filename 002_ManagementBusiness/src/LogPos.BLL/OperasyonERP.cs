@@ -21,7 +21,7 @@ namespace LogPos.BLL
                 var LgCscardList = new BllCscard().GetAll(a => a.Serino == fisNo).ToList();
                 if (LgCscardList.Count < 1)
                 {
-                    double paidInCash = tutar;
+                    double trNet = tutar;
                     Int16 trCode = 0;
                     Int16 tip = 0;
                     if (cekSenetTip == 1)
@@ -39,28 +39,28 @@ namespace LogPos.BLL
 
                     if (cpType == 1)
                     {
-                        short cIns = 1;
+                        short affectRisk = 1;
                         if (cekSenetBilgi != null && cekSenetBilgi.ciro == 0)
                         {
-                            cIns = 0;
+                            affectRisk = 0;
                         }
                         else if (cekSenetBilgi != null && cekSenetBilgi.ciro == 1)
                         {
-                            cIns = 0;
+                            affectRisk = 0;
                         }
-                        short isClCredit = 0;
+                        short lineExcTyp = 0;
 
-                        var csCard = new BllCscard().CekSenetGirisi(1, "", "", baslik, tutar, cekSenetTip, salesManRef, fisNo, trdGrp, cekSenetBilgi, cIns, paidInCash, 0, 0, branch);
+                        var csCard = new BllCscard().CekSenetGirisi(1, "", "", baslik, tutar, cekSenetTip, salesManRef, fisNo, trdGrp, cekSenetBilgi, affectRisk, trNet, 0, 0, branch);
 
                         var csRoll = new BllCsroll().CekSenetBordro(cariID, cekSenetTip, (vadeGunSayisi + 1), tutar,
                             salesManRef,
-                            csCard.Portfoyno, trdGrp, paidInCash, 0, 0, aciklama, cIns, branch, department);
+                            csCard.Portfoyno, trdGrp, trNet, 0, 0, aciklama, affectRisk, branch, department);
 
-                        var csHareketi = new BllCstrans().CekSenetHareketEkle(csCard.Logicalref, csRoll.Logicalref, cekSenetTip, cariID, cIns, isClCredit);
+                        var csHareketi = new BllCstrans().CekSenetHareketEkle(csCard.Logicalref, csRoll.Logicalref, cekSenetTip, cariID, affectRisk, lineExcTyp);
 
                         var clfLine = new BllClfLine().CariHareketEkle(tutar, cariID, trCode, csRoll.Logicalref,
                                     csRoll.Rollno, fisNo, 6, aciklama, 0,
-                                    0, 1, 0, salesManRef, DateTime.Now, paidInCash, cIns);
+                                    0, 1, 0, salesManRef, DateTime.Now, trNet, affectRisk);
 
                         new BllPaytrans().OdemeHareketEkle(cariID, 6, cekSenetTip, tutar, csRoll.Logicalref,
                            csHareketi.Logicalref, 0, tip, aciklama, 1, 1, 0,
