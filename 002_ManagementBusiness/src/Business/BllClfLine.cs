@@ -4,7 +4,7 @@ namespace ManagementBusiness.Business
 {
     public class BllClfLine: Repository.Repository<LgClfline>
     {
-        public LgClfline CariHareketEkle(double islemTutari, int cariID, short trCode, int kaynakRef, string tranNo, string docode, short moduleNr, string aciklama, double bankTrRate, double bankTrNet, short sign, int bankAccRef, int salesManRef, DateTime islemTarihi, double? trNet, short? affectRisk,string bacthnum = "", string creditno ="", string approvenum = "", short department = 0, string guid = "")
+        public LgClfline CariHareketEkle(double islemTutari, int cariID, short trCode, int kaynakRef, string tranNo, string docode, short moduleNr, string aciklama, double bankTrRate, double bankTrNet, short sign, int bankAccRef, int salesManRef, DateTime islemTarihi, double? trNet, short? affectRisk,string batchnum = "", string creditno ="", string approvenum = "", short department = 0, string guid = "")
         {
             LgClfline newCariHareket = new LgClfline();
                 newCariHareket.Branch = new Nullable<short>(0 );
@@ -109,7 +109,7 @@ namespace ManagementBusiness.Business
                 newCariHareket.Tradinggrp = ""; 
                 newCariHareket.Cheqinfo = ""; 
                 newCariHareket.Creditcno = creditno.Length > 24 ? creditno.Substring(0, 24) : creditno; 
-                newCariHareket.Batchnum = bacthnum.Length > 16 ? bacthnum.Substring(0,16) : bacthnum; 
+                newCariHareket.Batchnum = batchnum.Length > 16 ? batchnum.Substring(0,16) : batchnum; 
                 newCariHareket.Approvenum = approvenum.Length > 16 ? approvenum.Substring(0, 16) : approvenum; 
                 newCariHareket.Orglogoid = ""; 
                 newCariHareket.Eximdisttyp = new Nullable<short>(0 ); 

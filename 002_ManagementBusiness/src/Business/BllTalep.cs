@@ -14,7 +14,7 @@ namespace ManagementBusiness.Business
             return detay;
         }
 
-        public object TalepDetay(int Id, int durum)
+        public object TalepDurumGuncelle(int Id, int durum)
         {
             var talep = GetSingle(d => d.Id == Id);
             if (talep != null)

@@ -77,7 +77,7 @@ namespace ManagementService.Controllers
                 return BadRequest(new { success = false, message = "Geçersiz veri. Lütfen doğru bilgileri gönderin." });
             }
 
-            var sonuc = new BllTalep().TalepDetay(System.Convert.ToInt32(model.id), model.durum);
+            var sonuc = new BllTalep().TalepDurumGuncelle(System.Convert.ToInt32(model.id), model.durum);
 
             if (sonuc == null)
                 return NotFound(new { success = false, message = "Talep bulunamadı veya güncellenemedi." });
