@@ -17,8 +17,7 @@ namespace ManagementBusiness.Business
 
         private string GetFisNo()
         {
-            var fisNo = "";
-            return fisNo;
+            return "";
         }
 
         public EntDvOrdficheWithDetails TeklifKaydet(EntDvOrdficheWithDetails siparisVeDetay)
@@ -302,20 +301,17 @@ namespace ManagementBusiness.Business
                 var model = (DvOrderficheline)item;
                 if (model.Amount == null)
                 {
-                    double val = 1;
-                    model.Amount = (double?)(val);
+                    model.Amount = 1;
                 }
 
                 if (model.Price == null)
                 {
-                    double val = 0;
-                    model.Price = (double?)(val);
+                    model.Price = 0;
                 }
 
                 if (model.Vat == null)
                 {
-                    double val = 20;
-                    model.Vat = (double?)(val);
+                    model.Vat = 20;
                 }
             }
 
@@ -330,8 +326,7 @@ namespace ManagementBusiness.Business
 
         public List<EntSiparisView> SiparisListele()
         {
-            List<EntSiparisView> a = new List<EntSiparisView>();
-            return a;
+            return new List<EntSiparisView>();
         }
 
         public object SilVeYenidenEkle(EntDvOrdficheWithDetails siparisVeDetay)

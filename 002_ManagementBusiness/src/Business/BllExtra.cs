@@ -24,8 +24,7 @@ namespace ManagementBusiness.Business
          public List<DvExtra> Listele(string aranan)
         {
             aranan = aranan?.ToLower();
-            var liste = GetAll(a => string.IsNullOrEmpty(aranan) || ((a.Aciklama??"").ToLower().Contains(aranan) || (a.Durum??"").ToLower().Contains(aranan))).ToList();          
-            return liste;
+            return GetAll(a => string.IsNullOrEmpty(aranan) || ((a.Aciklama??"").ToLower().Contains(aranan) || (a.Durum??"").ToLower().Contains(aranan))).ToList();
         }
         public object Sil(int logicalref)
         {

@@ -11,12 +11,11 @@ namespace ManagementBusiness.Business
     {
         public  List<LgPrclist> Listele(int urunID, short fiyatTipi, int? fiyatId = -1)
         {
-            var liste = GetAll(a =>
+            return GetAll(a =>
                 (urunID > 0 ? (a.Cardref == urunID) : true) &&
                 (fiyatTipi > 0 ? (a.Ptype == fiyatTipi) : true) &&
             (fiyatId > 0 ? (a.Logicalref == fiyatId) : true) && (a.Active == 0)
             ).ToList();
-            return liste;
         }
         //urun fiyatlarını günceller, istekten yeni fiyatlı ürün liste gelir onu alıp gerekli düzenlemeleri yapıp geri döner.
         public List<EntFiyatliUrun> TopluFiyatGuncelle(List<EntFiyatliUrun> fiyatliUrunListesi)
@@ -103,8 +102,7 @@ namespace ManagementBusiness.Business
         public string GetCode()
         {
             var random = new Random();
-            var str = new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789", 10).Select(s => s[random.Next(s.Length)]).ToArray());
-            return str;
+            return new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789", 10).Select(s => s[random.Next(s.Length)]).ToArray());
         }
 
 

@@ -89,8 +89,7 @@ namespace ManagementBusiness.Business
                 Devirdepartment = 0
 
             };
-            var tr = new BllPaytrans();
-            tr.Add(row);
+            new BllPaytrans().Add(row);
             return row;
         }
     }

@@ -24,9 +24,7 @@ namespace ManagementBusiness.Business
 
             using (var context = new ManagementDataAccess.Models.LogoContext())
             {
-                var clcard = context.LgClcard.FirstOrDefault(c => c.Logicalref == clientRef);
-
-                return clcard;
+                return context.LgClcard.FirstOrDefault(c => c.Logicalref == clientRef);
             }
         }
 
@@ -356,7 +354,7 @@ namespace ManagementBusiness.Business
                         Item.UNIT_CONV6 = IDetay.Uinfo6 ?? 0;
                         Item.UNIT_CONV7 = IDetay.Uinfo7 ?? 0;
                         Item.UNIT_CONV8 = IDetay.Uinfo8 ?? 0;
-                        Item.VAT_RATE = (object)(IDetay.Vat ?? 20);
+                        Item.VAT_RATE = IDetay.Vat ?? 20;
                         Item.CURR_PRICE = 160;
                         Item.UOMREF = IDetay.Uomref ?? 0;
                         Item.USREF = IDetay.Usref ?? 0;
@@ -568,7 +566,7 @@ namespace ManagementBusiness.Business
                             Item.UNIT_CONV6 = IDetay.Uinfo6 ?? 0;
                             Item.UNIT_CONV7 = IDetay.Uinfo7 ?? 0;
                             Item.UNIT_CONV8 = IDetay.Uinfo8 ?? 0;
-                            Item.VAT_RATE = (object)IDetay.Vat;
+                            Item.VAT_RATE = IDetay.Vat;
                             Item.UOMREF = IDetay.Uomref ?? 0;
                             Item.USREF = IDetay.Usref ?? 0;
                             Item.EDT_CURR = 1;

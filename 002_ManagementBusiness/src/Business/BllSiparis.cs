@@ -492,11 +492,11 @@ namespace ManagementBusiness.Business
                         detay.Discount1 ??= 0;
                         detay.Discount2 ??= 0;
                         detay.Discount3 ??= 0;
-                        var _toplam = (double)(((double)detay.Amount) * ((double)detay.Price));
+                        var _toplam = (double)detay.Amount * (double)detay.Price;
 
                         _isk1 = _toplam * ((double)detay.Discount1 / 100);
 
-                        var _toplam2 = ((double)((double)detay.Amount) * ((double)detay.Price)) - _isk1;
+                        var _toplam2 = (double)detay.Amount * (double)detay.Price - _isk1;
 
 
                         _isk2 = _toplam2 * ((double)detay.Discount2 / 100);
@@ -508,7 +508,7 @@ namespace ManagementBusiness.Business
 
                         _isk1 += _isk2 + _isk3;
 
-                        _isk3 = _toplam4 * (double)((double)detay.Vat) / 100;
+                        _isk3 = _toplam4 * (double)detay.Vat / 100;
 
                         _detay.Total = ((double)detay.Amount) * ((double)detay.Price);
                         _detay.Distcost = _isk1;
@@ -533,9 +533,9 @@ namespace ManagementBusiness.Business
 
                         if ((detay.Vatinc ?? 0) == 1)
                         {
-                            _detay.Vatmatrah = _detay.Vatmatrah / (1.0 + ((double?)detay.Vat / 100));
-                            _detay.Vatamnt = _detay.Vatamnt / (1.0 + ((double?)detay.Vat / 100));
-                            _detay.Linenet = _detay.Linenet / (1.0 + ((double?)detay.Vat / 100));
+                            _detay.Vatmatrah = _detay.Vatmatrah / (1.0 + detay.Vat / 100);
+                            _detay.Vatamnt = _detay.Vatamnt / (1.0 + detay.Vat / 100);
+                            _detay.Linenet = _detay.Linenet / (1.0 + detay.Vat / 100);
                         }
 
                         if (detay.Prcurr != null)
@@ -551,7 +551,7 @@ namespace ManagementBusiness.Business
                     }
                 default: {
                         _detay.Total =
-                            (double)((double)detay.Amount * (double)detay.Price) * (double)((double)detay.Discount1 / 100);
+                            (double)detay.Amount * (double)detay.Price * ((double)detay.Discount1 / 100);
                         _detay.Distcost = 0;
                         _detay.Distdisc = 0;
                         _detay.Discper = _detay.Globtrans == 1 ? detay.Discper : detay.Discount1;
@@ -748,9 +748,7 @@ namespace ManagementBusiness.Business
 
         public List<EntSiparisView> SiparisListele()
         {
-            var result = new List<EntSiparisView>();
-           
-            return result;
+            return new List<EntSiparisView>();
         }
 
 

@@ -27,31 +27,31 @@ namespace ManagementBusiness.Business
                     var affectCollateralType = (short)4;
                     if(item.FisBaslik.Trcode == 1)
                     {
-                        ioCode = (short)1;
-                        tipCode = (short)1;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        ioCode = 1;
+                        tipCode = 1;
+                        sozlesmeTipCode = 1;
+                        affectCollateralType = 1;
                     }else if (item.FisBaslik.Trcode == 2)
                     {
-                        ioCode = (short)2;
-                        tipCode = (short)2;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        ioCode = 2;
+                        tipCode = 2;
+                        sozlesmeTipCode = 1;
+                        affectCollateralType = 1;
                     }
                     else if (item.FisBaslik.Trcode == 3)
                     {
-                        ioCode = (short)2;
-                        tipCode = (short)3;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        ioCode = 2;
+                        tipCode = 3;
+                        sozlesmeTipCode = 1;
+                        affectCollateralType = 1;
                     }else if (item.FisBaslik.Trcode == 6)
                     {
-                         tipCode = (short)6;
-                        ioCode = (short)1;
+                         tipCode = 6;
+                        ioCode = 1;
                     }
                     else if(item.FisBaslik.Trcode == 7)
                     {
-                        tipCode = (short)7;
+                        tipCode = 7;
                     }
 
                     item.FisBaslik.Sourceindex = item.FisBaslik.Sourceindex == null ? (short)0 : item.FisBaslik.Sourceindex;
@@ -268,16 +268,16 @@ namespace ManagementBusiness.Business
             if (trCode == 25 || trCode == 50 || trCode == 51 || trCode == 11 || trCode == 12 || trCode == 13)
             {
                 if (siparisBasligi.Status == 1 && trCode == 25)
-                    stok.Deststatus = (short)1;
+                    stok.Deststatus = 1;
             }
             else if (siparisBasligi.Branch is not null) { bransId = siparisBasligi.Branch.Value; }
 
             if(trCode == 13 || trCode == 12 || trCode == 11)
             {
-                grpCode = (short)3;
-                ioCode = (short)3;
+                grpCode = 3;
+                ioCode = 3;
                 if (trCode == 13)
-                    ioCode = (short)1;
+                    ioCode = 1;
             }
             
             stok.Grpcode = siparisFisiVeDetaylari.FisBaslik.Grpcode ?? grpCode;
@@ -286,11 +286,11 @@ namespace ManagementBusiness.Business
             var hareketTipi = (short)-1;
             if (trCode == 13 || trCode == 50)
             {
-                hareketTipi = (short)1;
+                hareketTipi = 1;
             }
             else if (trCode == 11 || trCode == 12 || trCode == 51)
             {
-                hareketTipi = (short)3;
+                hareketTipi = 3;
             }
 
             stok.Iocode = hareketTipi != -1 ? hareketTipi : ioCode;

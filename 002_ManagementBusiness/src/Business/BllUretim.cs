@@ -59,7 +59,7 @@ public class BllUretim
 
 
         irsaliyeDetay.FisDetaylar.Add(siparisDetay);
-        var irsaliyeKaydet = new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
+        new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
 
         SarfFisiOlustur(uretilecek, irsaliyeDetay.FisBaslik.Ficheno);
 
@@ -133,7 +133,7 @@ public class BllUretim
             irsaliyeDetay.FisDetaylar.Add(siparisDetay);
         }
 
-        var irsaliyeKaydet = new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
+        new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
 
         return uretilecek;
     }

@@ -600,8 +600,8 @@ namespace LogPos.BLL
                 bnFline.Fundquantity = 0;
                 bnFline.Status = 0;
                 bnFline.Time = 0;
-                bnFline.Paytype = new Int16();
-                bnFline.Payinfo = new Int16();
+                bnFline.Paytype = 0;
+                bnFline.Payinfo = 0;
 
 
             return bnFline;

@@ -16,12 +16,10 @@ namespace ManagementBusiness.Business.Views
                 return new List<ValvonixFiyatgor>();
             }
 
-            var liste = GetAll(
+            return GetAll(
                 a => (string.IsNullOrEmpty(aranan) || (a.Barcode ?? "").ToLower() == aranan) 
                 || (string.IsNullOrEmpty(aranan) || (a.UrunKodu ?? "").ToLower() == aranan)
                 ).Take(100).ToList();
-
-            return liste;
         }
     }
 }

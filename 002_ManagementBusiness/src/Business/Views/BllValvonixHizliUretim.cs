@@ -16,12 +16,10 @@ namespace ManagementBusiness.Business.Views
                 return new List<ValvonixCost>();
             }
 
-            var liste = GetAll(
+            return GetAll(
                 a => (string.IsNullOrEmpty(aranan) || (a.Barcode ?? "").ToLower() == aranan)
               
                 ).Take(100).ToList();
-
-            return liste;
         }
     }
 }

@@ -31,10 +31,7 @@ namespace ManagementBusiness.Business.Views
                     && a.Tarih >= tarih1
                     && (tumuGelsin || a.Status == 1)
                 )
-                .OrderByDescending(a =>
-                {   
-                    return a.Logicalref;
-                })
+                .OrderByDescending(a => a.Logicalref)
                 .ToList();
         }
     }

@@ -13,7 +13,7 @@ namespace ManagementBusiness.Business.Views
             tarih2 ??= new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59);
             personelAdi = personelAdi?.Trim().ToLower();
 
-            var records = GetAll(a =>
+            return GetAll(a =>
             (string.IsNullOrEmpty(aranan) ||
                 ((a.Definition ?? "").ToLower().Contains(aranan) ||
                     (a.Code ?? "").ToLower().Contains(aranan) ||
@@ -26,7 +26,6 @@ namespace ManagementBusiness.Business.Views
             && (string.IsNullOrEmpty(personelAdi) || a.SlsmanName == personelAdi)
              && (salesmanref == null || a.Salesmanref == salesmanref)
             , null).ToList();
-            return records;
         }
 
 

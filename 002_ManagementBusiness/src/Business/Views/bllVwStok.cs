@@ -8,12 +8,11 @@ namespace ManagementBusiness.Business.Views
         public List<LvItem> Listele(string aranan)
         {
             aranan = aranan.ToLower();
-            var records = GetAll(a =>
+            return GetAll(a =>
             string.IsNullOrEmpty(aranan) ||
                 ((a.ItemsName ?? "").ToLower().Contains(aranan)
             )
             , null).ToList();
-            return records;
         }
     }
 }
