@@ -57,7 +57,7 @@ namespace ManagementBusiness.Business
                 detay.Uinfo1 = satirBirim.Convfact1;
                 detay.Uinfo2 = satirBirim.Convfact2;
 
-                if (trCode == 50)
+                if (trCode == (int)IrsaliyeTuru.SarfMalzemeCikisFisi)
                     fisCikis.FisDetaylar.Add(detay);
                 else
                     fisGiris.FisDetaylar.Add(detay);
