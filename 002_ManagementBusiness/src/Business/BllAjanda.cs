@@ -16,11 +16,11 @@ namespace ManagementBusiness.Business
 
         public object AjandaSil(int Id)
         {
-            var m = GetSingle(d => d.Id == Id);
-            if (m != null)
+            var kayit = GetSingle(d => d.Id == Id);
+            if (kayit != null)
             {
-                Delete(m);
-                return m;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

@@ -16,11 +16,11 @@ namespace ManagementBusiness.Business
 
         public object FisOnayKaldir(int logicalref)
         {
-            var m = GetSingle(d => d.Logicalref == logicalref);
-            if (m != null)
+            var kayit = GetSingle(d => d.Logicalref == logicalref);
+            if (kayit != null)
             {
-                Delete(m);
-                return m;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

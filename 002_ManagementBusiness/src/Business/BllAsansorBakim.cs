@@ -16,11 +16,11 @@ namespace ManagementBusiness.Business
 
         public object AsansorBakimSil(int logicalref)
         {
-            var m = GetSingle(d => d.Id == logicalref);
-            if (m != null)
+            var kayit = GetSingle(d => d.Id == logicalref);
+            if (kayit != null)
             {
-                Delete(m);
-                return m;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

@@ -100,22 +100,22 @@ namespace ManagementBusiness.Business
         }
         public object StatusKapat(int Id, int durum)
         {
-            var x = GetAll().FirstOrDefault(d => d.Logicalref == Id);
-            if (x != null)
+            var kayit = GetAll().FirstOrDefault(d => d.Logicalref == Id);
+            if (kayit != null)
             {
-                x.Status = durum;
-                Update(x);
-                return x;
+                kayit.Status = durum;
+                Update(kayit);
+                return kayit;
             }
             return null;
         }
         public object CustomerSil(int logicalref)
         {
-            var x = GetAll().FirstOrDefault(d => d.Logicalref == logicalref);
-            if (x != null)
+            var kayit = GetAll().FirstOrDefault(d => d.Logicalref == logicalref);
+            if (kayit != null)
             {
-                Delete(x);
-                return x;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

@@ -28,11 +28,11 @@ namespace ManagementBusiness.Business
         }
         public object Sil(int logicalref)
         {
-            var x = GetAll().FirstOrDefault(d => d.Id == logicalref);
-            if (x != null)
+            var kayit = GetAll().FirstOrDefault(d => d.Id == logicalref);
+            if (kayit != null)
             {          
-                Delete(x);
-                return x;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

@@ -13,11 +13,11 @@ namespace ManagementBusiness.Business
         }
         public object MusteriUrunAktiviteSil(int logicalref)
         {
-            var m = GetAll().FirstOrDefault(d => d.Id == logicalref);
-            if (m != null)
+            var kayit = GetAll().FirstOrDefault(d => d.Id == logicalref);
+            if (kayit != null)
             {
-                Delete(m);
-                return m;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }

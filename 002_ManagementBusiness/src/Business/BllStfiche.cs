@@ -21,33 +21,33 @@ namespace ManagementBusiness.Business
                     {
                         irsaliye.Ficheno = Guid.NewGuid().ToString().Replace("-", "").Substring(0, 16);
                     }
-                    var ioCode = (short)2;
+                    var grpCode = (short)2;
                     var tipCode = item.FisBaslik.Trcode.GetValueOrDefault();
-                    var sozlesmeTipCode = (short)3;
-                    var affectCollateralType = (short)4;
+                    var fisIoCode = (short)3;
+                    var satirIoCode = (short)4;
                     if(item.FisBaslik.Trcode == 1)
                     {
-                        ioCode = 1;
+                        grpCode = 1;
                         tipCode = 1;
-                        sozlesmeTipCode = 1;
-                        affectCollateralType = 1;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }else if (item.FisBaslik.Trcode == 2)
                     {
-                        ioCode = 2;
+                        grpCode = 2;
                         tipCode = 2;
-                        sozlesmeTipCode = 1;
-                        affectCollateralType = 1;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }
                     else if (item.FisBaslik.Trcode == 3)
                     {
-                        ioCode = 2;
+                        grpCode = 2;
                         tipCode = 3;
-                        sozlesmeTipCode = 1;
-                        affectCollateralType = 1;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }else if (item.FisBaslik.Trcode == 6)
                     {
                          tipCode = 6;
-                        ioCode = 1;
+                        grpCode = 1;
                     }
                     else if(item.FisBaslik.Trcode == 7)
                     {
@@ -55,7 +55,7 @@ namespace ManagementBusiness.Business
                     }
 
                     item.FisBaslik.Sourceindex = item.FisBaslik.Sourceindex == null ? (short)0 : item.FisBaslik.Sourceindex;
-                    var stokFis = StokFisiEkle(item, item.FisBaslik.Ficheno ?? "", ioCode, sozlesmeTipCode, 0, 0, 0, tipCode,  item.FisBaslik.Sourceindex.Value, 0, 0, "");
+                    var stokFis = StokFisiEkle(item, item.FisBaslik.Ficheno ?? "", grpCode, fisIoCode, 0, 0, 0, tipCode,  item.FisBaslik.Sourceindex.Value, 0, 0, "");
 
                     short satirNo = 0;
                     foreach (var siparisStokTeslimDetay in item.FisDetaylar)
@@ -63,7 +63,7 @@ namespace ManagementBusiness.Business
                         satirNo++;
                         siparisStokTeslimDetay.Salesmanref = stokFis.Salesmanref;
 
-                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
+                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
 
                         if (siparisStokTeslimDetay is { Discount1: > 0 } and { Siteid: not 1 })
                         {
@@ -86,7 +86,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Trcurr = 0;
                             siparisStokTeslimDetay.Lineexp = "Isk.1";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount2 > 0)
                         {
@@ -112,7 +112,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount2;
                             siparisStokTeslimDetay.Lineexp = "Isk.2";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount3: > 0 })
                         {
@@ -138,7 +138,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount3;
                             siparisStokTeslimDetay.Lineexp = "Isk.3";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount4: > 0 })
                         {
@@ -164,7 +164,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount4;
                             siparisStokTeslimDetay.Lineexp = "Isk.4";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount5: > 0 })
                         {
@@ -190,7 +190,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount5;
                             siparisStokTeslimDetay.Lineexp = "Isk.5";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount6 > 0)
                         {
@@ -216,7 +216,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount6;
                             siparisStokTeslimDetay.Lineexp = "Isk.6";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                     }
                     ts.Complete();
