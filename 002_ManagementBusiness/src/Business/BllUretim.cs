@@ -59,7 +59,7 @@ public class BllUretim
 
 
         irsaliyeDetay.FisDetaylar.Add(siparisDetay);
-        var irsaliyeKaydet = new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
+        new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
 
         SarfFisiOlustur(uretilecek, irsaliyeDetay.FisBaslik.Ficheno);
 
@@ -133,7 +133,7 @@ public class BllUretim
             irsaliyeDetay.FisDetaylar.Add(siparisDetay);
         }
 
-        var irsaliyeKaydet = new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
+        new BllStfiche().IrsaliyeKaydet(irsaliyeDetay);
 
         return uretilecek;
     }
@@ -163,14 +163,14 @@ public class BllUretim
             var uretimdenGirisFisi = (new BllStfiche().GetAll(a => a.Docode == item.DOCODE && a.Trcode == 13).FirstOrDefault());
             if (uretimdenGirisFisi != null)
             {
-                var stfish = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault());
-                if (stfish != null)
+                var stokHareketi = (new BllStline().GetAll(a => a.Stficheref == uretimdenGirisFisi.Logicalref).FirstOrDefault());
+                if (stokHareketi != null)
                 {
                     uretimdenGirisFisi.Nettotal = item.TOPLAM_FIYAT;
-                    stfish.Vat = 0;
-                    stfish.Price = item.TOPLAM_FIYAT / stfish.Amount;
-                    stfish.Linenet = item.TOPLAM_FIYAT;
-                    new BllStline().Update(stfish);
+                    stokHareketi.Vat = 0;
+                    stokHareketi.Price = item.TOPLAM_FIYAT / stokHareketi.Amount;
+                    stokHareketi.Linenet = item.TOPLAM_FIYAT;
+                    new BllStline().Update(stokHareketi);
                     new BllStfiche().Update(uretimdenGirisFisi);
                 }
             }

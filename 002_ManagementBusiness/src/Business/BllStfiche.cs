@@ -21,53 +21,53 @@ namespace ManagementBusiness.Business
                     {
                         irsaliye.Ficheno = Guid.NewGuid().ToString().Replace("-", "").Substring(0, 16);
                     }
-                    var ioCode = (short)2;
+                    var grpCode = (short)2;
                     var tipCode = item.FisBaslik.Trcode.GetValueOrDefault();
-                    var sozlesmeTipCode = (short)3;
-                    var affectCollateralType = (short)4;
+                    var fisIoCode = (short)3;
+                    var satirIoCode = (short)4;
                     if(item.FisBaslik.Trcode == 1)
                     {
-                        ioCode = (short)1;
-                        tipCode = (short)1;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        grpCode = 1;
+                        tipCode = 1;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }else if (item.FisBaslik.Trcode == 2)
                     {
-                        ioCode = (short)2;
-                        tipCode = (short)2;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        grpCode = 2;
+                        tipCode = 2;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }
                     else if (item.FisBaslik.Trcode == 3)
                     {
-                        ioCode = (short)2;
-                        tipCode = (short)3;
-                        sozlesmeTipCode = (short)1;
-                        affectCollateralType = (short)1;
+                        grpCode = 2;
+                        tipCode = 3;
+                        fisIoCode = 1;
+                        satirIoCode = 1;
                     }else if (item.FisBaslik.Trcode == 6)
                     {
-                         tipCode = (short)6;
-                        ioCode = (short)1;
+                         tipCode = 6;
+                        grpCode = 1;
                     }
                     else if(item.FisBaslik.Trcode == 7)
                     {
-                        tipCode = (short)7;
+                        tipCode = 7;
                     }
 
                     item.FisBaslik.Sourceindex = item.FisBaslik.Sourceindex == null ? (short)0 : item.FisBaslik.Sourceindex;
-                    var stokFis = StokFisiEkle(item, item.FisBaslik.Ficheno ?? "", ioCode, sozlesmeTipCode, 0, 0, 0, tipCode,  item.FisBaslik.Sourceindex.Value, 0, 0, "");
+                    var stokFis = StokFisiEkle(item, item.FisBaslik.Ficheno ?? "", grpCode, fisIoCode, 0, 0, 0, tipCode,  item.FisBaslik.Sourceindex.Value, 0, 0, "");
 
-                    short halt = 0;
+                    short satirNo = 0;
                     foreach (var siparisStokTeslimDetay in item.FisDetaylar)
                     {
-                        halt++;
+                        satirNo++;
                         siparisStokTeslimDetay.Salesmanref = stokFis.Salesmanref;
 
-                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
+                        topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, 0, item.FisBaslik.Clientref.GetValueOrDefault(), siparisStokTeslimDetay.Linetype.GetValueOrDefault(), 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, 0, 0, true);
 
                         if (siparisStokTeslimDetay is { Discount1: > 0 } and { Siteid: not 1 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -86,11 +86,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Trcurr = 0;
                             siparisStokTeslimDetay.Lineexp = "Isk.1";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount2 > 0)
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -112,11 +112,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount2;
                             siparisStokTeslimDetay.Lineexp = "Isk.2";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount3: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -138,11 +138,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount3;
                             siparisStokTeslimDetay.Lineexp = "Isk.3";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount4: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -164,11 +164,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount4;
                             siparisStokTeslimDetay.Lineexp = "Isk.4";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount5: > 0 })
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -190,11 +190,11 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount5;
                             siparisStokTeslimDetay.Lineexp = "Isk.5";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount6 > 0)
                         {
-                            halt++;
+                            satirNo++;
                             siparisStokTeslimDetay.Stockref = 0;
                             siparisStokTeslimDetay.Vat = 0;
                             siparisStokTeslimDetay.Uomref = 0;
@@ -216,7 +216,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount6;
                             siparisStokTeslimDetay.Lineexp = "Isk.6";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), halt, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, affectCollateralType, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                     }
                     ts.Complete();
@@ -232,9 +232,9 @@ namespace ManagementBusiness.Business
                         hataDizini.Create();
                     }
 
-                    var stxt = (JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented));
+                    var json = (JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented));
                     StreamWriter streamWriter = new StreamWriter(new FileStream(@"c:\Cytebex\HataKodlari\StokFis", FileMode.Create, FileAccess.Write));
-                    streamWriter.Write(stxt);
+                    streamWriter.Write(json);
                     streamWriter.Close();
                     return null;
                 }
@@ -268,16 +268,16 @@ namespace ManagementBusiness.Business
             if (trCode == 25 || trCode == 50 || trCode == 51 || trCode == 11 || trCode == 12 || trCode == 13)
             {
                 if (siparisBasligi.Status == 1 && trCode == 25)
-                    stok.Deststatus = (short)1;
+                    stok.Deststatus = 1;
             }
             else if (siparisBasligi.Branch is not null) { bransId = siparisBasligi.Branch.Value; }
 
             if(trCode == 13 || trCode == 12 || trCode == 11)
             {
-                grpCode = (short)3;
-                ioCode = (short)3;
+                grpCode = 3;
+                ioCode = 3;
                 if (trCode == 13)
-                    ioCode = (short)1;
+                    ioCode = 1;
             }
             
             stok.Grpcode = siparisFisiVeDetaylari.FisBaslik.Grpcode ?? grpCode;
@@ -286,11 +286,11 @@ namespace ManagementBusiness.Business
             var hareketTipi = (short)-1;
             if (trCode == 13 || trCode == 50)
             {
-                hareketTipi = (short)1;
+                hareketTipi = 1;
             }
             else if (trCode == 11 || trCode == 12 || trCode == 51)
             {
-                hareketTipi = (short)3;
+                hareketTipi = 3;
             }
 
             stok.Iocode = hareketTipi != -1 ? hareketTipi : ioCode;

@@ -17,8 +17,7 @@ namespace ManagementBusiness.Business
 
         private string GetFisNo()
         {
-            var fisNo = "";
-            return fisNo;
+            return "";
         }
 
         public EntDvOrdficheWithDetails TeklifKaydet(EntDvOrdficheWithDetails siparisVeDetay)
@@ -149,12 +148,12 @@ namespace ManagementBusiness.Business
                 try
                 {
 
-                    var isimTemizle = ex1.Message;
+                    var hataMesaji = ex1.Message;
                     if (ex1.InnerException != null)
-                        isimTemizle = ex1.Message + " - " + ex1.InnerException.Message;
+                        hataMesaji = ex1.Message + " - " + ex1.InnerException.Message;
 
 
-                    var fname = new StackTrace(ex1, true).GetFrame(0).GetFileLineNumber();
+                    var hataSatiri = new StackTrace(ex1, true).GetFrame(0).GetFileLineNumber();
                     System.IO.DirectoryInfo diHataKodlari = new System.IO.DirectoryInfo(@"c:\Cytebex\HataKodlari");
                     if (!diHataKodlari.Exists)
                     {
@@ -302,20 +301,17 @@ namespace ManagementBusiness.Business
                 var model = (DvOrderficheline)item;
                 if (model.Amount == null)
                 {
-                    double val = 1;
-                    model.Amount = (double?)(val);
+                    model.Amount = 1;
                 }
 
                 if (model.Price == null)
                 {
-                    double val = 0;
-                    model.Price = (double?)(val);
+                    model.Price = 0;
                 }
 
                 if (model.Vat == null)
                 {
-                    double val = 20;
-                    model.Vat = (double?)(val);
+                    model.Vat = 20;
                 }
             }
 
@@ -330,8 +326,7 @@ namespace ManagementBusiness.Business
 
         public List<EntSiparisView> SiparisListele()
         {
-            List<EntSiparisView> a = new List<EntSiparisView>();
-            return a;
+            return new List<EntSiparisView>();
         }
 
         public object SilVeYenidenEkle(EntDvOrdficheWithDetails siparisVeDetay)

@@ -24,16 +24,15 @@ namespace ManagementBusiness.Business
          public List<DvExtra> Listele(string aranan)
         {
             aranan = aranan?.ToLower();
-            var liste = GetAll(a => string.IsNullOrEmpty(aranan) || ((a.Aciklama??"").ToLower().Contains(aranan) || (a.Durum??"").ToLower().Contains(aranan))).ToList();          
-            return liste;
+            return GetAll(a => string.IsNullOrEmpty(aranan) || ((a.Aciklama??"").ToLower().Contains(aranan) || (a.Durum??"").ToLower().Contains(aranan))).ToList();
         }
         public object Sil(int logicalref)
         {
-            var x = GetAll().FirstOrDefault(d => d.Id == logicalref);
-            if (x != null)
+            var kayit = GetAll().FirstOrDefault(d => d.Id == logicalref);
+            if (kayit != null)
             {          
-                Delete(x);
-                return x;
+                Delete(kayit);
+                return kayit;
             }
             return null;
         }
