@@ -14,7 +14,6 @@ namespace ManagementBusiness.Business
         {
             string mNo = "~";
 
-            EntNumaraSablonlari nms = new EntNumaraSablonlari();
             switch (mType)
             {
                 case (short)EnumHareketTipleri.siparis:

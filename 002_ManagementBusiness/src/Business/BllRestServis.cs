@@ -32,7 +32,6 @@ namespace ManagementBusiness.Business
         {
             try
             {
-                RestServisBllRestServis bb = new RestServisBllRestServis();
                 var Sonuc = new List<RestSonuc>();
                 BelgeKayitSonuc belgeKayitSonuc = new BelgeKayitSonuc();
                 belgeKayitSonuc.EklenemeyenKayitlar = new List<int>();
@@ -274,7 +273,6 @@ namespace ManagementBusiness.Business
         {
             try
             {
-                RestServisBllRestServis bb = new RestServisBllRestServis();
                 var Sonuc = new List<RestSonuc>();
                 BelgeKayitSonuc belgeKayitSonuc = new BelgeKayitSonuc();
                 belgeKayitSonuc.EklenemeyenKayitlar = new List<int>();

@@ -1,5 +1,0 @@
-namespace ManagementDataAccess.Entities;
-
-public class EntNumaraSablonlari
-{
-}
