@@ -101,8 +101,9 @@ namespace IxnoRia
             {
                 _suppressConnBuild = false;
 
-                // Alanlardan Connection String'i yeniden üret
-                BuildConnectionString();
+                // Kayıtlı Connection String olduğu gibi kalır; yoksa varsayılan alanlardan üret
+                if (string.IsNullOrWhiteSpace(_settings.connectionString))
+                    BuildConnectionString();
             }
         }
 
@@ -119,15 +120,18 @@ namespace IxnoRia
                 var server = (txtSqlServer.Text ?? "").Trim();
                 var db = (txtSqlDatabase.Text ?? "").Trim();
                 var user = (txtSqlUser.Text ?? "").Trim();
-                var pass = (txtSqlPass.Password ?? "").Trim();
+                var pass = txtSqlPass.Password ?? "";
 
                 // server alanına ",1433" gibi port yazılırsa Data Source formatı doğal olarak server,port olur.
-                txtConn.Text =
-                    "Server=" + server + ";" +
-                    "Database=" + db + ";" +
-                    "User Id=" + user + ";" +
-                    "Password=" + pass + ";" +
-                    "TrustServerCertificate=True;";
+                // Değerler builder ile yazılır: ; = ' " içeren değerler tırnaklanır
+                txtConn.Text = new System.Data.SqlClient.SqlConnectionStringBuilder
+                {
+                    DataSource = server,
+                    InitialCatalog = db,
+                    UserID = user,
+                    Password = pass,
+                    TrustServerCertificate = true
+                }.ConnectionString;
             }
             catch
             {

@@ -13,7 +13,8 @@ namespace IxnoRia
         {
             get
             {
-                string dir = AppContext.BaseDirectory;
+                // BaseDirectory ayraçla biter: ayraçsız yolun üst klasörü alınır
+                string dir = Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory);
                 return Directory.GetParent(dir)?.FullName ?? dir;
             }
         }

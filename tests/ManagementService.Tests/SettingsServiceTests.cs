@@ -36,7 +36,7 @@ namespace ManagementService.Tests
         public void DosyaYoksaVarsayilanlarlaOlusur_KaydedilenGeriOkunur()
         {
             var ayar = SettingsService.LoadOrCreate();
-            Assert.True(File.Exists(SettingsService.FilePath));
+            Assert.True(File.Exists(Path.Combine(kok, "ayarlar.json"))); // programın klasörünün (bin/) üst klasöründe
             Assert.Equal(("001", "01", "0"), (ayar.firmaNo, ayar.donemNo, ayar.servisTuru));
             Assert.Equal("001", ServisOkur()["firmaNo"]);
             Assert.False(ServisOkur().ContainsKey("authAdresi")); // yoksa servis kendi varsayılanını kullanır
