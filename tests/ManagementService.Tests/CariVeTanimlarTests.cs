@@ -42,6 +42,8 @@ public class CariVeTanimlarTests(ServisFixture servis)
 
         var guncel = (await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = id, Definition = "Yeni Cari A.Ş.", City = "BURSA" }))["resultObject"]!;
         Assert.Equal(("J6K00041", "Yeni Cari A.Ş.", "BURSA"), ((string?)guncel["code"], (string?)guncel["definition"], (string?)guncel["city"]));
+        // olmayan cari: işlenmeyen hata 500 ve JSON gövde ile döner
+        Assert.Equal("An unexpected error occurred while processing the request.", (string?)(await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = int.MaxValue }))["message"]);
 
         await servis.Post(istemci, "CariKart/CariKonumGuncelle", new { cariId = id, lat = "40.19", lng = "29.06" });
         using (var context = new LogoContext())

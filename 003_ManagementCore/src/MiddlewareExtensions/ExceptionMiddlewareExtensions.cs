@@ -23,7 +23,7 @@ public static class ExceptionMiddlewareExtensions
                 var contextFeature = context.Features.Get<IExceptionHandlerFeature>();
                 if (contextFeature != null)
                 {
-                    await context.Response.WriteAsync("An unexpected error occurred while processing the request.", Encoding.UTF8);
+                    await context.Response.WriteAsync(System.Text.Json.JsonSerializer.Serialize(new { message = "An unexpected error occurred while processing the request." }), Encoding.UTF8);
                 }
                 return;
             });
