@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Http.Json;
 using ManagementDataAccess.Models;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json.Linq;
@@ -70,6 +72,7 @@ public class BelgeYazmaTests(ServisFixture servis)
         string fisNo = No("T");
         var ilk = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo));
         int ilkRef = (int)ilk["resultObject"]!["fisBaslik"]!["logicalref"]!;
+        Assert.Equal(HttpStatusCode.NotFound, (await istemci.PostAsync("api/Belge/TeklifOnaylama", JsonContent.Create(new { Logicalref = int.MaxValue, Status = 2 }))).StatusCode);
         var rev = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo, ilkRef));
         Assert.True((bool)rev["resultObject"]!["status"]!);
 
@@ -333,6 +336,14 @@ public class BelgeYazmaTests(ServisFixture servis)
         var detay = await servis.Post(istemci, "Belge/SiparisDetaylari", new { fisId = id });
         Assert.Equal(fisNo, (string?)Assert.Single((JArray)detay["resultobject"]!)["ficheno"]);
         Assert.Equal(fisNo, (string?)detay["siparisMaster"]!["ficheno"]);
+        // satırında carisi olmayan siparişin başlığı da gelir
+        using (var db = new LogoContext())
+        {
+            db.ValvonixOrfiche.Add(new ValvonixOrfiche { Logicalref = id - 1, Ficheno = fisNo + "C", Date = DateTime.Today });
+            db.SaveChanges();
+            Satir(db, "ORFLINE", new() { ["ORDFICHEREF"] = id - 1, ["FICHENO"] = fisNo + "C" });
+        }
+        Assert.Equal(fisNo + "C", (string?)(await servis.Post(istemci, "Belge/SiparisDetaylari", new { fisId = id - 1 }))["siparisMaster"]!["ficheno"]);
 
         var bekleyen = await servis.Post(istemci, "Belge/BekleyenSiparisListesi", new { aranan = fisNo, clCyphcode = "YK1", clSpecode = "OK1", sevkedilebilir = false, onaySeviyesi = 1 });
         Assert.Equal(id, (int)Assert.Single((JArray)bekleyen["resultObject"]!)["orflogicalref"]!);

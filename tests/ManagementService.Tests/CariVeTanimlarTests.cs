@@ -93,6 +93,12 @@ public class CariVeTanimlarTests(ServisFixture servis)
         var yuklenen = await istemci.GetAsync("api/CariKart/Resim/60698");
         Assert.Equal("image/png", yuklenen.Content.Headers.ContentType!.MediaType);
         Assert.Equal(resim, await yuklenen.Content.ReadAsByteArrayAsync());
+        // .jpeg uzantısıyla yüklenen resim de gösterilir
+        using var jpegForm = new MultipartFormDataContent { { new ByteArrayContent([0xFF, 0xD8, 6, 6]), "file", "cari.jpeg" } };
+        await istemci.PostAsync("api/CariKart/ResimYukle/60698", jpegForm);
+        var jpeg = await istemci.GetAsync("api/CariKart/Resim/60698");
+        Assert.Equal("image/jpeg", jpeg.Content.Headers.ContentType!.MediaType);
+        Assert.Equal([0xFF, 0xD8, 6, 6], await jpeg.Content.ReadAsByteArrayAsync());
 
         using var bosForm = new MultipartFormDataContent { { new ByteArrayContent([]), "file", "bos.jpg" } };
         var red = await istemci.PostAsync("api/CariKart/ResimYukle/60698", bosForm);

@@ -173,7 +173,7 @@ namespace ManagementService.Controllers
         {
             string prefix = string.IsNullOrEmpty(request.OnEki) ? "SIP" : request.OnEki;
             int trCode = request.TrCode;
-            var context = new LogoContext();
+            using var context = new LogoContext();
 
             var numbers = context.LgOrfiche
                                  .Where(x => x.Ficheno != null
@@ -216,7 +216,7 @@ namespace ManagementService.Controllers
         {
             string prefix = string.IsNullOrEmpty(request.OnEki) ? "000" : request.OnEki;
             int trCode = request.TrCode;
-            var context = new LogoContext();
+            using var context = new LogoContext();
 
             var numbers = context.LgStfiche
                                  .Where(x => x.Ficheno != null
@@ -258,7 +258,7 @@ namespace ManagementService.Controllers
         {
             string prefix = string.IsNullOrEmpty(request.OnEki) ? "DAVF" : request.OnEki;
             int trCode = request.TrCode;
-            var context = new LogoContext();
+            using var context = new LogoContext();
 
             var numbers = context.LgInvoice
                                  .Where(x => x.Ficheno != null

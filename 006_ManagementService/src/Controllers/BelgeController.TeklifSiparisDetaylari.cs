@@ -158,7 +158,7 @@ namespace ManagementService.Controllers
                 var clientref = siparisSatirlari.First().Clientref ?? 0;
 
                 var cari = clientref > 0 ? new BllVwCariKart().GetCariLogicalref(clientref) : null;
-                var SiparisMaster = clientref > 0 ? new BllValvonixOrfiche().GetSingle(a=>a.Logicalref ==fisId) : null;
+                var SiparisMaster = new BllValvonixOrfiche().GetSingle(a=>a.Logicalref ==fisId);
 
 
                 return Ok(new

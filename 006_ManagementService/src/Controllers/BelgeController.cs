@@ -64,6 +64,7 @@ namespace ManagementService.Controllers
             {
                 result.ResultObject = null;
                 result.ResultMessage = ex.Message;
+                result.ResultCode = ResponseResultEnum.Error;
             }
 
             return Ok(result);
@@ -112,7 +113,7 @@ namespace ManagementService.Controllers
 
             result.ResultObject = new BllDvOrderFiche().UpdateStatus(siparisBilgileri.Logicalref, siparisBilgileri.Status);
 
-            if (result != null)
+            if (result.ResultObject != null)
             {
                 return Ok(result);
             }

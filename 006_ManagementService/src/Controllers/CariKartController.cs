@@ -160,11 +160,14 @@ namespace ManagementService.Controllers
                 finalPath = path;
             else if (System.IO.File.Exists(pngPath))
                 finalPath = pngPath;
+            else if (Directory.Exists(Path.GetDirectoryName(path))) // .jpeg, .gif gibi başka uzantıyla yüklenen resim
+                finalPath = Directory.GetFiles(Path.GetDirectoryName(path), $"{logicalref}.*").FirstOrDefault();
 
             if (finalPath == null)
                 finalPath = Path.Combine(Directory.GetCurrentDirectory(), "assets", "clcard", "resimyok.jpg");
 
-            string mimeType = finalPath.EndsWith(".jpg") ? "image/jpeg" : "image/png";
+            if (!new Microsoft.AspNetCore.StaticFiles.FileExtensionContentTypeProvider().TryGetContentType(finalPath, out string mimeType))
+                mimeType = "application/octet-stream";
 
             var stream = new FileStream(finalPath, FileMode.Open, FileAccess.Read);
             return File(stream, mimeType);
@@ -226,7 +229,7 @@ namespace ManagementService.Controllers
             var prefix = request.Prefix;
 
             // Logo DB'den
-            var context = new LogoContext();
+            using var context = new LogoContext();
 
             // Prefix ile başlayan tüm Code değerleri
             var existingCodes = context.LgClcard

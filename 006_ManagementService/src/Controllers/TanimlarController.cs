@@ -29,7 +29,7 @@ namespace ManagementService.Controllers
         [HttpPost("DepoListesi")]
         public IActionResult DepoListesi()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.LCapiWhouse.Where(a => a.Firmnr == int.Parse(LogoContext.firmaNo)).ToList();
             return Ok(result);
 
@@ -38,7 +38,7 @@ namespace ManagementService.Controllers
         [HttpPost("OdemePlanListesi")]
         public IActionResult OdemePlanListesi()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.LgPayplans.Where(a => a.Active == 0).ToList();
             return Ok(result);
         }
@@ -46,7 +46,7 @@ namespace ManagementService.Controllers
         [HttpPost("LogoKullaniciListesi")]
         public IActionResult LogoKullaniciListesi()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.LCapiusers.ToList();
             return Ok(result);
         }
@@ -64,7 +64,7 @@ namespace ManagementService.Controllers
         [HttpPost("TasarimListesi")]
         public IActionResult TasarimListesi([FromBody] tasarimParameter request)
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
 
             int modulId = request.modulId;
 
@@ -149,7 +149,7 @@ namespace ManagementService.Controllers
         [HttpPost("BankaListesi")]
         public IActionResult BankaListesi()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.LgBankaccs.Where(a => a.Active == 0 && a.Specode == "POS").ToList();
             return Ok(result);
         }
@@ -157,7 +157,7 @@ namespace ManagementService.Controllers
         [HttpPost("KasaListesi")]
         public IActionResult KasaListesi()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.LgKscards.Where(a => a.Active == 0).ToList();
             return Ok(result);
         }
@@ -341,7 +341,7 @@ namespace ManagementService.Controllers
         [HttpPost("TeraziDegerleri")]
         public IActionResult TeraziDegerleri()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             result.ResultObject = context.DvTeraziDegerleri.ToList();
             return Ok(result);
         }
@@ -349,7 +349,7 @@ namespace ManagementService.Controllers
         [HttpPost("SevkiyatAdresleri")]
         public IActionResult SevkiyatAdresleri([FromBody] sevkiyatAdresiParametre request)
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             int cariId = request.cariId;
 
             var list = context.LgShipinfo
@@ -364,7 +364,7 @@ namespace ManagementService.Controllers
         [HttpPost("TasiyiKodlari")]
         public IActionResult TasiyiKodlari()
         {
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
 
             result.ResultObject = context.LShpagents.ToList();
 
@@ -417,14 +417,14 @@ namespace ManagementService.Controllers
             {
                 MailClass mailAyarlar = new Ortak().GetMailAyarlar();
 
-                var smtpClient = new SmtpClient(mailAyarlar.MailSmtpAdresi)
+                using var smtpClient = new SmtpClient(mailAyarlar.MailSmtpAdresi)
                 {
                     Port = int.Parse(mailAyarlar.MailSmtpPortu ?? "587"),
                     Credentials = new NetworkCredential(mailAyarlar.MailSmtpKullaniciAdi, mailAyarlar.MailSmtpSifre),
                     EnableSsl = true
                 };
 
-                var mailMessage = new MailMessage
+                using var mailMessage = new MailMessage
                 {
                     From = new MailAddress(mailAyarlar.MailSmtpKullaniciAdi ?? ""),
                     Subject = model.konu,
@@ -546,7 +546,7 @@ namespace ManagementService.Controllers
         {
             var kategoriId = (int)param.kategoriId;
 
-            LogoContext context = new LogoContext();
+            using LogoContext context = new LogoContext();
             var query = context.DvKategoriLineVw.AsQueryable();
 
             // kategoriId ile filtrele
