@@ -72,6 +72,9 @@ public class BelgeYazmaTests(ServisFixture servis)
         string fisNo = No("T");
         var ilk = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo));
         int ilkRef = (int)ilk["resultObject"]!["fisBaslik"]!["logicalref"]!;
+        // aynı numara ve türde ikinci teklif yazılmaz, kaydedilmiş gibi dönmez
+        Assert.Equal(JTokenType.Null, (await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo)))["resultObject"]!.Type);
+        Assert.Equal(1, new LogoContext().DvOrderfiches.Count(a => a.Ficheno == fisNo));
         Assert.Equal(HttpStatusCode.NotFound, (await istemci.PostAsync("api/Belge/TeklifOnaylama", JsonContent.Create(new { Logicalref = int.MaxValue, Status = 2 }))).StatusCode);
         var rev = await servis.Post(istemci, "Belge/TeklifOlustur", Fis(cari, malzeme, 1, fisNo, ilkRef));
         Assert.True((bool)rev["resultObject"]!["status"]!);
@@ -110,6 +113,7 @@ public class BelgeYazmaTests(ServisFixture servis)
         var iskontolu = JObject.FromObject(Fis(cari, malzeme, 1, No("TI")));
         iskontolu["FisDetaylar"]![0]!["Discount1"] = 10.0;
         ((JArray)iskontolu["FisDetaylar"]!).Add(JObject.FromObject(new { Stockref = malzeme, Amount = 1.0, Price = 0.0, Vat = 20.0, Guid = Guid.NewGuid().ToString() }));
+        ((JArray)iskontolu["FisDetaylar"]!).Add(iskontolu["FisDetaylar"]![1]!.DeepClone()); // aynı Guid'li satır bir kez yazılır
         int iskontoluRef = await Teklif(iskontolu);
         // revizyon kodu boş iki tekliften biri silinince öbürü kalır
         JObject Kodsuz() { var t = JObject.FromObject(Fis(cari, malzeme, 1, No("TK"))); ((JObject)t["FisBaslik"]!).Remove("Revisioncode"); return t; }
@@ -122,7 +126,7 @@ public class BelgeYazmaTests(ServisFixture servis)
             Assert.Equal(uzunRevizyon.Logicalref, db.DvOrderfiches.Single(a => a.Logicalref == uzunRef).Revisionref);
             var satirlar = db.DvOrderfichelines.Where(a => a.Ficheref == iskontoluRef).OrderBy(a => a.Logicalref).ToList();
             Assert.Equal((90.0, 18.0), (Math.Round(satirlar[0].Linenet!.Value, 6), Math.Round(satirlar[0].Vatamnt!.Value, 6)));
-            Assert.Equal(0, satirlar[1].Discount);
+            Assert.Equal((2, 0.0), (satirlar.Count, satirlar[1].Discount!.Value));
             Assert.Equal((false, true), (db.DvOrderfiches.Any(a => a.Logicalref == kodsuz1), db.DvOrderfiches.Any(a => a.Logicalref == kodsuz2)));
         }
     }
@@ -149,6 +153,12 @@ public class BelgeYazmaTests(ServisFixture servis)
         Assert.Equal(120, db.LgClflines.Single(a => a.Sourcefref == fatura.Logicalref && a.Modulenr == 4).Amount);
         Assert.Equal(120, db.LgPaytrans.Single(a => a.Ficheref == fatura.Logicalref && a.Modulenr == 4).Total);
         Assert.Equal(fatura.Logicalref, (int)Assert.Single((JArray)cevap["resultObject"]!["eklenenKayitlar"]!));
+
+        // carisiz fatura da satırıyla yazılır
+        var carisiz = JObject.FromObject(Fis(0, malzeme, trcode, No("F")));
+        ((JObject)carisiz["FisBaslik"]!).Remove("Clientref");
+        int carisizId = (int)Assert.Single((JArray)(await servis.Post(istemci, "Belge/FaturaOlustur", carisiz))["resultObject"]!["eklenenKayitlar"]!);
+        Assert.Equal(malzeme, db.LgStline.Single(a => a.Invoiceref == carisizId).Stockref);
 
         // 16 karakterden uzun numara kısaltılarak yazılır; aynı numara yeniden gelince var olan fatura bulunur
         string uzun = No("FUZUN-NUMARA");
@@ -177,6 +187,13 @@ public class BelgeYazmaTests(ServisFixture servis)
         var satir = db.LgStline.Single(a => a.Stficheref == id);
         Assert.Equal((cari, (short?)1, "Teslim edildi", 50.0), (fis.Clientref!.Value, fis.Controlinfo, fis.Genexp5, fis.Trnet!.Value));
         Assert.Equal((malzeme, 2.0, (short?)4), (satir.Stockref!.Value, satir.Amount!.Value, satir.Iocode));
+
+        // carisiz irsaliyenin iskonto satırı da yazılır
+        var carisiz = JObject.FromObject(Fis(0, malzeme, 8, No("I")));
+        ((JObject)carisiz["FisBaslik"]!).Remove("Clientref");
+        carisiz["FisDetaylar"]![0]!["Discount1"] = 10.0;
+        int carisizId = (int)(await servis.Post(istemci, "Belge/StokFisiOlustur", carisiz))["resultObject"]!["logicalref"]!;
+        Assert.Equal(new short?[] { 0, 2 }, db.LgStline.Where(a => a.Stficheref == carisizId).OrderBy(a => a.Logicalref).Select(a => a.Linetype).ToList());
     }
 
     [Fact]
@@ -233,7 +250,13 @@ public class BelgeYazmaTests(ServisFixture servis)
         if (trcode == 1)
             Assert.Equal((3, cariHareket.Sourcefref), (db.LgKsline.Single(a => a.Ficheno == fisNo).Cardref!.Value, (int?)db.LgKsline.Single(a => a.Ficheno == fisNo).Logicalref));
         else
+        {
             Assert.Equal((4, 5), (db.LgBnfline.Single(a => a.Tranno == fisNo).Bankref!.Value, db.LgBnfline.Single(a => a.Tranno == fisNo).Bnaccref!.Value));
+            // aynı numarayla banka tahsilatı (20): cari hareketi kartın değil kendi banka fişinin satırına bağlanır
+            await servis.Post(istemci, "Belge/TahsilatEkle", new { ID = 1, FICHENO = fisNo, TRCODEEXP = "", TRCODE = 20, CLIENTREF = cari, NETTOTAL = 250.0, DATE_ = DateTime.Today, LOGO_BANKA_ID = 4, GENEXP1 = "Banka" });
+            int bankaFisi = db.LgBnfiche.Single(a => a.Ficheno == fisNo).Logicalref;
+            Assert.Equal(db.LgBnfline.Single(a => a.Tranno == fisNo && a.Sourcefref == bankaFisi).Logicalref, db.LgClflines.Single(a => a.Tranno == fisNo && a.Trcode == 20).Sourcefref);
+        }
     }
 
     [Fact]

@@ -42,6 +42,9 @@ public class CariVeTanimlarTests(ServisFixture servis)
 
         var guncel = (await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = id, Definition = "Yeni Cari A.Ş.", City = "BURSA" }))["resultObject"]!;
         Assert.Equal(("J6K00041", "Yeni Cari A.Ş.", "BURSA"), ((string?)guncel["code"], (string?)guncel["definition"], (string?)guncel["city"]));
+        // pasif (1) yapılan cari yeniden aktif (0) yapılabilir
+        await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = id, Active = 1 });
+        Assert.Equal((short?)0, (short?)(await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = id, Active = 0 }))["resultObject"]!["active"]);
         // olmayan cari: işlenmeyen hata 500 ve JSON gövde ile döner
         Assert.Equal("An unexpected error occurred while processing the request.", (string?)(await servis.Post(istemci, "CariKart/CariEkleGuncelle", new { Logicalref = int.MaxValue }))["message"]);
 
@@ -62,7 +65,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
     public async Task CariHareketEkstreKapanmayanFaturaVeDetayCariyeVeTariheGoreGelir()
     {
         const int cari = 60601;
-        Ekle(new ValvonixClfline { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 3, 1), Tranno = "J6H1" },
+        Ekle(new ValvonixClfline { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 3, 1), Tranno = "J6H1", Clspecode = "J6OZEL" },
              new ValvonixClfline { Logicalref = 60602, Clientref = cari, Date = new DateTime(2023, 3, 1), Tranno = "J6H2" },
              new ValvonixClfline { Logicalref = 60603, Clientref = cari + 1, Date = new DateTime(2024, 3, 1), Tranno = "J6H3" },
              new ValvonixCariDetayliEkstre { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 5, 1), Tranno = "J6E2" },
@@ -74,6 +77,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
         var tarihler = new { cariId = cari, tarih1 = "2024-01-01", tarih2 = "2024-12-31" };
 
         Assert.Equal(["J6H1"], J6((await servis.Post(istemci, "CariKart/CariHareket", tarihler))["resultObject"], "tranno"));
+        Assert.Equal(["J6H1"], J6((await servis.Post(istemci, "CariKart/CariHareket", new { cariId = 0, clSpecode = "J6OZEL", tarih1 = "2024-01-01", tarih2 = "2024-12-31" }))["resultObject"], "tranno"));
         Assert.Equal(["J6E1", "J6E2"], J6((await servis.Post(istemci, "CariKart/CariDetayliEkstre", tarihler))["resultObject"], "tranno"));
         Assert.Equal(["J6F1"], J6((await servis.Post(istemci, "CariKart/KapanmayanFaturalar", tarihler))["resultObject"], "ficheno"));
         Assert.Equal(["J6D"], J6((await servis.Post(istemci, "CariKart/CariDetayListele", new { Id = cari }))["resultObject"], "code"));

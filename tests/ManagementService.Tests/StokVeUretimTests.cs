@@ -229,6 +229,11 @@ public class StokVeUretimTests(ServisFixture servis)
             Assert.Equal((12.0, 24.0), (giris.Price!.Value, giris.Linenet!.Value));
             Assert.Equal(24.0, context.LgStfiche.Single(f => f.Logicalref == giris.Stficheref).Nettotal);
         }
+
+        // miktarı 0 verilen üretim 1 olarak girilir; sarf da 1 mamulün reçetesiyle (3) yazılır
+        await servis.Post(istemci, "Belge/UretimOlustur", new { UrunId = mamul.Logicalref, Miktar = 0, DepoNr = 3, MaliyetAtanacak = 0 });
+        using (var context = new LogoContext())
+            Assert.Equal(new[] { 3.0, 6.0 }, context.LgStline.Where(l => l.Stockref == hammadde.Logicalref).Select(l => l.Amount!.Value).ToList().Order());
     }
 
     [Fact]
@@ -237,10 +242,12 @@ public class StokVeUretimTests(ServisFixture servis)
         var istemci = await Yonetici();
         var urun = Ekle(new LgItem());
         var birim = Ekle(new LgItmunitum { Itemref = urun.Logicalref, Linenr = 1, Unitlineref = 22, Convfact1 = 1, Convfact2 = 1 });
+        var esit = Ekle(new LgItem());
         using (var context = new LogoContext())
-            context.Database.ExecuteSqlRaw($"INSERT INTO LV_{StandInVeritabani.FirmaNo}_{StandInVeritabani.DonemNo}_STINVTOT (STOCKREF, INVENNO, ONHAND) VALUES ({urun.Logicalref}, 17, 10)");
+            context.Database.ExecuteSqlRaw($"INSERT INTO LV_{StandInVeritabani.FirmaNo}_{StandInVeritabani.DonemNo}_STINVTOT (STOCKREF, INVENNO, ONHAND) VALUES ({urun.Logicalref}, 17, 10), ({esit.Logicalref}, 17, 4)");
 
-        string sayimlar = JsonConvert.SerializeObject(new[] { new { UrunId = urun.Logicalref, SatirBirimId = birim.Logicalref, Miktar = 12.0, DepoNr = 17 } });
+        // sistemdekiyle aynı sayılan ürüne satır yazılmaz; yalnız onun için fiş (51) açılmaz
+        string sayimlar = JsonConvert.SerializeObject(new[] { new { UrunId = urun.Logicalref, SatirBirimId = birim.Logicalref, Miktar = 12.0, DepoNr = 17 }, new { UrunId = esit.Logicalref, SatirBirimId = 0, Miktar = 4.0, DepoNr = 17 } });
         await servis.Post(istemci, "Belge/HizliSayimEkle", new { sayimlar });
 
         using (var context = new LogoContext())
@@ -248,6 +255,8 @@ public class StokVeUretimTests(ServisFixture servis)
             var satir = context.LgStline.Single(l => l.Stockref == urun.Logicalref);
             Assert.Equal((2.0, (short?)50, 22), (satir.Amount!.Value, satir.Trcode, satir.Uomref!.Value));
             Assert.Equal(((short?)50, (short?)17), context.LgStfiche.Where(f => f.Logicalref == satir.Stficheref).Select(f => new { f.Trcode, f.Sourceindex }).AsEnumerable().Select(f => (f.Trcode, f.Sourceindex)).Single());
+            Assert.False(context.LgStline.Any(l => l.Stockref == esit.Logicalref));
+            Assert.False(context.LgStfiche.Any(f => f.Trcode == 51 && f.Sourceindex == 17));
         }
     }
 

@@ -111,14 +111,16 @@ namespace ManagementBusiness.Business
             if (telefonNo.Length == 10)
             {
                 string kod = "";
-                var model = telefonDogrulamaList.FirstOrDefault(a=>a.Telefon == telefonNo) ?? new EntTelefonDogrulama();
+                EntTelefonDogrulama model;
+                lock (telefonDogrulamaList) // liste tüm istekler arasında ortak
+                    model = telefonDogrulamaList.FirstOrDefault(a=>a.Telefon == telefonNo) ?? new EntTelefonDogrulama();
 
                 if (dogrulamaKodu.Length > 0)
                 {
                     // Kod 5 dakika ve 5 deneme geçerlidir; doğrulanınca ya da süresi/denemesi bitince silinir
                     bool gecerli = ++model.Deneme <= 5 && model.Zaman.AddMinutes(5) >= DateTime.Now;
                     if (!gecerli || model.DogrulamaKodu == dogrulamaKodu)
-                        telefonDogrulamaList.Remove(model);
+                        lock (telefonDogrulamaList) telefonDogrulamaList.Remove(model);
                     if (gecerli && model.DogrulamaKodu == dogrulamaKodu)
                         return "1";
                     else
@@ -128,19 +130,22 @@ namespace ManagementBusiness.Business
                 {
                     if (model.Telefon != null)
                     {
-                        telefonDogrulamaList.Remove(model);
+                        lock (telefonDogrulamaList) telefonDogrulamaList.Remove(model);
                     }
                     dogrulamaKodu = RandomNumberGenerator.GetInt32(100000, 999999).ToString();
                     kod = "-99";
                     if (SmsGonder(telefonNo, "Melsarel doğrulama kodunuz : " + dogrulamaKodu, "", "", "", true))
                     {
-                        telefonDogrulamaList.Add(new EntTelefonDogrulama()
-                        {
-                            Telefon = telefonNo,
-                            DogrulamaKodu = dogrulamaKodu,
-                            Zaman = DateTime.Now
-                        });
+                        lock (telefonDogrulamaList)
+                            telefonDogrulamaList.Add(new EntTelefonDogrulama()
+                            {
+                                Telefon = telefonNo,
+                                DogrulamaKodu = dogrulamaKodu,
+                                Zaman = DateTime.Now
+                            });
                     }
+                    else
+                        kod = "-1"; // SMS gönderilemedi
                 }
 
                 return kod;

@@ -32,7 +32,7 @@ namespace ManagementBusiness.Business
                 SetIfNotEmpty(cari.Incharge, v => mevcut.Incharge = v);
                 SetIfNotEmpty(cari.City, v => mevcut.City = v);
                 SetIfNotEmpty(cari.Town, v => mevcut.Town = v);
-                SetIfNotEmpty(cari.Active, v => mevcut.Active = v);
+                if (cari.Active.HasValue) mevcut.Active = cari.Active; // 0 (aktif) da yazılır
 
                 // Sistem alanları
                 mevcut.CapiblockModifieddate = guncelTarih;

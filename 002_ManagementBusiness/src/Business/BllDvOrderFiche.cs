@@ -140,6 +140,8 @@ namespace ManagementBusiness.Business
                             }
                         }
                     }
+                    else
+                        return null; // aynı numara ve türde teklif var: kaydedilmedi
                 }
             }
             catch (Exception ex1)
@@ -283,7 +285,7 @@ namespace ManagementBusiness.Business
                 DvFicheLine.Add(siparisDetay);
 
 
-                eklenenGuidler.Add(siparisDetay.Guid??"");
+                eklenenGuidler.Add(detay.Guid??"");
                 
                 return siparisDetay.Logicalref;
 

@@ -333,7 +333,7 @@ namespace ManagementBusiness.Business
                                 }
 
                                 var stokHareketi = _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                    invoice.Logicalref, 0, (int)invoice.Clientref, linetype, 1,
+                                    invoice.Logicalref, 0, invoice.Clientref.GetValueOrDefault(), linetype, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                     , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -364,7 +364,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.1";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                   invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                                   invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                    , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -396,7 +396,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.2";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                   invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                                   invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                    , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -427,7 +427,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.3";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                   invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                                   invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                                    invoice.Trcode.Value
                                    , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                    , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -458,7 +458,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.4";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                              invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                              invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                               invoice.Trcode.Value
                               , invoice.Sourceindex.Value, 0, stokHareketSignValue
                               , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -489,7 +489,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.5";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                    invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                                    invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                     , siparis.FisDetaylar, fatura, 0, 0, 0, true);
@@ -520,7 +520,7 @@ namespace ManagementBusiness.Business
                                         detay.Lineexp = "Isk.6";
                                         detay.Guid = System.Guid.NewGuid().ToString();
                                         _bllStLine.StokHareketEkle(detay, Convert.ToDouble(stokFisi.Reportrate), satirNo, stfichaid,
-                                    invoice.Logicalref, stokHareketi.Logicalref, (int)invoice.Clientref, 2, 1,
+                                    invoice.Logicalref, stokHareketi.Logicalref, invoice.Clientref.GetValueOrDefault(), 2, 1,
                                     invoice.Trcode.Value
                                     , invoice.Sourceindex.Value, 0, stokHareketSignValue
                                     , siparis.FisDetaylar, fatura, 0, 0, 0, true);

@@ -9,7 +9,6 @@ namespace ManagementBusiness.Business
 {
     public class BllNumaraSablonu
     {
-        LogoContext model = new LogoContext();
         public string FisNoOlustur(short mType,short trCode, short accepteInv, string onEk)
         {
             string mNo = "~";
@@ -80,7 +79,7 @@ namespace ManagementBusiness.Business
 
                     {
                         
-                        mNo = NumaraGetir(new List<short> { (short)EnumIslemTuru.alisIrsaliyesi }, onEk,mType);
+                        mNo = NumaraGetir(new List<short> { (short)EnumIslemTuru.alisIadeIrsaliyesi }, onEk,mType);
 
                     }
                     break;
@@ -140,7 +139,7 @@ namespace ManagementBusiness.Business
                     }
                     else if (trCode == (short)EnumCariIslemTuru.senetGirisi)
                     {
-                        mNo = NumaraGetir(new List<short> { (short)EnumCariIslemTuru.cekGirisi }, onEk, mType);
+                        mNo = NumaraGetir(new List<short> { (short)EnumCariIslemTuru.senetGirisi }, onEk, mType);
                     }
                     else if (trCode == (short)EnumCariIslemTuru.cekCikisi)
                     {
@@ -188,6 +187,7 @@ namespace ManagementBusiness.Business
             FormattableString sq= $"SELECT {alan} FROM {firmaDonemNo} WHERE {alan} LIKE '{prefix}%' AND TRCODE IN ({string.Join(",", trCodeArray)}) ORDER BY {alan} DESC";
             string mNo = "";
             if (mType == (int)EnumHareketTipleri.siparis){
+                using var model = new LogoContext();
                 mNo = (model.LgOrfiche.Where(a=>(a.Ficheno??"").StartsWith(prefix) && trCodeArray.Contains(a.Trcode ?? 0)).OrderByDescending(a => a.Ficheno).FirstOrDefault() ?? new LgOrfiche()).Ficheno ?? "";
             }
 

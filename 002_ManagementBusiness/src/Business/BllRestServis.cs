@@ -693,7 +693,8 @@ namespace ManagementBusiness.Business
             var SD_TRANSACTION = new RestServisNakitTahsilatOdemeEntity.SD_TRANSACTION();
             var ATTACHMENT_ARP = new RestServisNakitTahsilatOdemeEntity.ATTACHMENT_ARP();
             var ITEMS = new RestServisNakitTahsilatOdemeEntity.items();
-            var eskiKayitKasaTanimi = new ManagementDataAccess.Models.LogoContext().LgKscards.Where(a => a.Logicalref == eklenecekKayit.LOGO_KASA_ID).FirstOrDefault() ?? new ManagementDataAccess.Models.LgKscard();
+            using var context = new ManagementDataAccess.Models.LogoContext();
+            var eskiKayitKasaTanimi = context.LgKscards.Where(a => a.Logicalref == eklenecekKayit.LOGO_KASA_ID).FirstOrDefault() ?? new ManagementDataAccess.Models.LgKscard();
 
 
             string clientName = eklenecekKayit.ADI_SOYADI ?? "";
@@ -770,9 +771,9 @@ namespace ManagementBusiness.Business
             var KrediKarti = new RestServisKrediKartiEntity.KrediKarti();
             var Transactions = new RestServisKrediKartiEntity.TRANSACTIONS();
             var transaction = new RestServisKrediKartiEntity.Transaction();
+            using var context = new ManagementDataAccess.Models.LogoContext();
             var eskiKayitBankaPos =
-                new ManagementDataAccess.Models.LogoContext()
-                    .LgBankaccs.Where(a => a.Logicalref == eklenecekKayit.LOGO_POS_ID).FirstOrDefault() ??
+                context.LgBankaccs.Where(a => a.Logicalref == eklenecekKayit.LOGO_POS_ID).FirstOrDefault() ??
                 new ManagementDataAccess.Models.LgBankacc();
 
 
@@ -837,6 +838,7 @@ namespace ManagementBusiness.Business
             if (RestSonuc.Sonuc == 1)
             {
                 var RestSonuc2 = Ortak.HttpPost(ayarlar["restAdresi"] + "/api/v1/arpSlips/FillAccCodes", RestSonuc.SonucMesaji);
+                RestSonuc.Sonuc = RestSonuc2.Sonuc; // muhasebe kodları doldurulamadıysa kayıt başarılı sayılmaz
             }
 
             if (RestSonuc.Sonuc == 1)

@@ -40,6 +40,7 @@ namespace ManagementBusiness.Business
                 LgItmunitum satirBirim = new BllSatirBirim().GetSingle(a => a.Logicalref == sayim.SatirBirimId) ?? new LgItmunitum();
                 double sistemMiktar = new BllVwStokToplamlar().GetAll(a => a.Stockref == sayim.UrunId && a.Invenno == sayim.DepoNr).Select(a => a.Onhand ?? 0.0).Sum();
                 double fark = sayim.Miktar - sistemMiktar;
+                if (fark == 0) continue; // fark yoksa fişe satır yazılmaz
                 int trCode = fark > 0 ? (int)IrsaliyeTuru.SarfMalzemeCikisFisi : (int)IrsaliyeTuru.SarfMalzemeGirisFisi;
                 if (fark < 0) fark *= -1;
 

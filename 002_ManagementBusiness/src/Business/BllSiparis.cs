@@ -422,7 +422,7 @@ namespace ManagementBusiness.Business
 
                     if (!dirInfo.Exists) dirInfo.Create();
                     var exData = Newtonsoft.Json.JsonConvert.SerializeObject(ex, Newtonsoft.Json.Formatting.Indented);
-                    StreamWriter wr = new StreamWriter(new FileStream("c:\\Cytebex\\HataKodlari\\ExSiparisDetay", FileMode.OpenOrCreate, FileAccess.Write));
+                    StreamWriter wr = new StreamWriter(new FileStream("c:\\Cytebex\\HataKodlari\\ExSiparisDetay", FileMode.Create, FileAccess.Write));
                     wr.Write(exData);
                     wr.Close();
                 }

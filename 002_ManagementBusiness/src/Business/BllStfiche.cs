@@ -86,7 +86,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Trcurr = 0;
                             siparisStokTeslimDetay.Lineexp = "Isk.1";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount2 > 0)
                         {
@@ -112,7 +112,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount2;
                             siparisStokTeslimDetay.Lineexp = "Isk.2";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount3: > 0 })
                         {
@@ -138,7 +138,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount3;
                             siparisStokTeslimDetay.Lineexp = "Isk.3";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount4: > 0 })
                         {
@@ -164,7 +164,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount4;
                             siparisStokTeslimDetay.Lineexp = "Isk.4";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay is { Discount5: > 0 })
                         {
@@ -190,7 +190,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount5;
                             siparisStokTeslimDetay.Lineexp = "Isk.5";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                         if (siparisStokTeslimDetay.Discount6 > 0)
                         {
@@ -216,7 +216,7 @@ namespace ManagementBusiness.Business
                             siparisStokTeslimDetay.Discount1 = siparisStokTeslimDetay.Discount6;
                             siparisStokTeslimDetay.Lineexp = "Isk.6";
                             siparisStokTeslimDetay.Guid = Guid.NewGuid().ToString();
-                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.Value, 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
+                            topStline.StokHareketEkle(siparisStokTeslimDetay, stokFis.Reportrate.GetValueOrDefault(), satirNo, stokFis.Logicalref, 0, item.FisBaslik.Logicalref, item.FisBaslik.Clientref.GetValueOrDefault(), 2, 0, tipCode, item.FisBaslik.Sourceindex.Value, 0, satirIoCode, item.FisDetaylar, item.FisBaslik, 0, item.FisBaslik.Logicalref, 0, true);
                         }
                     }
                     ts.Complete();

@@ -40,6 +40,7 @@ public class BllUretim
         if (miktar <= 0)
         {
             miktar = 1;
+            uretilecek.Miktar = miktar; // sarf fişi de girilen üretim miktarıyla hesaplanır
         }
 
         siparisDetay.Trcode = fisTipi;

@@ -225,7 +225,7 @@ namespace LogPos.BLL
 
                 new BllBnfline().Add(kayitHazirlaBnflineBanka(tahsilat, 20, tahsilat.TRCODE, bankafis));
 
-                var bnfline = new BllBnfline().GetAll(a => a.Tranno == tahsilat.FICHENO).FirstOrDefault();
+                var bnfline = new BllBnfline().GetAll(a => a.Tranno == tahsilat.FICHENO && a.Sourcefref == bankafis.Logicalref).FirstOrDefault();
 
                 new BllClfLine().Add(kayitHazirlaClflineBanka(tahsilat, bnfline, 20, 7, 1));
 
@@ -248,7 +248,7 @@ namespace LogPos.BLL
 
                 new BllBnfline().Add(kayitHazirlaBnflineBanka(tahsilat, 21, tahsilat.TRCODE, bankafis));
 
-                var bnfline = new BllBnfline().GetAll(a => a.Tranno == tahsilat.FICHENO).FirstOrDefault();
+                var bnfline = new BllBnfline().GetAll(a => a.Tranno == tahsilat.FICHENO && a.Sourcefref == bankafis.Logicalref).FirstOrDefault();
 
                 new BllClfLine().Add(kayitHazirlaClflineBanka(tahsilat, bnfline, 21, 7, 1));
 

@@ -12,6 +12,8 @@ namespace ManagementBusiness.Business.Views
             tarih1 ??= new DateTime(2000, 01, 01);
             tarih2 ??= new DateTime(DateTime.Now.Year, 12, 31, 23, 59, 59);
             personelAdi = personelAdi?.Trim().ToLower();
+            clSpecode = clSpecode?.ToLower();
+            clCyphcode = clCyphcode?.ToLower();
 
             return GetAll(a =>
             (string.IsNullOrEmpty(aranan) ||
