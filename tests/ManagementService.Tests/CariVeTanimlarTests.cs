@@ -65,7 +65,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
     public async Task CariHareketEkstreKapanmayanFaturaVeDetayCariyeVeTariheGoreGelir()
     {
         const int cari = 60601;
-        Ekle(new ValvonixClfline { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 3, 1), Tranno = "J6H1", Clspecode = "J6OZEL" },
+        Ekle(new ValvonixClfline { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 3, 1), Tranno = "J6H1", Clspecode = "J6OZEL", SlsmanName = "Ali Veli" },
              new ValvonixClfline { Logicalref = 60602, Clientref = cari, Date = new DateTime(2023, 3, 1), Tranno = "J6H2" },
              new ValvonixClfline { Logicalref = 60603, Clientref = cari + 1, Date = new DateTime(2024, 3, 1), Tranno = "J6H3" },
              new ValvonixCariDetayliEkstre { Logicalref = 60601, Clientref = cari, Date = new DateTime(2024, 5, 1), Tranno = "J6E2" },
@@ -77,7 +77,7 @@ public class CariVeTanimlarTests(ServisFixture servis)
         var tarihler = new { cariId = cari, tarih1 = "2024-01-01", tarih2 = "2024-12-31" };
 
         Assert.Equal(["J6H1"], J6((await servis.Post(istemci, "CariKart/CariHareket", tarihler))["resultObject"], "tranno"));
-        Assert.Equal(["J6H1"], J6((await servis.Post(istemci, "CariKart/CariHareket", new { cariId = 0, clSpecode = "J6OZEL", tarih1 = "2024-01-01", tarih2 = "2024-12-31" }))["resultObject"], "tranno"));
+        Assert.Equal(["J6H1"], J6((await servis.Post(istemci, "CariKart/CariHareket", new { cariId = 0, clSpecode = "J6OZEL", personelAdi = "Ali Veli", tarih1 = "2024-01-01", tarih2 = "2024-12-31" }))["resultObject"], "tranno"));
         Assert.Equal(["J6E1", "J6E2"], J6((await servis.Post(istemci, "CariKart/CariDetayliEkstre", tarihler))["resultObject"], "tranno"));
         Assert.Equal(["J6F1"], J6((await servis.Post(istemci, "CariKart/KapanmayanFaturalar", tarihler))["resultObject"], "ficheno"));
         Assert.Equal(["J6D"], J6((await servis.Post(istemci, "CariKart/CariDetayListele", new { Id = cari }))["resultObject"], "code"));

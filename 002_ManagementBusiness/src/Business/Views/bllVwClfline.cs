@@ -25,7 +25,7 @@ namespace ManagementBusiness.Business.Views
             (string.IsNullOrEmpty(clSpecode) || (a.Clspecode ?? "").ToLower().Contains(clSpecode)) &&
             (string.IsNullOrEmpty(clCyphcode) || (a.Clcyphcode ?? "").ToLower().Contains(clCyphcode))
             && a.Date <= tarih2 && a.Date >= tarih1
-            && (string.IsNullOrEmpty(personelAdi) || a.SlsmanName == personelAdi)
+            && (string.IsNullOrEmpty(personelAdi) || (a.SlsmanName ?? "").ToLower() == personelAdi)
              && (salesmanref == null || a.Salesmanref == salesmanref)
             , null).ToList();
         }
