@@ -32,7 +32,7 @@ namespace ManagementBusiness.Business
                 SetIfNotEmpty(cari.Incharge, v => mevcut.Incharge = v);
                 SetIfNotEmpty(cari.City, v => mevcut.City = v);
                 SetIfNotEmpty(cari.Town, v => mevcut.Town = v);
-                if (cari.Active.HasValue) mevcut.Active = cari.Active; // 0 (aktif) da yazılır
+                SetIfNotEmpty(cari.Active, v => mevcut.Active = v);
 
                 // Sistem alanları
                 mevcut.CapiblockModifieddate = guncelTarih;
@@ -149,7 +149,7 @@ namespace ManagementBusiness.Business
         }
         private static void SetIfNotEmpty<T>(T? val, Action<T> set) where T : struct
         {
-            if (val.HasValue && !EqualityComparer<T>.Default.Equals(val.Value, default(T)))
+            if (val.HasValue) // 0 da bir değerdir (ör. ACTIVE 0: aktif)
                 set(val.Value);
         }
     }
